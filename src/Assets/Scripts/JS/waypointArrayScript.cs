@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class waypointArrayScript : MonoBehaviour {
+	public GameObject[] waypoints;
+
+	public virtual new void  Main()
+	{
+	}
+}
