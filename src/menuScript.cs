@@ -524,6 +524,7 @@ public partial class menuScript : MonoBehaviour
 		}
 	}
 
+	public IEnumerator Create_RoomButton() { return new RoomButtonGenerator(this).GetEnumerator(); }
 	[Serializable]
 	internal sealed class RoomButtonGenerator : GenericGenerator<object>
 	{
@@ -626,6 +627,7 @@ public partial class menuScript : MonoBehaviour
 		}
 	}
 
+	public IEnumerator Create_TransportButton() { return new TransportButtonGenerator(this).GetEnumerator(); }
 	[Serializable]
 	internal sealed class TransportButtonGenerator : GenericGenerator<object>
 	{
@@ -713,6 +715,7 @@ public partial class menuScript : MonoBehaviour
 		}
 	}
 
+#if PERSONEN_BUTTON_GENERATOR
 	[Serializable]
 	internal sealed partial class PersonenButtonGenerator : GenericGenerator<object>
 	{
@@ -747,4 +750,5 @@ public partial class menuScript : MonoBehaviour
 			}
 		}
 	}
+#endif
 }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityScript.Lang;
+using Array = System.Array;
 using Boo.Lang.Runtime;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
@@ -435,6 +436,11 @@ public class mainScript : MonoBehaviour
         this.mapScript_.backgroundSkyline = ((Component)this.backgroundObject.transform.Find("SKYLINE_HOLDER")).gameObject;
         this.mapScript_.CreateSkyline();
         this.StartCoroutine(this.mapScript_.FindStandaloneLights());
+    }
+
+    public virtual void SetAmbience(int i)
+    {
+        ((ColorCorrectionLookup)GameObject.Find("Camera").GetComponent(typeof(ColorCorrectionLookup))).Convert(this.LUT[i], string.Empty);
     }
 
     public virtual void InitStatistikArrays()
@@ -3026,5 +3032,11 @@ public class mainScript : MonoBehaviour
             result = true;
         }
         return result != false;
+    }
+
+    public enum TUT_
+    {
+        BACKGROUND = 3,
+        CLOSE_BUILD = 5
     }
 }

@@ -3,7 +3,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-[System.Serializable]
 public partial class menuScript : MonoBehaviour {
 
 	public EventSystem EventSystem;

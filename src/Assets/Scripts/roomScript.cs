@@ -413,6 +413,8 @@ public partial class objectScript : MonoBehaviour
         }
     }
 
+    public virtual IEnumerator RemoveUnusedTiles() => new es(this).GetEnumerator();
+#if false
     public virtual IEnumerator RemoveUnusedTiles ()
 	{
 		if(isSand)
@@ -566,6 +568,7 @@ public partial class objectScript : MonoBehaviour
             }
         }
     }
+#endif
 
     public virtual IEnumerator BauParticle()
     {

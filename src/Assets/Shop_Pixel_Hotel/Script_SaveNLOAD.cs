@@ -72,7 +72,7 @@ public class saveScript : MonoBehaviour {
         for (int i = 0; i < arrayObject.Length; i++) Destroy(arrayObject[i]);
     }
 
-    void Autosave() {
+    public void Autosave() {
         SaveGame(0);
     }
 
@@ -80,7 +80,7 @@ public class saveScript : MonoBehaviour {
         menuS_.guiObjects[122].GetComponent<UnityEngine.UI.Image>().fillAmount = i;
     }
 
-    void SaveGame(int i) {
+    public void SaveGame(int i) {
         string filename = "savegame" + i + ".txt";
         ES2.Delete(filename);
         writer = ES2Writer.Create(filename);
@@ -98,7 +98,7 @@ public class saveScript : MonoBehaviour {
         Debug.Log("Save Complete: " + i);
     }
 
-    IEnumerator LoadGame(int i) {
+    public IEnumerator LoadGame(int i) {
         menuS_.noSound = true;
         mmS_.elementsOptions[51].GetComponent<UnityEngine.UI.Text>().text = tS_.text[87] + "\n\n" + settings_.saveNames[i];
         mmS_.elementsOptions[44].GetComponent<UnityEngine.UI.Text>().text = tS_.text[212];

@@ -170,4 +170,20 @@ public class textScript : MonoBehaviour {
 	}
 	
 	
+	public enum EVENT_WD_ {
+		HOCHZEIT = 172,
+		WORLD_CUP = 211,
+		TOWER30 = 330,
+		SPORT_TOWER = 331,
+		FEUERWEHR = 355,
+		ASI = 492,
+		TOWER_NEWS = 493
+	}
+	
+	public enum SYSTEM_WD_ {
+		DATE = 91,
+		SKILL_BONUS_MIETE = 190,
+		LST_EVENT_TITLE = 285,
+		CLICK_EVENT = 329
+	}
 }

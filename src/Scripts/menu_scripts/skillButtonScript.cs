@@ -83,6 +83,10 @@ public partial class skillButtonScript : MonoBehaviour {
   }
  }
  
+ public virtual void UpdateStern () {
+  this.myStern.SetActive(this.mS_.skills[this.skillID]);
+ }
+ 
  public virtual void UpdateSchloss () {
   System.Boolean freigeschaltet =  true;
   if (this.skillAbhaenging.Length <= 0) {

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 
 public partial class menuScript : MonoBehaviour
 {
-	IEnumerator CreateMenuEmpls (){
+	IEnumerator Create_PersonenButton (){
 		int artCounter = 0;
 		arrPersonenButtons = new UnityScript.Lang.Array();
 		int i= 0;
@@ -40,7 +40,7 @@ public partial class menuScript : MonoBehaviour
 		( (Button)guiObjects[ 465 ].GetComponent( typeof( Button ) )).interactable =  true ;
 		yield break;
 	}
-	IEnumerator CreateFinanzStats (){
+	IEnumerator CreateBalken_Statistics_Bilanz (){
 		DestroyOldBalken( 125 );
 		DestroyOldBalken( 126 );
 		DestroyOldBalken( 127 );
@@ -76,7 +76,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		yield break;
 	}
-	IEnumerator CreateMieteStats (){
+	IEnumerator CreateBalken_Statistics_Miete (){
 		DestroyOldBalken( 113 );
 		int highest =  mS_.Get_Stats_Miete_Highest (  );
 		int i = 0;
@@ -95,7 +95,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		yield break;
 	}
-	IEnumerator CreateSatisStats (){
+	IEnumerator CreateBalken_Statistics_Unterhaltungskosten (){
 		DestroyOldBalken( 111 );
 		int highest =  mS_.Get_Stats_Unterhaltungskosten_Highest (  );
 		int i = 0;
@@ -114,7 +114,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		yield break;
 	}
-	IEnumerator CreateBesucherStatsHour (){
+	IEnumerator CreateBalken_Statistics_Besucher_Stunde (){
 		DestroyOldBalken( 107 );
 		int highest =  mS_.Get_Stats_Besucher_Stunde_Highest (  );
 		int i = 0;
@@ -133,7 +133,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		yield break;
 	}
-	IEnumerator CreateBesucherStatsDay (){
+	IEnumerator CreateBalken_Statistics_Besucher_Tage (){
 		DestroyOldBalken( 107 );
 		int highest =  mS_.Get_Stats_Besucher_Tage_Highest (  );
 		int i = 0;
@@ -152,7 +152,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		yield break;
 	}
-	IEnumerator CreateZufriedenheitStatsHour (){
+	IEnumerator CreateBalken_Statistics_Zufriedenheit_Stunde (){
 		DestroyOldBalken( 129 );
 		int highest =  mS_.Get_Stats_Zufriedenheit_Stunde_Highest (  );
 		int i = 0;
@@ -171,7 +171,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		yield break;
 	}
-	IEnumerator CreateZufriedenheitStatsDay (){
+	IEnumerator CreateBalken_Statistics_Zufriedenheit_Tage (){
 		DestroyOldBalken( 129 );
 		int highest =  mS_.Get_Stats_Zufriedenheit_Tage_Highest (  );
 		int i = 0;
@@ -190,7 +190,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		yield break;
 	}
-	IEnumerator CreateAttraktionStatsHour (){
+	IEnumerator CreateBalken_Statistics_Attraktion_Stunde (){
 		DestroyOldBalken( 115 );
 		int highest =  mS_.Get_Stats_Attraktion_Stunde_Highest (  );
 		int i = 0;
@@ -209,7 +209,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		yield break;
 	}
-	IEnumerator CreateAttraktionStatsDay (){
+	IEnumerator CreateBalken_Statistics_Attraktion_Tage (){
 		DestroyOldBalken( 115 );
 		int highest =  mS_.Get_Stats_Attraktion_Tage_Highest (  );
 		int i = 0;

@@ -1,11 +1,34 @@
 using UnityEngine;
 
-[System.Serializable]
 public partial class menuScript : MonoBehaviour {
 	[System.Serializable]
 	internal sealed partial class bm : Boo.Lang.GenericGenerator<object> {
+		internal menuScript jo;
+
+		public bm(menuScript self_) {
+			jo = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<object> GetEnumerator() {
+			return new bn(jo);
+		}
+
 		[System.Serializable]
 		internal sealed partial class bn : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator {
+			internal string jp;
+			internal int jq;
+			internal bool jr;
+			internal int js;
+			internal bool ju;
+			internal int jv;
+			internal float ka;
+			internal Vector3 kb;
+			internal menuScript kc;
+
+			public bn(menuScript self_) {
+				kc = self_;
+			}
+
 			public override bool MoveNext() {
 				bool flag = true;
 				switch (_state) {

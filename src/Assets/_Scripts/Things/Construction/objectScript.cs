@@ -4,8 +4,20 @@ public partial class objectScript : UnityEngine.MonoBehaviour
 {
     internal sealed partial class ec : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
     {
+        internal objectScript pw;
+
         internal sealed partial class ed : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
         {
+            internal int px;
+            internal int py;
+            internal int pz;
+            internal objectScript qa;
+
+            public ed(objectScript self_)
+            {
+                qa = self_;
+            }
+
             public override bool MoveNext()
             {
                 switch (_state)
@@ -308,6 +320,16 @@ public partial class objectScript : UnityEngine.MonoBehaviour
                 return false;
             }
 
+        }
+
+        public ec(objectScript self_)
+        {
+            pw = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
+        {
+            return new ed(pw);
         }
 
     }

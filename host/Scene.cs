@@ -1,0 +1,157 @@
+// Builds the scenes the scripts expect (the splash and s001) from blank placeholders, as
+// listed in scene.txt: what is not in the repository (scenes, prefabs, art) stays blank.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using UnityEngine;
+
+public static class Scene
+{
+    static readonly Assembly[] assemblies = { typeof(mainScript).Assembly, typeof(GameObject).Assembly };
+    static Dictionary<string, List<string>> sections;
+    static GameObject assets, holder;
+    static Dictionary<string, GameObject> roots;
+
+    static Type FindType(string name)
+    {
+        foreach (Assembly a in assemblies)
+        {
+            Type t = a.GetTypes().FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x));
+            if (t != null) return t;
+        }
+        throw new Exception("scene.txt: no component type " + name);
+    }
+
+    /// <summary>Builds the named scene ("splash" or "s001").</summary>
+    public static void Build(string name)
+    {
+        if (sections == null)
+        {
+            sections = new Dictionary<string, List<string>>();
+            List<string> current = null;
+            foreach (string raw in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "scene.txt")))
+            {
+                string line = raw.Split('#')[0].Trim();
+                if (line.Length == 0) continue;
+                if (line.StartsWith("[")) sections[line.Trim('[', ']')] = current = new List<string>();
+                else current.Add(line);
+            }
+        }
+        roots = new Dictionary<string, GameObject>();
+        assets = new GameObject("Assets");
+        assets.SetActive(false);
+        holder = new GameObject("Scene");
+        holder.SetActive(false);
+        foreach (string line in sections[name])
+        {
+            int colon = line.IndexOf(':');
+            string path = line.Substring(0, colon).Trim();
+            bool asset = path.StartsWith("!");
+            GameObject go = Resolve(path.TrimStart('!'), asset);
+            foreach (string token in line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                Apply(go, token);
+        }
+        foreach (Transform t in holder.transform.Cast<Transform>().ToArray()) t.SetParent(null, false);
+        UnityEngine.Object.DestroyImmediate(holder);
+    }
+
+    // Sets a value (tag=, layer=, active=, or a field of one of its components) or adds a component.
+    static void Apply(GameObject go, string token)
+    {
+        int eq = token.IndexOf('=');
+        if (eq < 0)
+        {
+            Type t = FindType(token);
+            if (!go.GetComponent(t)) Add(go, t);
+            return;
+        }
+        string key = token.Substring(0, eq), value = token.Substring(eq + 1);
+        if (key == "tag") { go.tag = value; return; }
+        if (key == "layer") { go.layer = int.Parse(value); return; }
+        if (key == "active") { go.SetActive(bool.Parse(value)); return; }
+        foreach (Component c in go.GetComponents(typeof(Component)))
+        {
+            FieldInfo f = c.GetType().GetField(key);
+            if (f != null) { f.SetValue(c, Convert(value, f.FieldType)); return; }
+            PropertyInfo p = c.GetType().GetProperty(key);
+            if (p != null && p.CanWrite) { p.SetValue(c, Convert(value, p.PropertyType)); return; }
+        }
+        throw new Exception("scene.txt: no field " + key + " on " + go.name);
+    }
+
+    static object Convert(string value, Type t)
+    {
+        if (t.IsEnum) return Enum.Parse(t, value);
+        return System.Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    static Component Add(GameObject go, Type t)
+    {
+        Component c = go.AddComponent(t);
+        if (c is RectTransform) go.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        return c;
+    }
+
+    // A path: Root, then /Child or .script.field or .script.field[N], any number of times.
+    static GameObject Resolve(string path, bool asset)
+    {
+        MatchCollection parts = Regex.Matches(path, @"^[^/.]+|/[^/.]+|\.\w+\.\w+(\[\d+\])?");
+        string rootName = parts[0].Value;
+        if (!roots.TryGetValue(rootName, out GameObject go))
+        {
+            go = new GameObject(rootName);
+            go.transform.SetParent(asset ? assets.transform : holder.transform, false);
+            roots[rootName] = go;
+        }
+        for (int i = 1; i < parts.Count; i++)
+        {
+            string part = parts[i].Value;
+            if (part.StartsWith("/"))
+            {
+                string child = part.Substring(1);
+                Transform t = go.transform.Find(child);
+                if (t == null) { t = new GameObject(child).transform; t.SetParent(go.transform, false); }
+                go = t.gameObject;
+                continue;
+            }
+            Match m = Regex.Match(part, @"^\.(\w+)\.(\w+)(?:\[(\d+)\])?$");
+            Type st = FindType(m.Groups[1].Value);
+            Component script = go.GetComponent(st) ?? Add(go, st);
+            FieldInfo f = st.GetField(m.Groups[2].Value) ?? throw new Exception("scene.txt: no field " + part);
+            Transform parent = asset ? assets.transform : holder.transform;
+            if (m.Groups[3].Success)
+            {
+                int index = int.Parse(m.Groups[3].Value);
+                Type et = f.FieldType.GetElementType();
+                Array a = (Array)f.GetValue(script) ?? Array.CreateInstance(et, 0);
+                if (a.Length <= index)
+                {
+                    Array b = Array.CreateInstance(et, index + 1);
+                    Array.Copy(a, b, a.Length);
+                    f.SetValue(script, a = b);
+                }
+                go = Slot(a.GetValue(index), et, f.Name + "[" + index + "]", parent, out object v);
+                a.SetValue(v, index);
+            }
+            else
+            {
+                go = Slot(f.GetValue(script), f.FieldType, f.Name, parent, out object v);
+                f.SetValue(script, v);
+            }
+        }
+        return go;
+    }
+
+    static GameObject Slot(object current, Type type, string name, Transform parent, out object value)
+    {
+        if (current is GameObject g && g) { value = g; return g; }
+        if (current is Component c && c) { value = c; return c.gameObject; }
+        var go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        value = type == typeof(GameObject) ? go : (object)Add(go, type);
+        return go;
+    }
+}
