@@ -36,8 +36,11 @@ public static class Scene
             {
                 string line = raw.Split('#')[0].Trim();
                 if (line.Length == 0) continue;
+                Match range = Regex.Match(line, @"\[(\d+)-(\d+)\]");
                 if (line.StartsWith("[")) sections[line.Trim('[', ']')] = current = new List<string>();
-                else current.Add(line);
+                else if (!range.Success) current.Add(line);
+                else for (int i = int.Parse(range.Groups[1].Value); i <= int.Parse(range.Groups[2].Value); i++)
+                    current.Add(line.Replace(range.Value, "[" + i + "]"));
             }
         }
         roots = new Dictionary<string, GameObject>();
@@ -54,8 +57,21 @@ public static class Scene
             foreach (string token in line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
                 Apply(go, token);
         }
+        foreach (MonoBehaviour m in holder.GetComponentsInChildren<MonoBehaviour>(true)) Inspector(m);
         foreach (Transform t in holder.transform.Cast<Transform>().ToArray()) t.SetParent(null, false);
         UnityEngine.Object.DestroyImmediate(holder);
+    }
+
+    // A field shown in the inspector (public, not HideInInspector) holding a GameObject or an engine
+    // component was set in the editor: it gets a blank placeholder.
+    static void Inspector(MonoBehaviour m)
+    {
+        foreach (FieldInfo f in m.GetType().GetFields())
+        {
+            if (f.IsDefined(typeof(HideInInspector)) || f.IsNotSerialized || f.GetValue(m) is UnityEngine.Object o && o) continue;
+            if (f.FieldType == typeof(GameObject) || typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly == typeof(GameObject).Assembly && !f.FieldType.IsAbstract)
+                f.SetValue(m, Slot(null, f.FieldType, f.Name, holder.transform, out _));
+        }
     }
 
     // Sets a value (tag=, layer=, active=, or a field of one of its components) or adds a component.
@@ -131,27 +147,34 @@ public static class Scene
                 {
                     Array b = Array.CreateInstance(et, index + 1);
                     Array.Copy(a, b, a.Length);
+                    for (int j = a.Length; j < b.Length; j++) b.SetValue(Slot(null, et, f.Name + "[" + j + "]", parent, out _), j);
                     f.SetValue(script, a = b);
                 }
-                go = Slot(a.GetValue(index), et, f.Name + "[" + index + "]", parent, out object v);
-                a.SetValue(v, index);
+                object v = a.GetValue(index);
+                go = v is Component c ? c.gameObject : v as GameObject;
             }
             else
             {
-                go = Slot(f.GetValue(script), f.FieldType, f.Name, parent, out object v);
-                f.SetValue(script, v);
+                f.SetValue(script, Slot(f.GetValue(script), f.FieldType, f.Name, parent, out go));
             }
         }
         return go;
     }
 
-    static GameObject Slot(object current, Type type, string name, Transform parent, out object value)
+    // A blank placeholder of the given type: a GameObject (with the component), an asset, or a value.
+    static object Slot(object current, Type type, string name, Transform parent, out GameObject go)
     {
-        if (current is GameObject g && g) { value = g; return g; }
-        if (current is Component c && c) { value = c; return c.gameObject; }
-        var go = new GameObject(name);
-        go.transform.SetParent(parent, false);
-        value = type == typeof(GameObject) ? go : (object)Add(go, type);
-        return go;
+        go = current is Component c && c ? c.gameObject : current as GameObject;
+        if (go || (current != null && !(current is UnityEngine.Object))) return current;
+        if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+        {
+            go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            return type == typeof(GameObject) ? go : (object)Add(go, type);
+        }
+        if (!typeof(UnityEngine.Object).IsAssignableFrom(type)) return type.IsValueType ? Activator.CreateInstance(type) : null;
+        var o = (UnityEngine.Object)(type == typeof(Texture2D) ? new Texture2D(1, 1) : Activator.CreateInstance(type));
+        o.name = name;
+        return o;
     }
 }

@@ -18,12 +18,17 @@ public class GameTests : IDisposable
 
     public void Dispose() { Directory.Delete(save, true); }
 
+    static T Game<T>() where T : Component { return GameObject.Find("Main").GetComponent<T>(); }
+
     [Fact]
-    public void SplashLoadsTheMainMenuScene()
+    public void StartRunsTheSplashThenTheMainMenuInAttractMode()
     {
-        host.Frames(200);
-        Assert.NotNull(GameObject.Find("Main"));
+        host.Run("frames 300");
         Assert.Null(GameObject.Find("Splash"));
         Assert.Equal(-1, PlayerPrefs.GetInt("LoadSavegame"));
+        Assert.True(Game<mainScript>().DEMOMODE);
+        Assert.True(GameObject.Find("UI_MAINMENU").GetComponent<mainMenuScript>().menus[1].activeSelf);
+        Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Object"));
+        Assert.Empty(Engine.exceptions);
     }
 }
