@@ -81,7 +81,7 @@ public class Host
         }
         catch (Exception x) when (!(x is TargetInvocationException))
         {
-            output.WriteLine("error: " + x.Message);
+            output.WriteLine("error: " + x.Message + (Environment.GetEnvironmentVariable("TOWER_DEBUG") != null ? x.StackTrace : ""));
         }
         catch (TargetInvocationException x)
         {

@@ -36,11 +36,8 @@ public static class Scene
             {
                 string line = raw.Split('#')[0].Trim();
                 if (line.Length == 0) continue;
-                Match range = Regex.Match(line, @"\[(\d+)-(\d+)\]");
                 if (line.StartsWith("[")) sections[line.Trim('[', ']')] = current = new List<string>();
-                else if (!range.Success) current.Add(line);
-                else for (int i = int.Parse(range.Groups[1].Value); i <= int.Parse(range.Groups[2].Value); i++)
-                    current.Add(line.Replace(range.Value, "[" + i + "]"));
+                else current.AddRange(Expand(line));
             }
         }
         roots = new Dictionary<string, GameObject>();
@@ -54,12 +51,22 @@ public static class Scene
             string path = line.Substring(0, colon).Trim();
             bool asset = path.StartsWith("!");
             GameObject go = Resolve(path.TrimStart('!'), asset);
+            if (go == null && line.Substring(colon + 1).Trim().Length > 0) throw new Exception("scene.txt: " + path + " holds no object");
             foreach (string token in line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
                 Apply(go, token);
         }
         foreach (MonoBehaviour m in holder.GetComponentsInChildren<MonoBehaviour>(true)) Inspector(m);
         foreach (Transform t in holder.transform.Cast<Transform>().ToArray()) t.SetParent(null, false);
         UnityEngine.Object.DestroyImmediate(holder);
+    }
+
+    // A line with ranges [a-b] stands for one line for each index.
+    static IEnumerable<string> Expand(string line)
+    {
+        Match range = Regex.Match(line, @"\[(\d+)-(\d+)\]");
+        if (!range.Success) return new[] { line };
+        return Enumerable.Range(int.Parse(range.Groups[1].Value), int.Parse(range.Groups[2].Value) - int.Parse(range.Groups[1].Value) + 1)
+            .SelectMany(i => Expand(line.Substring(0, range.Index) + "[" + i + "]" + line.Substring(range.Index + range.Length)));
     }
 
     // A field shown in the inspector (public, not HideInInspector) holding a GameObject or an engine
@@ -137,7 +144,7 @@ public static class Scene
             Type st = FindType(m.Groups[1].Value);
             Component script = go.GetComponent(st) ?? Add(go, st);
             FieldInfo f = st.GetField(m.Groups[2].Value) ?? throw new Exception("scene.txt: no field " + part);
-            Transform parent = asset ? assets.transform : holder.transform;
+            Transform parent = !asset ? holder.transform : go.transform.IsChildOf(assets.transform) ? go.transform : assets.transform;
             if (m.Groups[3].Success)
             {
                 int index = int.Parse(m.Groups[3].Value);
@@ -150,8 +157,7 @@ public static class Scene
                     for (int j = a.Length; j < b.Length; j++) b.SetValue(Slot(null, et, f.Name + "[" + j + "]", parent, out _), j);
                     f.SetValue(script, a = b);
                 }
-                object v = a.GetValue(index);
-                go = v is Component c ? c.gameObject : v as GameObject;
+                a.SetValue(Slot(a.GetValue(index), et, f.Name + "[" + index + "]", parent, out go), index);
             }
             else
             {

@@ -43,7 +43,9 @@ namespace UnityEngine
         public static bool GetKey(string k) { return GetKey(Parse(k)); }
         static KeyCode Parse(string k)
         {
-            return k.Length == 1 && char.IsDigit(k[0]) ? KeyCode.Alpha0 + (k[0] - '0') : (KeyCode)Enum.Parse(typeof(KeyCode), k, true);
+            if (k.Length == 1 && char.IsDigit(k[0])) return KeyCode.Alpha0 + (k[0] - '0');
+            if (k == "left" || k == "right" || k == "up" || k == "down") k += "Arrow";
+            return (KeyCode)Enum.Parse(typeof(KeyCode), k.Replace(" ", ""), true);
         }
         public static bool GetMouseButton(int b) { return held.Contains(KeyCode.Mouse0 + b); }
         public static bool GetMouseButtonDown(int b) { return down.Contains(KeyCode.Mouse0 + b); }
