@@ -66,7 +66,7 @@ public static class Scene
         Match range = Regex.Match(line, @"\[(\d+)-(\d+)\]");
         if (!range.Success) return new[] { line };
         return Enumerable.Range(int.Parse(range.Groups[1].Value), int.Parse(range.Groups[2].Value) - int.Parse(range.Groups[1].Value) + 1)
-            .SelectMany(i => Expand(line.Substring(0, range.Index) + "[" + i + "]" + line.Substring(range.Index + range.Length)));
+            .SelectMany(i => Expand(line.Replace(range.Value, "[" + i + "]")));
     }
 
     // A field shown in the inspector (public, not HideInInspector) holding a GameObject or an engine
@@ -95,6 +95,7 @@ public static class Scene
         if (key == "tag") { go.tag = value; return; }
         if (key == "layer") { go.layer = int.Parse(value); return; }
         if (key == "active") { go.SetActive(bool.Parse(value)); return; }
+        if (key == "parent") { go.transform.SetParent(Resolve(value, go.transform.IsChildOf(assets.transform)).transform, false); return; }
         foreach (Component c in go.GetComponents(typeof(Component)))
         {
             FieldInfo f = c.GetType().GetField(key);

@@ -31,4 +31,57 @@ public class GameTests : IDisposable
         Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Object"));
         Assert.Empty(Engine.exceptions);
     }
+
+    void NewGame()
+    {
+        foreach (string c in new[] { "frames 300", "click BUTTON_NewGame", "frames 10", "click BUTTON_NewGame_Start", "frames 60", "click BUTTON_Close_WelcomeMessage", "frames 10" })
+            host.Run(c);
+    }
+
+    string Shown(string name)
+    {
+        output.GetStringBuilder().Clear();
+        host.Run("show");
+        foreach (string line in output.ToString().Split('\n'))
+            if (line.StartsWith(name + ": ")) return line.Substring(name.Length + 2).TrimEnd('\r');
+        return null;
+    }
+
+    [Fact]
+    public void NewGameStartsAtSixWithTheMoneyAndTheClockRuns()
+    {
+        NewGame();
+        Assert.StartsWith("06:0", Shown("guiObjects[3]"));
+        Assert.Equal("$100,000", Shown("guiObjects[14]"));
+        host.Run("click SetSpeedToggle 3");
+        float before = Game<mainScript>().uhrzeit;
+        host.Run("frames 600");
+        Assert.InRange(Game<mainScript>().uhrzeit - before, 99f, 101f);
+        Assert.Equal(Game<mainScript>().GetTimeIn24(), Shown("guiObjects[3]"));
+        Assert.StartsWith("07:", Shown("guiObjects[3]"));
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void ADayPassingShowsTheNewDayMessageWithItsWeekday()
+    {
+        NewGame();
+        mainScript main = Game<mainScript>();
+        Assert.False(main.menuScript_.guiObjects[285].activeSelf);
+        host.Run("click SetSpeedToggle 3");
+        host.Run("frames 6600");
+        Assert.True(main.menuScript_.guiObjects[285].activeSelf);
+        Assert.Equal(main.GetWochentag(false), Shown("guiObjects[286]"));
+    }
+
+    [Fact]
+    public void CreditsScrollUpFromWhereTheButtonPutsThem()
+    {
+        host.Run("frames 300");
+        host.Run("click BUTTON_Credits");
+        Assert.Equal(-26f, GameObject.Find("CreditsText").GetComponent<creditsScroll>().yPos);
+        host.Run("frames 60");
+        Assert.True(GameObject.Find("CreditsText").transform.localPosition.y > -26f);
+        Assert.Equal("Credits 0", Shown("CreditsText"));
+    }
 }

@@ -48,6 +48,8 @@ namespace UnityEngine
                         if (c is MonoBehaviour m && m.enabled0 && m && g.activeInHierarchy) yield return m;
         }
 
+        static bool Running(MonoBehaviour m) { return m && m.enabled0 && m.gameObject0.activeInHierarchy; }
+
         /// <summary>Runs one frame of the given length in seconds (before timeScale).</summary>
         public static void Frame(float seconds)
         {
@@ -56,16 +58,17 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += seconds;
             Time.frameCount++;
-            foreach (MonoBehaviour m in Live().ToArray())
+            MonoBehaviour[] live = Live().ToArray();
+            foreach (MonoBehaviour m in live)
                 if (!m.started && m) { m.started = true; Call(m, "Start"); }
             fixedTime += Time.deltaTime;
             while (fixedTime >= Time.fixedDeltaTime)
             {
                 fixedTime -= Time.fixedDeltaTime;
-                foreach (MonoBehaviour m in Live().ToArray()) if (m.started) Call(m, "FixedUpdate");
+                foreach (MonoBehaviour m in live) if (m.started && Running(m)) Call(m, "FixedUpdate");
             }
-            foreach (MonoBehaviour m in Live().ToArray()) if (m.started && m) Call(m, "Update");
-            foreach (MonoBehaviour m in Live().ToArray()) if (m.started && m) Call(m, "LateUpdate");
+            foreach (MonoBehaviour m in live) if (m.started && Running(m)) Call(m, "Update");
+            foreach (MonoBehaviour m in live) if (m.started && Running(m)) Call(m, "LateUpdate");
             foreach (MonoBehaviour m in Live().ToArray())
                 foreach (Coroutine c in m.coroutines.ToArray())
                     if (!c.done && c.frame < Time.frameCount && Time.time >= c.waitUntil && m && m.gameObject0.activeInHierarchy) Step(m, c);
