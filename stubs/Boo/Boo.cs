@@ -79,9 +79,6 @@ namespace UnityScript.Lang
         public int Push(object o) { InnerList.Add(o); return Count; }
         public int Add(object o) { return Push(o); }
         public void Remove(object o) { InnerList.Remove(o); }
-        public object Pop() { object o = InnerList[Count - 1]; InnerList.RemoveAt(Count - 1); return o; }
-        public object Shift() { object o = InnerList[0]; InnerList.RemoveAt(0); return o; }
-        public void Unshift(object o) { InnerList.Insert(0, o); }
         public static implicit operator Array(System.Array a) { return new Array((object[])a); }
         public void Sort() { InnerList.Sort(); }
         public System.Array ToBuiltin(Type type)

@@ -110,7 +110,6 @@ public class ES2Reader : IDisposable
         return (T)Convert.ChangeType(s, typeof(T), CultureInfo.InvariantCulture);
     }
 
-    public bool TagExists(string tag) { return entries.ContainsKey(tag); }
     public T Read<T>(string tag) { return Parse<T>(Entry(tag).values[0]); }
     public T[] ReadArray<T>(string tag) { return Entry(tag).values.Select(Parse<T>).ToArray(); }
     public T[,] Read2DArray<T>(string tag)

@@ -35,7 +35,6 @@ namespace UnityEngine
         internal static void EndFrame() { down.Clear(); held.Clear(); up.Clear(); axes.Clear(); }
 
         public static bool anyKey { get { return held.Count > 0; } }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
         public static bool GetKey(KeyCode k) { return held.Contains(k); }
         public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
         public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
@@ -48,7 +47,6 @@ namespace UnityEngine
             return (KeyCode)Enum.Parse(typeof(KeyCode), k.Replace(" ", ""), true);
         }
         public static bool GetMouseButton(int b) { return held.Contains(KeyCode.Mouse0 + b); }
-        public static bool GetMouseButtonDown(int b) { return down.Contains(KeyCode.Mouse0 + b); }
         public static bool GetMouseButtonUp(int b) { return up.Contains(KeyCode.Mouse0 + b); }
         public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : 0f; }
     }
@@ -80,8 +78,6 @@ namespace UnityEngine
     {
         public static Action<string> logger = s => { };
         public static void Log(object message) { logger(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Log(message); }
-        public static void LogError(object message) { Log(message); }
     }
 
     public static class Cursor
@@ -127,9 +123,6 @@ namespace UnityEngine
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int d) { return Prefs.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : d; }
         public static void SetInt(string key, int value) { Prefs[key] = value.ToString(); Save(); }
-        public static string GetString(string key) { return Prefs.TryGetValue(key, out string v) ? v : ""; }
-        public static void SetString(string key, string value) { Prefs[key] = value; Save(); }
-        public static void DeleteKey(string key) { Prefs.Remove(key); Save(); }
     }
 
     public class WaitForSeconds

@@ -21,7 +21,6 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
-        public Color GetPixel(int x, int y) { return x >= 0 && y >= 0 && x < width && y < height ? pixels[y * width + x] : Color.clear; }
         public void Apply() { }
         public Color32[] GetPixels32() { return System.Array.ConvertAll(pixels, c => (Color32)c); }
         public void SetPixels32(Color32[] p) { pixels = System.Array.ConvertAll(p, c => (Color)c); }
@@ -116,11 +115,8 @@ namespace UnityEngine
         public bool IsPlaying(string name) { return playing == name; }
         public bool Play() { playing = clip != null ? clip.name : ""; return true; }
         public bool Play(string name) { playing = name; this[name].normalizedTime = 0f; return true; }
-        public void CrossFade(string name) { Play(name); }
         public void Stop() { playing = null; }
         public void Stop(string name) { if (playing == name) playing = null; }
-        public void Rewind() { }
-        public void Sample() { }
         internal override Component CloneHolder()
         {
             var a = (Animation)MemberwiseClone();
@@ -140,13 +136,7 @@ namespace UnityEngine
         public float speed = 1f;
         public AnimatorCullingMode cullingMode;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo(); }
-        public void SetBool(string n, bool v) { parameters[n] = v; }
-        public void SetInteger(string n, int v) { parameters[n] = v; }
-        public void SetFloat(string n, float v) { parameters[n] = v; }
-        public void SetTrigger(string n) { parameters[n] = true; }
         public void Play(string n) { parameters["state"] = n; }
-        public bool GetBool(string n) { return parameters.TryGetValue(n, out object v) && (bool)v; }
-        public int GetInteger(string n) { return parameters.TryGetValue(n, out object v) ? (int)v : 0; }
     }
 
     public class AudioClip : Object { public float length; }
@@ -159,9 +149,6 @@ namespace UnityEngine
         public bool loop, mute, playOnAwake = true, isPlaying;
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float v) { }
     }
 
     /// <summary>Emits nothing; keeps the values it is given.</summary>

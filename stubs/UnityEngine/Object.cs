@@ -276,13 +276,11 @@ namespace UnityEngine
             return null;
         }
         public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
         }
 
-        public void SendMessage(string method) { foreach (Component c in components.ToArray()) if (c is MonoBehaviour m) Engine.Call(m, method); }
     }
 
     public class Component : Object
@@ -304,7 +302,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject0.GetComponentsInChildren<T>(includeInactive); }
         public bool CompareTag(string t) { return gameObject0.tag == t; }
         internal virtual Component CloneHolder() { return (Component)MemberwiseClone(); }
-        public void SendMessage(string method) { gameObject0.SendMessage(method); }
     }
 
     public class Behaviour : Component
@@ -324,7 +321,6 @@ namespace UnityEngine
                 }
             }
         }
-        public bool isActiveAndEnabled { get { return enabled0 && gameObject0.activeInHierarchy; } }
     }
 
     public class Coroutine
@@ -356,8 +352,6 @@ namespace UnityEngine
             Engine.Step(this, c);
             return c;
         }
-        public void StopCoroutine(Coroutine c) { if (c != null) { c.done = true; coroutines.Remove(c); } }
-        public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; coroutines.Clear(); }
 
         public void Invoke(string method, float time)
         {
@@ -421,13 +415,8 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) { return Find(path); }
         public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t._parent) if (t == p) return true; return false; }
-        public void SetAsLastSibling() { if (_parent != null) { _parent.children.Remove(this); _parent.children.Add(this); } }
-        public void SetAsFirstSibling() { if (_parent != null) { _parent.children.Remove(this); _parent.children.Insert(0, this); } }
-        public int GetSiblingIndex() { return _parent == null ? 0 : _parent.children.IndexOf(this); }
         public void SetSiblingIndex(int i) { if (_parent != null) { _parent.children.Remove(this); _parent.children.Insert(Math.Min(i, _parent.children.Count), this); } }
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
 
         public Vector3 lossyScale
         {
@@ -463,13 +452,6 @@ namespace UnityEngine
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
         public void Translate(Vector3 d, Space space) { position += space == Space.Self ? rotation * d : d; }
         public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
-        public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 euler, Space space)
-        {
-            if (space == Space.Self) Rotate(euler); else rotation = Quaternion.Euler(euler) * rotation;
-        }
-        public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
         public void LookAt(Vector3 target) { Vector3 d = target - position; if (d.sqrMagnitude > 0f) rotation = Quaternion.LookRotation(d); }
         public void LookAt(Transform target) { LookAt(target.position); }
     }

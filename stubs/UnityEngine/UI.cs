@@ -20,7 +20,6 @@ namespace UnityEngine
             corners[2] = new Vector3(p.x + w, p.y + h, p.z); corners[3] = new Vector3(p.x + w, p.y - h, p.z);
         }
     }
-    public class Canvas : Behaviour { public int sortingOrder; }
 }
 
 namespace UnityEngine.Events
@@ -29,14 +28,12 @@ namespace UnityEngine.Events
     {
         readonly List<Action> listeners = new List<Action>();
         public void AddListener(Action a) { listeners.Add(a); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
     }
     public class UnityEvent<T>
     {
         readonly List<Action<T>> listeners = new List<Action<T>>();
         public void AddListener(Action<T> a) { listeners.Add(a); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke(T v) { foreach (Action<T> a in listeners.ToArray()) a(v); }
     }
 }
@@ -58,7 +55,6 @@ namespace UnityEngine.EventSystems
         public GameObject currentSelectedGameObject;
         void Awake() { current = this; }
         public bool IsPointerOverGameObject() { return hovered && hovered.activeInHierarchy; }
-        public void SetSelectedGameObject(GameObject g) { currentSelectedGameObject = g; }
     }
 }
 
@@ -114,7 +110,6 @@ namespace UnityEngine.UI
     {
         public class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged = new ToggleEvent();
-        public ToggleGroup group;
         public Graphic graphic;
         bool _isOn;
         public bool isOn
@@ -124,7 +119,6 @@ namespace UnityEngine.UI
         }
         internal override Component CloneHolder() { var t = (Toggle)base.CloneHolder(); t.onValueChanged = new ToggleEvent(); return t; }
     }
-    public class ToggleGroup : Behaviour { public bool allowSwitchOff; }
 
     public class Slider : Selectable
     {
@@ -164,7 +158,6 @@ namespace UnityEngine.UI
             set { if (_value == value) return; _value = value; onValueChanged.Invoke(value); }
         }
         public void RefreshShownValue() { if (captionText && _value < options.Count) captionText.text = options[_value].text; }
-        public void ClearOptions() { options.Clear(); }
         public void Hide() { }
         internal override Component CloneHolder() { var d = (Dropdown)base.CloneHolder(); d.options = new List<OptionData>(options); d.onValueChanged = new DropdownEvent(); return d; }
     }
@@ -191,7 +184,6 @@ namespace UnityEngine.UI
         public Vector2 referenceResolution = new Vector2(800, 600);
     }
 
-    public class LayoutElement : Behaviour { public float preferredHeight, preferredWidth; }
 }
 
 namespace UnityEngine.Audio
