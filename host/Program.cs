@@ -22,6 +22,7 @@ public class Host
         Application.persistentDataPath = persistentDataPath;
         Directory.CreateDirectory(persistentDataPath);
         Engine.sceneBuilder = Scene.Build;
+        Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0f); // not on an edge, where the view scrolls
         Engine.onException = x => output.WriteLine("exception: " + x.GetType().Name + ": " + x.Message + " " + x.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
         Debug.logger = s => output.WriteLine("log: " + s);
         Engine.LoadNow("splash");
@@ -67,7 +68,7 @@ public class Host
                 case "frames": Frames(int.Parse(w[1])); break;
                 case "click": Click(w[1], w.Skip(2).ToArray()); break;
                 case "set": Set(w[1], int.Parse(w[2]), string.Join(" ", w.Skip(3))); Frames(1); break;
-                case "key": Input.Press(Enum.Parse<KeyCode>(w[1], true)); Frames(1); break;
+                case "key": Hold(Enum.Parse<KeyCode>(w[1], true), w.Length > 2 ? int.Parse(w[2]) : 1); break;
                 case "mouse":
                     Input.mousePosition = new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0f);
                     if (w.Length > 3) Input.Press(KeyCode.Mouse0 + int.Parse(w[3]));
@@ -120,6 +121,11 @@ public class Host
             return;
         }
         output.WriteLine("unknown array: " + array);
+    }
+
+    void Hold(KeyCode k, int frames)
+    {
+        for (int i = 0; i < frames; i++) { Input.Press(k, i == 0, i == frames - 1); Frames(1); }
     }
 
     void Hover(string name)

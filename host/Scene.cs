@@ -81,7 +81,8 @@ public static class Scene
         }
     }
 
-    // Sets a value (tag=, layer=, active=, or a field of one of its components) or adds a component.
+    // Sets a value (tag=, layer=, active=, a field of one of its components or an element field[N]=)
+    // or adds a component.
     static void Apply(GameObject go, string token)
     {
         int eq = token.IndexOf('=');
@@ -96,8 +97,14 @@ public static class Scene
         if (key == "layer") { go.layer = int.Parse(value); return; }
         if (key == "active") { go.SetActive(bool.Parse(value)); return; }
         if (key == "parent") { go.transform.SetParent(Resolve(value, go.transform.IsChildOf(assets.transform)).transform, false); return; }
+        Match element = Regex.Match(key, @"^(\w+)\[(\d+)\]$");
         foreach (Component c in go.GetComponents(typeof(Component)))
         {
+            if (element.Success && c.GetType().GetField(element.Groups[1].Value)?.GetValue(c) is Array a)
+            {
+                a.SetValue(Convert(value, a.GetType().GetElementType()), int.Parse(element.Groups[2].Value));
+                return;
+            }
             FieldInfo f = c.GetType().GetField(key);
             if (f != null) { f.SetValue(c, Convert(value, f.FieldType)); return; }
             PropertyInfo p = c.GetType().GetProperty(key);
@@ -109,6 +116,7 @@ public static class Scene
     static object Convert(string value, Type t)
     {
         if (t.IsEnum) return Enum.Parse(t, value);
+        if (t.IsArray) return Array.CreateInstance(t.GetElementType(), int.Parse(value)); // empty slots
         return System.Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
     }
 
@@ -119,7 +127,8 @@ public static class Scene
         return c;
     }
 
-    // A path: Root, then /Child or .script.field or .script.field[N], any number of times.
+    // A path: Root, then /Child or .script.field or .script.field[N], any number of times. The slot
+    // of an asset is its child, unless the field names a prefab of its own (prefab..., extern...).
     static GameObject Resolve(string path, bool asset)
     {
         MatchCollection parts = Regex.Matches(path, @"^[^/.]+|/[^/.]+|\.\w+\.\w+(\[\d+\])?");
@@ -145,7 +154,8 @@ public static class Scene
             Type st = FindType(m.Groups[1].Value);
             Component script = go.GetComponent(st) ?? Add(go, st);
             FieldInfo f = st.GetField(m.Groups[2].Value) ?? throw new Exception("scene.txt: no field " + part);
-            Transform parent = !asset ? holder.transform : go.transform.IsChildOf(assets.transform) ? go.transform : assets.transform;
+            bool prefab = m.Groups[2].Value.StartsWith("prefab") || m.Groups[2].Value.StartsWith("extern");
+            Transform parent = !asset ? holder.transform : go.transform.IsChildOf(assets.transform) && !prefab ? go.transform : assets.transform;
             if (m.Groups[3].Success)
             {
                 int index = int.Parse(m.Groups[3].Value);

@@ -84,4 +84,33 @@ public class GameTests : IDisposable
         Assert.True(GameObject.Find("CreditsText").transform.localPosition.y > -26f);
         Assert.Equal("Credits 0", Shown("CreditsText"));
     }
+
+    // Scrolls the view to the plot bought at a new game (x 121-160), above the ground floor.
+    void ScrollToTheTower()
+    {
+        foreach (string c in new[] { "key D 17", "key W 8", "frames 400" }) host.Run(c);
+    }
+
+    // Moves the mouse over tile (x, y) and clicks it.
+    void ClickTile(int x, int y)
+    {
+        Vector3 p = Camera.main.WorldToScreenPoint(new Vector3(x, y * 2f + 0.5f, -0.5f));
+        host.Run("mouse " + p.x + " " + p.y);
+        host.Run("mouse " + p.x + " " + p.y + " 0");
+        host.Run("frames 2");
+    }
+
+    [Fact]
+    public void BuildingALobbyOnAFreeTilePlacesItAndChargesItsPrice()
+    {
+        NewGame();
+        ScrollToTheTower();
+        mapScript map = Game<mapScript>();
+        host.Run("click ButtonBuildTyp " + menuScript.LOBBY);
+        ClickTile(130, 10);
+        Assert.Equal(100000 - map.objectPrefabs[menuScript.LOBBY].GetComponent<objectScript>().preis, Game<mainScript>().money);
+        Assert.Equal(menuScript.LOBBY, map.mapTyp[130, 10]);
+        Assert.True(map.mapObjectScript[130, 10].isLobby);
+        Assert.Empty(Engine.exceptions);
+    }
 }

@@ -29,7 +29,9 @@ namespace UnityEngine
         public static Vector3 mousePosition;
 
         /// <summary>The host presses a key (or mouse button Mouse0..2) for one frame.</summary>
-        public static void Press(KeyCode k) { down.Add(k); held.Add(k); up.Add(k); }
+        public static void Press(KeyCode k) { Press(k, true, true); }
+        /// <summary>Holds a key for this frame: pressed on the first frame, released on the last.</summary>
+        public static void Press(KeyCode k, bool first, bool last) { if (first) down.Add(k); held.Add(k); if (last) up.Add(k); }
         /// <summary>The host sets an axis (such as "Mouse ScrollWheel") for one frame.</summary>
         public static void SetAxis(string name, float value) { axes[name] = value; }
         internal static void EndFrame() { down.Clear(); held.Clear(); up.Clear(); axes.Clear(); }
