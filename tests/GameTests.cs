@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class GameTests : IDisposable
+public partial class GameTests : IDisposable
 {
     readonly string save = Path.Combine(Path.GetTempPath(), "tower-test-" + Guid.NewGuid().ToString("N"));
     readonly StringWriter output = new StringWriter();
