@@ -117,6 +117,7 @@ public static class Scene
     {
         if (t.IsEnum) return Enum.Parse(t, value);
         if (t.IsArray) return Array.CreateInstance(t.GetElementType(), int.Parse(value)); // empty slots
+        if (t == typeof(Vector3)) { float[] v = value.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray(); return new Vector3(v[0], v[1], v[2]); }
         return System.Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
     }
 
