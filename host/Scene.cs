@@ -60,9 +60,13 @@ public static class Scene
         UnityEngine.Object.DestroyImmediate(holder);
     }
 
-    // A line with ranges [a-b] stands for one line for each index.
+    // A line with ranges [a-b] (or {a-b}) stands for one line for each index.
     static IEnumerable<string> Expand(string line)
     {
+        Match number = Regex.Match(line, @"\{(\d+)-(\d+)\}"); // {a-b}: the bare number, as in a child's name
+        if (number.Success)
+            return Enumerable.Range(int.Parse(number.Groups[1].Value), int.Parse(number.Groups[2].Value) - int.Parse(number.Groups[1].Value) + 1)
+                .SelectMany(i => Expand(line.Replace(number.Value, i.ToString())));
         Match range = Regex.Match(line, @"\[(\d+)-(\d+)\]");
         if (!range.Success) return new[] { line };
         return Enumerable.Range(int.Parse(range.Groups[1].Value), int.Parse(range.Groups[2].Value) - int.Parse(range.Groups[1].Value) + 1)
@@ -97,6 +101,7 @@ public static class Scene
         if (key == "layer") { go.layer = int.Parse(value); return; }
         if (key == "active") { go.SetActive(bool.Parse(value)); return; }
         if (key == "parent") { go.transform.SetParent(Resolve(value, go.transform.IsChildOf(assets.transform)).transform, false); return; }
+        if (key == "call") { Call(go, value); return; }
         Match element = Regex.Match(key, @"^(\w+)\[(\d+)\]$");
         foreach (Component c in go.GetComponents(typeof(Component)))
         {
@@ -111,6 +116,20 @@ public static class Scene
             if (p != null && p.CanWrite) { p.SetValue(c, Convert(value, p.PropertyType)); return; }
         }
         throw new Exception("scene.txt: no field " + key + " on " + go.name);
+    }
+
+    // call=SCRIPT.METHOD: the listener set in the editor; a change of the toggle, slider or dropdown calls METHOD
+    // of the scene's object that has SCRIPT.
+    static void Call(GameObject go, string value)
+    {
+        string[] w = value.Split('.');
+        Component script = roots.Values.Select(r => r.GetComponent(FindType(w[0]))).First(c => c);
+        MethodInfo m = script.GetType().GetMethod(w[1], Type.EmptyTypes) ?? throw new Exception("scene.txt: no method " + value);
+        Action call = (Action)Delegate.CreateDelegate(typeof(Action), script, m);
+        if (go.GetComponent<UnityEngine.UI.Toggle>() is UnityEngine.UI.Toggle t && t) t.onValueChanged.AddListener(_ => call());
+        else if (go.GetComponent<UnityEngine.UI.Slider>() is UnityEngine.UI.Slider s && s) s.onValueChanged.AddListener(_ => call());
+        else if (go.GetComponent<UnityEngine.UI.Dropdown>() is UnityEngine.UI.Dropdown d && d) d.onValueChanged.AddListener(_ => call());
+        else throw new Exception("scene.txt: " + go.name + " has no value to call " + value);
     }
 
     static object Convert(string value, Type t)
