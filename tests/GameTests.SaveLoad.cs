@@ -21,9 +21,15 @@ public partial class GameTests
         return suffix == "" ? slot.gameObject : slot.Find("Button_Slot" + i + suffix).gameObject;
     }
 
+    // The people outside the tower, each by ID and name.
+    static string[] People()
+    {
+        return GameObject.FindGameObjectsWithTag("CharOutside").Select(g => g.GetComponent<charScript>()).Select(c => c.ID + " " + c.myName).ToArray();
+    }
+
     void SaveInSlot(int i)
     {
-        foreach (string c in new[] { "click BUTTON_InGame_Optionen", "click BUTTON_InGame_Save", "frames 2", "click BUTTON_SaveGame " + i, "frames 2" })
+        foreach (string c in new[] { "click BUTTON_InGame_Optionen", "click BUTTON_InGame_Save", "frames 2", "click BUTTON_SaveGame " + i })
             host.Run(c);
     }
 
@@ -47,10 +53,11 @@ public partial class GameTests
         host.Run("frames 300");
         SaveInSlot(1);
         mainScript main = Game<mainScript>();
-        mapScript map = Game<mapScript>();
         var (day, time, money, stars, name) = (main.day, main.uhrzeit, main.money, main.stars, main.towerName);
         int[] contracts = Game<auftragsScript>().auftragID.ToArray();
         int objects = GameObject.FindGameObjectsWithTag("Object").Length;
+        string[] people = People();
+        Assert.NotEmpty(people);
         string saveName = Game<settingsScript>().saveNames[1];
         Assert.StartsWith(name + "\n", saveName);
 
@@ -64,12 +71,13 @@ public partial class GameTests
         host.Run("frames 200");
 
         main = Game<mainScript>();
-        map = Game<mapScript>();
+        mapScript map = Game<mapScript>();
         Assert.False(main.DEMOMODE);
         Assert.Equal((day, money, stars, name), (main.day, main.money, main.stars, main.towerName));
         Assert.InRange(main.uhrzeit, time, time + 30f);
         Assert.Equal(contracts, Game<auftragsScript>().auftragID);
         Assert.Equal(objects, GameObject.FindGameObjectsWithTag("Object").Length);
+        Assert.Subset(People().ToHashSet(), people.ToHashSet()); // the saved people are back, among those who came since
         Assert.Equal(menuScript.LOBBY, map.mapTyp[130, 10]);
         Assert.Equal(menuScript.OFFICE_1, map.mapTyp[130, 11]);
         Assert.Equal(menuScript.FLOOR, map.mapTyp[131, 11]);
@@ -106,7 +114,7 @@ public partial class GameTests
         NewGame();
         SaveInSlot(2); // an empty slot: saved at once
         Assert.False(MainMenu().menus[12].activeSelf);
-        Assert.False(MainMenu().IsMainMenuActiv());
+        Assert.False(MainMenu().menus[7].activeSelf);
         string first = File.ReadAllText(Path.Combine(save, "savegame2.txt"));
         host.Run("click SetSpeedToggle 3");
         host.Run("frames 60");
