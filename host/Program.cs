@@ -74,6 +74,8 @@ public class Host
                     if (w.Length > 3) Input.Press(KeyCode.Mouse0 + int.Parse(w[3]));
                     Frames(1);
                     break;
+                case "drag": Drag(float.Parse(w[1]), float.Parse(w[2]), int.Parse(w[3]), w.Length > 4 ? int.Parse(w[4]) : 0); break;
+                case "wheel": Input.SetAxis("Mouse ScrollWheel", float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); Frames(1); break;
                 case "hover": Hover(w[1]); break;
                 case "show": Show(); break;
                 case "quit": return false;
@@ -128,6 +130,18 @@ public class Host
         for (int i = 0; i < frames; i++) { Input.Press(k, i == 0, i == frames - 1); Frames(1); }
     }
 
+    // Holds mouse button B while the mouse moves from where it is to (x, y) over the frames.
+    void Drag(float x, float y, int frames, int button)
+    {
+        Vector3 from = Input.mousePosition;
+        for (int i = 1; i <= frames; i++)
+        {
+            Input.mousePosition = Vector3.Lerp(from, new Vector3(x, y, 0f), (float)i / frames);
+            Input.Press(KeyCode.Mouse0 + button, i == 1, i == frames);
+            Frames(1);
+        }
+    }
+
     void Hover(string name)
     {
         GameObject g = GameObject.Find(name);
@@ -136,7 +150,7 @@ public class Host
         if (hovered) foreach (IPointerExitHandler h in hovered.GetComponents<IPointerExitHandler>()) h.OnPointerExit(data);
         hovered = g;
         foreach (IPointerEnterHandler h in g.GetComponents<IPointerEnterHandler>()) h.OnPointerEnter(data);
-        if (EventSystem.current) EventSystem.current.hovered = g;
+        foreach (EventSystem e in UnityEngine.Object.FindObjectsOfType<EventSystem>()) e.hovered = g;
         Frames(1);
     }
 

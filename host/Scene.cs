@@ -97,6 +97,15 @@ public static class Scene
         if (key == "layer") { go.layer = int.Parse(value); return; }
         if (key == "active") { go.SetActive(bool.Parse(value)); return; }
         if (key == "parent") { go.transform.SetParent(Resolve(value, go.transform.IsChildOf(assets.transform)).transform, false); return; }
+        Match same = Regex.Match(key + value, @"^(\w+)\.(\w+)\[(\d+)\]@(.+)$");
+        if (same.Success) // script.field[N]=@PATH: the slot holds the object at PATH (one object, two names)
+        {
+            Array a = (Array)FindType(same.Groups[1].Value).GetField(same.Groups[2].Value).GetValue(go.GetComponent(FindType(same.Groups[1].Value)));
+            int i = int.Parse(same.Groups[3].Value);
+            if (a.GetValue(i) is GameObject old && old) UnityEngine.Object.DestroyImmediate(old);
+            a.SetValue(Resolve(same.Groups[4].Value, false), i);
+            return;
+        }
         Match element = Regex.Match(key, @"^(\w+)\[(\d+)\]$");
         foreach (Component c in go.GetComponents(typeof(Component)))
         {
