@@ -163,9 +163,14 @@ public partial class GameTests
         Assert.Equal(tutorial[2], Shown("guiObjects[0]"));
         host.Run("click EnableBuildMenu 3");
         Assert.True(menu.buildMenus[3].activeSelf);
+        host.Run("click ButtonBuildTyp " + menuScript.LOBBY);
+        host.Run("key Escape");
+        Assert.Equal(1, menu.modus); // Esc leaves build mode only without the tutorial
         host.Run("click BUTTON_Close_Tutorial");
         Assert.Null(Shown("guiObjects[0]"));
         Assert.False(menu.guiObjects[345].activeSelf);
+        host.Run("key Escape");
+        Assert.Equal(0, menu.modus);
     }
 
     [Fact]
