@@ -136,7 +136,7 @@ public class Host
         if (hovered) foreach (IPointerExitHandler h in hovered.GetComponents<IPointerExitHandler>()) h.OnPointerExit(data);
         hovered = g;
         foreach (IPointerEnterHandler h in g.GetComponents<IPointerEnterHandler>()) h.OnPointerEnter(data);
-        if (EventSystem.current) EventSystem.current.hovered = g;
+        foreach (EventSystem e in UnityEngine.Object.FindObjectsOfType<EventSystem>()) e.hovered = g; // the scene's and the placeholders of the scripts' EventSystem fields
         Frames(1);
     }
 
