@@ -117,6 +117,7 @@ public static class Scene
     {
         if (t.IsEnum) return Enum.Parse(t, value);
         if (t.IsArray) return Array.CreateInstance(t.GetElementType(), int.Parse(value)); // empty slots
+        if (Regex.IsMatch(value, @"^\[\d+\]$")) value = value.Trim('[', ']'); // a range's index: id=[0-140]
         return System.Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
     }
 
