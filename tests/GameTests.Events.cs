@@ -1,0 +1,106 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public partial class GameTests
+{
+    // A lobby, a floor with an office and stairs, built and finished, at the fastest speed, on day 2:
+    // events start from day 2 (mainScript.Event); the day passing itself is tested above.
+    mainScript SmallTowerOnDayTwo()
+    {
+        NewGame();
+        ScrollToTheTower();
+        foreach ((int typ, int x, int y) in new[] { (1, 129, 10), (1, 130, 10), (1, 131, 10), (2, 130, 11), (2, 131, 11), (3, 130, 11), (5, 131, 10), (5, 131, 11) })
+        {
+            host.Run("click ButtonBuildTyp " + typ);
+            ClickTile(x, y);
+        }
+        host.Run("click ButtonPick");
+        host.Run("click SetSpeedToggle 3");
+        host.Run("frames 600");
+        mainScript main = Game<mainScript>();
+        main.day = 2;
+        return main;
+    }
+
+    // Runs frames until done() holds, at most max; true if it did.
+    bool RunUntil(Func<bool> done, int max)
+    {
+        for (int i = 0; i < max; i += 60)
+        {
+            if (done()) return true;
+            host.Run("frames 60");
+        }
+        return done();
+    }
+
+    [Fact]
+    public void AFireBurnsItsRoomOutAndEnds()
+    {
+        mainScript main = SmallTowerOnDayTwo();
+        host.Run("click Event true 1");
+        fireScript fire = GameObject.FindWithTag("FIRE").GetComponent<fireScript>();
+        objectScript room = fire.objectScript_;
+        int x = room.GetX(), y = room.GetY();
+        host.Run("click SetSpeedToggle 3");
+        host.Run("frames 70");
+        Assert.True(main.event_fire);
+        Assert.True(main.menuScript_.guiObjects[258].activeSelf);
+        Assert.Equal(main.menuScript_.eventTextures[1], main.menuScript_.guiObjects[258].GetComponent<UnityEngine.UI.Image>().sprite);
+        Assert.True(RunUntil(() => !GameObject.FindWithTag("FIRE"), 6000));
+        host.Run("frames 70");
+        Assert.False(main.event_fire);
+        Assert.False(main.menuScript_.guiObjects[258].activeSelf);
+        if (!room.isFloor) Assert.Equal(48, Game<mapScript>().mapTyp[x, y]);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void AnEarthquakeShakesFiveSecondsAndSparesARoomUnderConstruction()
+    {
+        mainScript main = SmallTowerOnDayTwo();
+        mapScript map = Game<mapScript>();
+        Assert.True(map.mapObjectScript[130, 11].constructTimer > 0f); // no builders come yet
+        host.Run("click Event true 2");
+        Assert.True(main.event_erdbeben);
+        Assert.Equal(1, main.erdbeben_maxDestroy); // Random.Range(1, 1 + stars * 2) with no stars
+        host.Run("frames 290");
+        Assert.True(main.erdbeben_timer > 0f);
+        Assert.True(GameObject.Find("Camera").GetComponent<Animation>().IsPlaying("cameraErdbeben"));
+        host.Run("frames 70");
+        Assert.False(main.event_erdbeben);
+        Assert.Equal(menuScript.OFFICE_1, map.mapTyp[130, 11]);
+        Assert.Equal(1, main.erdbeben_maxDestroy);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void AUfoComesAndFliesHomeWhenItsTimeIsOver()
+    {
+        mainScript main = SmallTowerOnDayTwo();
+        host.Run("click Event true 0");
+        Assert.Single(GameObject.FindGameObjectsWithTag("UFO")); // one for each 20 people, at least one
+        host.Run("click SetSpeedToggle 3");
+        host.Run("frames 70");
+        Assert.True(main.event_ufo);
+        Assert.Equal(main.menuScript_.eventTextures[0], main.menuScript_.guiObjects[258].GetComponent<UnityEngine.UI.Image>().sprite);
+        Assert.True(RunUntil(() => !GameObject.FindWithTag("UFO"), 1500));
+        host.Run("frames 70");
+        Assert.False(main.event_ufo);
+        Assert.False(main.menuScript_.guiObjects[258].activeSelf);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void APowerCutLastsUntilAnHourEndsIt()
+    {
+        mainScript main = SmallTowerOnDayTwo();
+        host.Run("click Event true 6");
+        Assert.True(main.event_stromausfall);
+        host.Run("click SetSpeedToggle 3");
+        Assert.True(RunUntil(() => !main.event_stromausfall, 9000));
+        host.Run("frames 70");
+        Assert.False(main.menuScript_.guiObjects[258].activeSelf);
+        Assert.Empty(Engine.exceptions);
+    }
+}
