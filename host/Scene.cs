@@ -98,7 +98,7 @@ public static class Scene
         if (key == "active") { go.SetActive(bool.Parse(value)); return; }
         if (key == "parent") { go.transform.SetParent(Resolve(value, go.transform.IsChildOf(assets.transform)).transform, false); return; }
         Match element = Regex.Match(key, @"^(\w+)\[(\d+)\]$");
-        foreach (Component c in go.GetComponents(typeof(Component)))
+        foreach (Component c in go.GetComponents(typeof(Component)).OrderBy(c => c is Transform)) // a script's own field before the transform's (rotation)
         {
             if (element.Success && c.GetType().GetField(element.Groups[1].Value)?.GetValue(c) is Array a)
             {
@@ -128,7 +128,7 @@ public static class Scene
     }
 
     // A path: Root, then /Child or .script.field or .script.field[N], any number of times. The slot
-    // of an asset is its child, unless the field names a prefab of its own (prefab..., extern...).
+    // of an asset is its child, unless the field names a prefab of its own (prefab..., extern..., ...Prefabs).
     static GameObject Resolve(string path, bool asset)
     {
         MatchCollection parts = Regex.Matches(path, @"^[^/.]+|/[^/.]+|\.\w+\.\w+(\[\d+\])?");
@@ -154,7 +154,7 @@ public static class Scene
             Type st = FindType(m.Groups[1].Value);
             Component script = go.GetComponent(st) ?? Add(go, st);
             FieldInfo f = st.GetField(m.Groups[2].Value) ?? throw new Exception("scene.txt: no field " + part);
-            bool prefab = m.Groups[2].Value.StartsWith("prefab") || m.Groups[2].Value.StartsWith("extern");
+            bool prefab = m.Groups[2].Value.StartsWith("prefab") || m.Groups[2].Value.StartsWith("extern") || m.Groups[2].Value.EndsWith("Prefabs");
             Transform parent = !asset ? holder.transform : go.transform.IsChildOf(assets.transform) && !prefab ? go.transform : assets.transform;
             if (m.Groups[3].Success)
             {

@@ -42,14 +42,19 @@ public partial class GameTests
         fireScript fire = GameObject.FindWithTag("FIRE").GetComponent<fireScript>();
         objectScript room = fire.objectScript_;
         int x = room.GetX(), y = room.GetY();
+        host.Run("frames 1"); // the fire takes its room's place in its Start
+        host.Run("click BUTTON_JumpToEvent");
+        Assert.Equal(fire.transform.position.x, Camera.main.transform.position.x);
         host.Run("click SetSpeedToggle 3");
         host.Run("frames 70");
         Assert.True(main.event_fire);
+        Assert.True(Game<charUpdateScript>().isEvakuierung);
         Assert.True(main.menuScript_.guiObjects[258].activeSelf);
         Assert.Equal(main.menuScript_.eventTextures[1], main.menuScript_.guiObjects[258].GetComponent<UnityEngine.UI.Image>().sprite);
         Assert.True(RunUntil(() => !GameObject.FindWithTag("FIRE"), 6000));
         host.Run("frames 70");
         Assert.False(main.event_fire);
+        Assert.False(Game<charUpdateScript>().isEvakuierung);
         Assert.False(main.menuScript_.guiObjects[258].activeSelf);
         if (!room.isFloor) Assert.Equal(48, Game<mapScript>().mapTyp[x, y]);
         Assert.Empty(Engine.exceptions);
