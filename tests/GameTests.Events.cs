@@ -97,13 +97,21 @@ public partial class GameTests
     }
 
     [Fact]
-    public void APowerCutLastsUntilAnHourEndsIt()
+    public void APowerCutComesBackWithItsSavedGameAndLastsUntilAnHourEndsIt()
     {
         mainScript main = SmallTowerOnDayTwo();
         host.Run("click Event true 6");
         Assert.True(main.event_stromausfall);
+        host.Run("click BUTTON_SaveGame 1");
+        host.Run("click BUTTON_LoadGame 1");
+        host.Run("frames 300");
+        main = Game<mainScript>();
+        Assert.Equal(2, main.day);
+        Assert.True(main.event_stromausfall);
+        Assert.True(main.menuScript_.guiObjects[258].activeSelf);
+        Assert.Equal(main.menuScript_.eventTextures[6], main.menuScript_.guiObjects[258].GetComponent<UnityEngine.UI.Image>().sprite);
         host.Run("click SetSpeedToggle 3");
-        Assert.True(RunUntil(() => !main.event_stromausfall, 9000));
+        Assert.True(RunUntil(() => !main.event_stromausfall, 9000)); // each hour ends it at 29 in 100
         host.Run("frames 70");
         Assert.False(main.menuScript_.guiObjects[258].activeSelf);
         Assert.Empty(Engine.exceptions);
