@@ -1,10 +1,12 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public partial class GameTests
 {
-    // A lobby, a floor with an office and stairs, built and finished, at the fastest speed, on day 2:
+    // A lobby, a floor with an office and stairs (the office under construction: no builders come yet),
+    // at the fastest speed, on day 2:
     // events start from day 2 (mainScript.Event); the day passing itself is tested above.
     mainScript SmallTowerOnDayTwo()
     {
@@ -42,6 +44,7 @@ public partial class GameTests
         fireScript fire = GameObject.FindWithTag("FIRE").GetComponent<fireScript>();
         objectScript room = fire.objectScript_;
         int x = room.GetX(), y = room.GetY();
+        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<charScript>().Count(c => c.feuerwehr)); // 2 * (stars + 1) firemen
         host.Run("frames 1"); // the fire takes its room's place in its Start
         host.Run("click BUTTON_JumpToEvent");
         Assert.Equal(fire.transform.position.x, Camera.main.transform.position.x);
@@ -114,6 +117,20 @@ public partial class GameTests
         Assert.True(RunUntil(() => !main.event_stromausfall, 9000)); // each hour ends it at 29 in 100
         host.Run("frames 70");
         Assert.False(main.menuScript_.guiObjects[258].activeSelf);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void EventsSwitchedOffInTheGameOptionsDoNotStart()
+    {
+        mainScript main = SmallTowerOnDayTwo();
+        host.Run("set elementsOptions 33 true");
+        host.Run("click TOGGLE_Spieleinstellungen 1");
+        host.Run("click Event true 1");
+        host.Run("frames 70");
+        Assert.False(main.event_fire);
+        Assert.Null(GameObject.FindWithTag("FIRE"));
+        Assert.Contains("log: Events deaktiviert!", output.ToString());
         Assert.Empty(Engine.exceptions);
     }
 }
