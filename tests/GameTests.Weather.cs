@@ -29,18 +29,23 @@ public partial class GameTests
         mainScript main = Game<mainScript>();
         dayNightScript dayNight = Game<dayNightScript>();
         GameObject light = GameObject.FindWithTag("BackgroundLight");
+        Renderer lamp = Object.FindObjectOfType<lightScript>().GetComponent<Renderer>(); // a light of the background's own (mapScript.FindStandaloneLights)
         main.uhrzeit = 22 * 60 + 50; // the clock running a day is tested above
         host.Run("click SetSpeedToggle 3");
+        host.Run("frames 30");
+        Assert.False(lamp.enabled);
         Assert.True(RunUntil(() => main.IsNight(), 600));
         host.Run("frames 300");
         Assert.True(main.menuScript_.guiObjects[167].activeSelf);
         Assert.True(dayNight.starParticleSystem.activeSelf && dayNight.starAlpha > 0.9f);
         Assert.True(light.GetComponent<Renderer>().enabled); // lit within 4 seconds (highriseLightScript.SetLight)
+        Assert.True(lamp.enabled);
         Assert.True(RunUntil(() => !main.IsNight(), 3000));
         Assert.Equal(6, main.GetTimeStundeInt());
         host.Run("frames 300");
         Assert.False(main.menuScript_.guiObjects[167].activeSelf);
         Assert.False(light.GetComponent<Renderer>().enabled);
+        Assert.False(lamp.enabled);
         Assert.True(dayNight.starAlpha < 0.1f && !dayNight.starParticleSystem.activeSelf);
         Assert.Empty(Engine.exceptions);
     }
