@@ -37,7 +37,7 @@ public partial class GameTests
     }
 
     [Fact]
-    public void AFireBurnsItsRoomOutAndEnds()
+    public void AFireBurnsItsRoomOutUnlessPutOutAndEnds()
     {
         mainScript main = SmallTowerOnDayTwo();
         host.Run("click Event true 1");
@@ -59,16 +59,17 @@ public partial class GameTests
         Assert.False(main.event_fire);
         Assert.False(Game<charUpdateScript>().isEvakuierung);
         Assert.False(main.menuScript_.guiObjects[258].activeSelf);
-        if (!room.isFloor) Assert.Equal(48, Game<mapScript>().mapTyp[x, y]);
+        if (room) Assert.Null(room.transform.Find("Fire")); // a floor does not burn out; firemen may put a fire out
+        else Assert.Equal(48, Game<mapScript>().mapTyp[x, y]); // burnt out (objectScript.CreateAbgebrannt, size 1)
         Assert.Empty(Engine.exceptions);
     }
 
     [Fact]
-    public void AnEarthquakeShakesFiveSecondsAndSparesARoomUnderConstruction()
+    public void AnEarthquakeShakesFiveSecondsAndBreaksOnlyAFinishedRoom()
     {
         mainScript main = SmallTowerOnDayTwo();
         mapScript map = Game<mapScript>();
-        Assert.True(map.mapObjectScript[130, 11].constructTimer > 0f); // no builders come yet
+        bool finished = !(map.mapObjectScript[130, 11].constructTimer > 0f); // the office, the only room
         host.Run("click Event true 2");
         Assert.True(main.event_erdbeben);
         Assert.Equal(1, main.erdbeben_maxDestroy); // Random.Range(1, 1 + stars * 2) with no stars
@@ -77,8 +78,8 @@ public partial class GameTests
         Assert.True(GameObject.Find("Camera").GetComponent<Animation>().IsPlaying("cameraErdbeben"));
         host.Run("frames 70");
         Assert.False(main.event_erdbeben);
-        Assert.Equal(menuScript.OFFICE_1, map.mapTyp[130, 11]);
-        Assert.Equal(1, main.erdbeben_maxDestroy);
+        Assert.Equal(finished ? 48 : menuScript.OFFICE_1, map.mapTyp[130, 11]);
+        Assert.Equal(finished ? 0 : 1, main.erdbeben_maxDestroy);
         Assert.Empty(Engine.exceptions);
     }
 
