@@ -27,13 +27,6 @@ public partial class GameTests
         host.Run("click SetSpeedToggle 3");
     }
 
-    // Runs the game until the condition holds, at most the given frames.
-    bool RunUntil(Func<bool> condition, int frames)
-    {
-        for (int i = 0; i < frames && !condition(); i += 50) host.Run("frames 50");
-        return condition();
-    }
-
     objectScript Room(int x, int y) { return Game<mapScript>().mapObjectScript[x, y]; }
 
     [Fact]
