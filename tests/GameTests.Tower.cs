@@ -41,15 +41,81 @@ public partial class GameTests
     }
 
     [Fact]
-    public void TheRentOfTheTenantsIsPaidAtSixWithItsMessage()
+    public void ARentChosenInTheRoomPanelIsWhatTheTenantPaysAtSix()
     {
         BuildTower();
         mainScript main = Game<mainScript>();
         Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 || Room(131, 11).mieterID != -1, 6000));
-        Room(130, 11).miete = Room(131, 11).miete = 500; // prices are not in the repository
-        int rent = (Room(130, 11).mieterID != -1 ? 500 : 0) + (Room(131, 11).mieterID != -1 ? 500 : 0);
+        int x = Room(130, 11).mieterID != -1 ? 130 : 131;
+        Room(130, 11).standardMiete = Room(131, 11).standardMiete = 400; // prices are not in the repository
+        ClickTile(x, 11);
+        Assert.True(main.menuScript_.guiObjects[33].activeSelf);
+        Assert.Same(Room(x, 11), main.menuScript_.selected_Update_Panel_RoomMiete);
+        host.Run("set guiObjects 63 2");
+        Assert.Equal(500, Room(x, 11).miete);
         main.uhrzeit = 1439f; // the night passes
         Assert.True(RunUntil(() => main.menuScript_.guiObjects[43].activeSelf, 3000));
-        Assert.Equal("$" + main.GetMoney(rent), Shown("Text_MieteMessage"));
+        Assert.Equal("$" + main.GetMoney(500), Shown("Text_MieteMessage"));
+    }
+
+    [Fact]
+    public void BuildingIsRefusedOnAnOccupiedTileAndWithoutTheMoney()
+    {
+        NewGame();
+        ScrollToTheTower();
+        mainScript main = Game<mainScript>();
+        Build(menuScript.LOBBY, (130, 10));
+        long money = main.money;
+        Build(menuScript.LOBBY, (130, 10));
+        Assert.Equal("Text_EN 26", Shown("guiObjects[289]"));
+        Assert.Equal(money, main.money);
+        main.money = 500;
+        Build(menuScript.LOBBY, (131, 10));
+        Assert.Equal("Text_EN 116", Shown("guiObjects[289]"));
+        Assert.Equal(menuScript.LEER, Game<mapScript>().mapTyp[131, 10]);
+    }
+
+    [Fact]
+    public void DemolishingARoomStillUnderConstructionRefundsItsPriceAndLaysAFloor()
+    {
+        NewGame();
+        ScrollToTheTower();
+        mainScript main = Game<mainScript>();
+        Build(menuScript.LOBBY, (130, 10));
+        Build(menuScript.FLOOR, (130, 11));
+        Build(menuScript.OFFICE_1, (130, 11));
+        long money = main.money;
+        host.Run("click ButtonDemolish");
+        ClickTile(130, 11);
+        host.Run("frames 5");
+        mapScript map = Game<mapScript>();
+        int officePrice = map.objectPrefabs[menuScript.OFFICE_1].GetComponent<objectScript>().preis;
+        int floorPrice = map.objectPrefabs[menuScript.FLOOR].GetComponent<objectScript>().preis;
+        Assert.Equal(money + officePrice - floorPrice, main.money); // the whole price back, and a new floor laid at its price
+        Assert.Equal(menuScript.FLOOR, map.mapTyp[130, 11]);
+    }
+
+    [Fact]
+    public void ALiftCarRunsBetweenItsFloorsAndCarriesAPerson()
+    {
+        NewGame();
+        ScrollToTheTower();
+        for (int x = 127; x <= 133; x++) Build(menuScript.LOBBY, (x, 10));
+        for (int x = 127; x <= 133; x++) Build(menuScript.FLOOR, (x, 11));
+        for (int x = 130; x <= 133; x++) Build(menuScript.FLOOR, (x, 12));
+        Build(76, (127, 11));
+        Build(77, (128, 11));
+        Build(78, (129, 11));
+        Build(menuScript.OFFICE_1, (130, 11), (130, 12));
+        Build(menuScript.LIFT_1, (133, 10), (133, 11), (133, 12));
+        host.Run("click ButtonPick");
+        host.Run("click SetSpeedToggle 3");
+        liftScript car = GameObject.FindGameObjectsWithTag("Lift")[0].GetComponent<liftScript>();
+        charScript rider = null;
+        Assert.True(RunUntil(() => (rider = Array.Find(Game<mapScript>().arrayCharsScripts, c => c && c.transform.parent == car.transform)) != null, 9000));
+        float from = rider.transform.position.y;
+        Assert.True(RunUntil(() => rider.transform.parent == null, 3000));
+        Assert.NotEqual(from, rider.transform.position.y);
+        Assert.Empty(Engine.exceptions);
     }
 }
