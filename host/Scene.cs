@@ -118,14 +118,15 @@ public static class Scene
         throw new Exception("scene.txt: no field " + key + " on " + go.name);
     }
 
-    // call=SCRIPT.METHOD: the listener set in the editor; a change of the toggle, slider or dropdown calls METHOD
+    // call=SCRIPT.METHOD or SCRIPT.METHOD(N): the listener set in the editor; a change of the toggle, slider or dropdown calls METHOD
     // of the scene's object that has SCRIPT.
     static void Call(GameObject go, string value)
     {
-        string[] w = value.Split('.');
+        string[] w = value.Split('.', '(', ')'); // SCRIPT.METHOD or SCRIPT.METHOD(N): the int argument set in the editor
         Component script = roots.Values.Select(r => r.GetComponent(FindType(w[0]))).First(c => c);
-        MethodInfo m = script.GetType().GetMethod(w[1], Type.EmptyTypes) ?? throw new Exception("scene.txt: no method " + value);
-        Action call = (Action)Delegate.CreateDelegate(typeof(Action), script, m);
+        MethodInfo m = script.GetType().GetMethod(w[1], w.Length > 2 ? new[] { typeof(int) } : Type.EmptyTypes) ?? throw new Exception("scene.txt: no method " + value);
+        Action call = w.Length > 2 ? () => ((Action<int>)Delegate.CreateDelegate(typeof(Action<int>), script, m))(int.Parse(w[2]))
+            : (Action)Delegate.CreateDelegate(typeof(Action), script, m);
         if (go.GetComponent<UnityEngine.UI.Toggle>() is UnityEngine.UI.Toggle t && t) t.onValueChanged.AddListener(_ => call());
         else if (go.GetComponent<UnityEngine.UI.Slider>() is UnityEngine.UI.Slider s && s) s.onValueChanged.AddListener(_ => call());
         else if (go.GetComponent<UnityEngine.UI.Dropdown>() is UnityEngine.UI.Dropdown d && d) d.onValueChanged.AddListener(_ => call());
