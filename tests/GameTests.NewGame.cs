@@ -76,13 +76,13 @@ public partial class GameTests
         host.Run("click SetSpeedToggle 3");
         while (main.day < 2 || main.uhrzeit < 350f) host.Run("frames 10");
         objectScript[] let = new[] { 130, 131 }.Select(x => map.mapObjectScript[x, 11]).Where(o => o.mieterID != -1).ToArray();
-        int rent = let.Length * 100, paid = let.Sum(o => Mathf.RoundToInt(100 * (1 + o.GetMietBonus()))); // the rent with its bonus
+        int rent = let.Sum(o => o.miete); // the prefab's rent as the difficulty sets it at the purchase
         Assert.NotEqual(0, rent);
         Assert.Equal(0, main.stats_tagesbilanz_e_heute[0]);
         int[] visitors = main.stats_besucher_stunde.ToArray();
         host.Run("frames 120");
         Assert.Equal(rent, main.stats_miete[29]);
-        Assert.Equal(paid, main.stats_tagesbilanz_e_heute[0]);
+        Assert.Equal(let.Sum(o => Mathf.RoundToInt(o.miete * (1 + o.GetMietBonus()))), main.stats_tagesbilanz_e_heute[0]); // paid with each room's bonus
         Assert.Equal("$" + main.GetMoney(rent), Shown("Text_MieteMessage"));
         Assert.Equal(visitors[23], main.stats_besucher_stunde[22]); // the hours' visitors moved on by one at 06:00
         Assert.Empty(Engine.exceptions);

@@ -111,9 +111,10 @@ namespace UnityEngine
                 return s;
             }
         }
-        public bool isPlaying { get { return playing != null; } }
+        float clipEnd; // the default clip plays for its length (game time)
+        public bool isPlaying { get { return playing != null && !(clip != null && playing == clip.name && Time.time >= clipEnd); } }
         public bool IsPlaying(string name) { return playing == name; }
-        public bool Play() { playing = clip != null ? clip.name : ""; return true; }
+        public bool Play() { playing = clip != null ? clip.name : ""; if (clip != null) clipEnd = Time.time + clip.length; return true; }
         public bool Play(string name) { playing = name; this[name].normalizedTime = 0f; return true; }
         public void Stop() { playing = null; }
         public void Stop(string name) { if (playing == name) playing = null; }

@@ -181,6 +181,7 @@ namespace UnityEngine
                 if (c is MonoBehaviour m) m.Wake();
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour m && m.enabled0 && activeInHierarchy) Engine.Call(m, "OnEnable");
+                else if (c is Animation a && a.enabled0 && a.playAutomatically && a.clip) a.Play(); // its default clip, as the object turns on
             foreach (Transform t in transform.children.ToArray())
                 if (t.gameObject.activeSelf0 && activeInHierarchy) t.gameObject.Activate();
         }

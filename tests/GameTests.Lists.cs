@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+public partial class GameTests
+{
+    // The entries of a list (the children of its scroll view's content) with their script.
+    static T[] Entries<T>(int content) where T : Component
+    {
+        return Game<menuScript>().guiObjects[content].transform.Cast<Transform>().Select(t => t.GetComponent<T>()).Where(e => e).ToArray();
+    }
+
+    // The player moves the mouse onto an entry and clicks it: its button calls BUTTON_Klick as the mouse button goes up.
+    void ClickEntry(Component entry, Action klick)
+    {
+        host.Run("mouse " + entry.transform.position.x + " " + entry.transform.position.y);
+        GameObject.Find("EventSystem").GetComponent<EventSystem>().hovered = entry.gameObject;
+        Input.Press(KeyCode.Mouse0);
+        klick();
+        host.Run("frames 1");
+    }
+
+    [Fact]
+    public void TheListsHoldAnEntryForEachRoomTransportAndPersonAndAClickSelectsIt()
+    {
+        NewGame();
+        ScrollToTheTower();
+        mapScript map = Game<mapScript>();
+        menuScript menu = Game<menuScript>();
+        foreach (var (typ, y) in new[] { (menuScript.LOBBY, 10), (menuScript.FLOOR, 11) })
+        {
+            host.Run("click ButtonBuildTyp " + typ);
+            for (int x = 127; x <= 133; x++) ClickTile(x, y);
+        }
+        foreach (var (typ, x) in new[] { (76, 127), (77, 128), (78, 129), (menuScript.OFFICE_1, 130), (menuScript.OFFICE_1, 131) })
+        {
+            host.Run("click ButtonBuildTyp " + typ);
+            ClickTile(x, 11);
+        }
+        foreach (int typ in new[] { menuScript.STAIR_1, 6 })
+        {
+            host.Run("click ButtonBuildTyp " + typ);
+            ClickTile(typ == 6 ? 133 : 132, 10);
+            ClickTile(typ == 6 ? 133 : 132, 11);
+        }
+        host.Run("click ButtonPick");
+        host.Run("click SetSpeedToggle 3");
+        host.Run("frames 900");
+        host.Run("click SetSpeedToggle 0");
+
+        host.Run("click BUTTON_Open_Rooms");
+        host.Run("frames 90");
+        roomButtonEmptyScript[] rooms = Entries<roomButtonEmptyScript>(326);
+        Assert.Equal(new[] { 127, 128, 129, 130, 131 }.Select(x => map.mapObjectScript[x, 11]).OrderBy(o => o.GetX()), rooms.Select(e => e.objectScript_).OrderBy(o => o.GetX()));
+        roomButtonEmptyScript office = rooms.Single(e => e.objectScript_ == map.mapObjectScript[130, 11]);
+        Assert.Equal(Game<mainScript>().RoomName(menuScript.OFFICE_1, true), office.guiObjects[0].GetComponent<Text>().text);
+        ClickEntry(office, office.BUTTON_Klick);
+        Assert.False(menu.guiObjects[315].activeSelf);
+        Assert.True(menu.guiObjects[33].activeSelf);
+        Assert.Equal(map.mapObjectScript[130, 11], menu.selected_Update_Panel_RoomMiete);
+
+        host.Run("click BUTTON_Open_Transports");
+        host.Run("frames 90");
+        transportButtonEmptyScript[] transports = Entries<transportButtonEmptyScript>(436);
+        Assert.Equal(3, transports.Length); // the stairs of both floors, the lift once
+        transportButtonEmptyScript lift = transports.Single(e => e.objectScript_.isLift);
+        Assert.Equal(133, lift.objectScript_.GetX());
+        Assert.True(lift.GetComponentInChildren<transportButtonScript>()); // made when the entry came on screen
+        ClickEntry(lift, lift.BUTTON_Klick);
+        Assert.True(menu.guiObjects[45].activeSelf);
+        Assert.Equal(lift.objectScript_, menu.selected_Update_Panel_Lift);
+
+        host.Run("click BUTTON_Open_Personen");
+        host.Run("frames 90");
+        personenButtonEmptyScript[] people = Entries<personenButtonEmptyScript>(226);
+        charScript[] inTower = map.arrayCharsScripts.Where(c => c).ToArray();
+        Assert.NotEmpty(inTower);
+        Assert.Equal(inTower.ToHashSet(), people.Select(e => e.charScript_).ToHashSet());
+        Assert.Equal(inTower.Length, people.Length);
+        personenButtonScript person = people[0].GetComponentInChildren<personenButtonScript>();
+        Assert.Equal(people[0].charScript_.myName, person.guiObjects[0].GetComponent<Text>().text);
+        ClickEntry(person, person.BUTTON_Klick);
+        Assert.False(menu.guiObjects[225].activeSelf);
+        Assert.True(menu.guiObjects[237].activeSelf);
+        Assert.Equal(people[0].charScript_, menu.selectedPerson_);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    // The values of the bars in a statistics panel's bar container.
+    static float[] Bars(int container)
+    {
+        return Game<menuScript>().guiObjects[container].transform.Cast<Transform>().Where(t => t.name == "Balken").Select(t => t.GetComponent<statisticBalkenScript>().value).ToArray();
+    }
+
+    [Fact]
+    public void EachStatisticsPanelDrawsABarForEachValueOfItsStatistics()
+    {
+        NewGame();
+        host.Run("click SetSpeedToggle 3");
+        host.Run("frames 400"); // an hour passes
+        mainScript main = Game<mainScript>();
+        host.Run("click BUTTON_Open_Statistics");
+        foreach (var (open, bars, stats) in new (string, int, Func<int[]>)[] {
+            ("BUTTON_Open_Statistics_Besucher", 107, () => main.stats_besucher_stunde),
+            ("BUTTON_Tab_Statistics_Besucher_Tage", 107, () => main.stats_besucher_tage),
+            ("BUTTON_Open_Statistics_Bilanz", 125, () => main.stats_bilanz_einnahmen),
+            ("BUTTON_Open_Statistics_Bilanz", 126, () => main.stats_bilanz_ausgaben),
+            ("BUTTON_Open_Statistics_Unterhaltungskosten", 111, () => main.stats_unterhaltungskosten),
+            ("BUTTON_Open_Statistics_Miete", 113, () => main.stats_miete),
+            ("BUTTON_Open_Statistics_Attraktion", 115, () => main.stats_attraktion_stunde),
+            ("BUTTON_Tab_Statistics_Attraktion_Tage", 115, () => main.stats_attraktion_tage),
+            ("BUTTON_Open_Statistics_Zufriedenheit", 129, () => main.stats_zufriedenheit_stunde),
+            ("BUTTON_Tab_Statistics_Zufriedenheit_Tage", 129, () => main.stats_zufriedenheit_tage) })
+        {
+            host.Run("click " + open);
+            host.Run("frames 40");
+            Assert.Equal(stats().Select(v => (float)v), Bars(bars));
+        }
+        Assert.Empty(Engine.exceptions);
+    }
+}
