@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -54,8 +55,14 @@ public partial class GameTests
         host.Run("set guiObjects 63 2");
         Assert.Equal(500, Room(x, 11).miete);
         main.uhrzeit = 1439f; // the night passes
-        Assert.True(RunUntil(() => main.menuScript_.guiObjects[43].activeSelf, 3000));
+        Assert.True(RunUntil(() => main.day == 2 && main.uhrzeit >= 330f, 3000));
+        Assert.Equal(0, main.stats_tagesbilanz_e_heute[0]);
+        int[] visitors = main.stats_besucher_stunde.ToArray();
+        Assert.True(RunUntil(() => main.menuScript_.guiObjects[43].activeSelf, 600));
         Assert.Equal("$" + main.GetMoney(500), Shown("Text_MieteMessage"));
+        Assert.Equal(500, main.stats_miete[29]);
+        Assert.Equal(Mathf.RoundToInt(500 * (1 + Room(x, 11).GetMietBonus())), main.stats_tagesbilanz_e_heute[0]); // paid with the room's bonus
+        Assert.Equal(visitors[23], main.stats_besucher_stunde[22]); // the hours' visitors moved on by one at 06:00
     }
 
     [Fact]
@@ -95,8 +102,8 @@ public partial class GameTests
         Assert.Equal(menuScript.FLOOR, map.mapTyp[130, 11]);
     }
 
-    [Fact]
-    public void ALiftCarRunsBetweenItsFloorsAndCarriesAPerson()
+    // A tower of three floors with the supplies, an office on each upper floor and a lift at x 133.
+    void BuildLiftTower()
     {
         NewGame();
         ScrollToTheTower();
@@ -109,6 +116,12 @@ public partial class GameTests
         Build(menuScript.OFFICE_1, (130, 11), (130, 12));
         Build(menuScript.LIFT_1, (133, 10), (133, 11), (133, 12));
         host.Run("click ButtonPick");
+    }
+
+    [Fact]
+    public void ALiftCarRunsBetweenItsFloorsAndCarriesAPerson()
+    {
+        BuildLiftTower();
         host.Run("click SetSpeedToggle 3");
         liftScript car = GameObject.FindGameObjectsWithTag("Lift")[0].GetComponent<liftScript>();
         charScript rider = null;
@@ -116,6 +129,25 @@ public partial class GameTests
         float from = rider.transform.position.y;
         Assert.True(RunUntil(() => rider.transform.parent == null, 3000));
         Assert.NotEqual(from, rider.transform.position.y);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void UpgradingALiftFromItsPanelRebuildsItAsTheNextTypeOnAllItsFloors()
+    {
+        BuildLiftTower();
+        host.Run("frames 60");
+        Game<mainScript>().unlock[113] = true; // the upgrade comes unlocked later (unlockScript)
+        mapScript map = Game<mapScript>();
+        long money = Game<mainScript>().money;
+        ClickTile(133, 11);
+        Assert.True(Game<menuScript>().guiObjects[45].activeSelf);
+        host.Run("click BUTTON_UpdateLift");
+        host.Run("hover guiObjects[14]"); // the pointer stays over the interface while the lift is rebuilt (guiObjects[477])
+        host.Run("click BUTTON_UpdateLift_Ja");
+        host.Run("frames 10");
+        Assert.Equal(new[] { 113, 113, 113 }, new[] { map.mapTypTransport[133, 10], map.mapTypTransport[133, 11], map.mapTypTransport[133, 12] });
+        Assert.True(Game<mainScript>().money < money);
         Assert.Empty(Engine.exceptions);
     }
 }
