@@ -44,7 +44,7 @@ public partial class GameTests
         fireScript fire = GameObject.FindWithTag("FIRE").GetComponent<fireScript>();
         objectScript room = fire.objectScript_;
         int x = room.GetX(), y = room.GetY();
-        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<charScript>().Count(c => c.feuerwehr)); // 2 * (stars + 1) firemen
+        Assert.Equal(2 * (main.stars + 1), UnityEngine.Object.FindObjectsOfType<charScript>().Count(c => c.feuerwehr)); // 2 * (stars + 1) firemen
         host.Run("frames 1"); // the fire takes its room's place in its Start
         host.Run("click BUTTON_JumpToEvent");
         Assert.Equal(fire.transform.position.x, Camera.main.transform.position.x);
@@ -72,7 +72,7 @@ public partial class GameTests
         bool finished = !(map.mapObjectScript[130, 11].constructTimer > 0f); // the office, the only room
         host.Run("click Event true 2");
         Assert.True(main.event_erdbeben);
-        Assert.Equal(1, main.erdbeben_maxDestroy); // Random.Range(1, 1 + stars * 2) with no stars
+        Assert.InRange(main.erdbeben_maxDestroy, 1, Mathf.Max(1, main.stars * 2)); // Random.Range(1, 1 + stars * 2)
         host.Run("frames 290");
         Assert.True(main.erdbeben_timer > 0f);
         Assert.True(GameObject.Find("Camera").GetComponent<Animation>().IsPlaying("cameraErdbeben"));
@@ -87,8 +87,9 @@ public partial class GameTests
     public void AUfoComesAndFliesHomeWhenItsTimeIsOver()
     {
         mainScript main = SmallTowerOnDayTwo();
+        int people = Game<mapScript>().arrayChars.Length;
         host.Run("click Event true 0");
-        Assert.Single(GameObject.FindGameObjectsWithTag("UFO")); // one for each 20 people, at least one
+        Assert.Equal(Mathf.Clamp(people / 20, 1, 5), GameObject.FindGameObjectsWithTag("UFO").Length); // one for each 20 people, 1 to 5
         host.Run("click SetSpeedToggle 3");
         host.Run("frames 70");
         Assert.True(main.event_ufo);

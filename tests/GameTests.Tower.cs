@@ -31,13 +31,19 @@ public partial class GameTests
     objectScript Room(int x, int y) { return Game<mapScript>().mapObjectScript[x, y]; }
 
     [Fact]
-    public void BuiltRoomsGetFinishedByBuildersAndATenantMovesIntoAnOffice()
+    public void BuildersFinishTheRoomsATenantMovesInAndTheRoomsLightFollowsItsHours()
     {
         BuildTower();
         Assert.True(Room(130, 11).constructTimer > 0);
         Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 || Room(131, 11).mieterID != -1, 6000));
         Assert.True(Room(130, 11).constructTimer < 0);
         Assert.Equal(80, Game<mainScript>().strom);
+        Renderer light = Room(130, 11).transform.Find("Light").GetComponent<Renderer>(); // lit in the room's hours (betretenMin-Max)
+        Assert.True(RunUntil(() => !light.enabled, 600));
+        Game<mainScript>().uhrzeit = 21 * 60 + 10;
+        Assert.True(RunUntil(() => light.enabled, 600));
+        Game<mainScript>().uhrzeit = 23 * 60 + 10;
+        Assert.True(RunUntil(() => !light.enabled, 600));
         Assert.Empty(Engine.exceptions);
     }
 
