@@ -11,19 +11,20 @@ public partial class GameTests
         foreach (var t in tiles) ClickTile(t.x, t.y);
     }
 
-    // A new game with a small tower on the free plot: lobby, floor, the three supplies, two offices and stairs,
+    // A new game with a small tower on the free plot: lobby, floor, the three supplies, two offices, stairs and a condo,
     // then the game runs at full speed.
     void BuildTower()
     {
         NewGame();
         ScrollToTheTower();
-        for (int x = 127; x <= 132; x++) Build(menuScript.LOBBY, (x, 10));
-        for (int x = 127; x <= 132; x++) Build(menuScript.FLOOR, (x, 11));
+        for (int x = 127; x <= 133; x++) Build(menuScript.LOBBY, (x, 10));
+        for (int x = 127; x <= 133; x++) Build(menuScript.FLOOR, (x, 11));
         Build(76, (127, 11));
         Build(77, (128, 11));
         Build(78, (129, 11));
         Build(menuScript.OFFICE_1, (130, 11), (131, 11));
         Build(menuScript.STAIR_1, (132, 10), (132, 11));
+        Build(64, (133, 11)); // a condo
         host.Run("click ButtonPick");
         host.Run("click SetSpeedToggle 3");
     }
@@ -38,12 +39,12 @@ public partial class GameTests
         Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 || Room(131, 11).mieterID != -1, 6000));
         Assert.True(Room(130, 11).constructTimer < 0);
         Assert.Equal(80, Game<mainScript>().strom);
-        Renderer light = Room(130, 11).transform.Find("Light").GetComponent<Renderer>(); // lit in the room's hours (betretenMin-Max)
+        objectScript office = Room(130, 11);
+        Renderer light = office.transform.Find("Light").GetComponent<Renderer>(); // lit in the room's opening hours
+        Game<mainScript>().uhrzeit = office.betretenMax * 60f + 10f;
         Assert.True(RunUntil(() => !light.enabled, 600));
-        Game<mainScript>().uhrzeit = 21 * 60 + 10;
+        Game<mainScript>().uhrzeit = office.betretenMin * 60f + 10f;
         Assert.True(RunUntil(() => light.enabled, 600));
-        Game<mainScript>().uhrzeit = 23 * 60 + 10;
-        Assert.True(RunUntil(() => !light.enabled, 600));
         Assert.Empty(Engine.exceptions);
     }
 
@@ -155,5 +156,19 @@ public partial class GameTests
         Assert.Equal(new[] { 113, 113, 113 }, new[] { map.mapTypTransport[133, 10], map.mapTypTransport[133, 11], map.mapTypTransport[133, 12] });
         Assert.True(Game<mainScript>().money < money);
         Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void ACondoWithItsOwnerIsNotDemolished()
+    {
+        BuildTower();
+        Assert.True(RunUntil(() => Room(133, 11).mieterID != -1, 9000));
+        long money = Game<mainScript>().money;
+        host.Run("click SetSpeedToggle 0");
+        host.Run("click ButtonDemolish");
+        ClickTile(133, 11);
+        Assert.True(Game<menuScript>().guiObjects[(int)menuScript.GUI.POPUP_CLOSE].activeSelf);
+        Assert.Equal(64, Game<mapScript>().mapTyp[133, 11]);
+        Assert.Equal(money, Game<mainScript>().money);
     }
 }
