@@ -171,4 +171,21 @@ public partial class GameTests
         Assert.Equal(64, Game<mapScript>().mapTyp[133, 11]);
         Assert.Equal(money, Game<mainScript>().money);
     }
+
+    [Fact]
+    public void ARoomOnEmptyGroundCostsFiftyMoreAndAutoFloorClosesTheGapBesideIt()
+    {
+        NewGame();
+        ScrollToTheTower();
+        for (int x = 126; x <= 130; x++) Build(menuScript.LOBBY, (x, 10));
+        Build(menuScript.FLOOR, (126, 11));
+        Assert.True(Game<settingsScript>().autoFloor); // on by default
+        mapScript map = Game<mapScript>();
+        long money = Game<mainScript>().money;
+        Build(menuScript.OFFICE_1, (129, 11));
+        int office = map.objectPrefabs[menuScript.OFFICE_1].GetComponent<objectScript>().preis;
+        int floor = map.objectPrefabs[menuScript.FLOOR].GetComponent<objectScript>().preis;
+        Assert.Equal(new[] { menuScript.FLOOR, menuScript.FLOOR, menuScript.OFFICE_1 }, new[] { map.mapTyp[127, 11], map.mapTyp[128, 11], map.mapTyp[129, 11] });
+        Assert.Equal(money - office - 50 - 2 * floor, Game<mainScript>().money);
+    }
 }
