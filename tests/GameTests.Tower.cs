@@ -188,4 +188,28 @@ public partial class GameTests
         Assert.Equal(new[] { menuScript.FLOOR, menuScript.FLOOR, menuScript.OFFICE_1 }, new[] { map.mapTyp[127, 11], map.mapTyp[128, 11], map.mapTyp[129, 11] });
         Assert.Equal(money - office - 50 - 2 * floor, Game<mainScript>().money);
     }
+
+    [Fact]
+    public void TheRainAtTheLobbyDoorsFollowsTheLobbysSpawnPoints()
+    {
+        NewGame();
+        ScrollToTheTower();
+        Build(menuScript.LOBBY, (130, 10));
+        host.Run("click ButtonPick");
+        host.Run("frames 30");
+        mapScript map = Game<mapScript>();
+        Assert.Equal(map.mapObjectScript[130, 10].transform.Find("CharSpawnLeft").position, map.raindropsLeft.transform.position);
+        Assert.Equal(map.mapObjectScript[130, 10].transform.Find("CharSpawnRight").position, map.raindropsRight.transform.position);
+    }
+
+    [Fact]
+    public void TheAmbienceChosenInTheOptionsColoursTheCamera()
+    {
+        host.Run("frames 300");
+        host.Run("click BUTTON_Options");
+        host.Run("set elementsOptions 40 1");
+        Assert.Same(Game<mainScript>().LUT[1], GameObject.Find("Camera").GetComponent<UnityStandardAssets.ImageEffects.ColorCorrectionLookup>().converted);
+        host.Run("set elementsOptions 40 0");
+        Assert.Same(Game<mainScript>().LUT[0], GameObject.Find("Camera").GetComponent<UnityStandardAssets.ImageEffects.ColorCorrectionLookup>().converted);
+    }
 }
