@@ -72,14 +72,15 @@ public partial class GameTests
         bool finished = !(map.mapObjectScript[130, 11].constructTimer > 0f); // the office, the only room
         host.Run("click Event true 2");
         Assert.True(main.event_erdbeben);
-        Assert.InRange(main.erdbeben_maxDestroy, 1, Mathf.Max(1, main.stars * 2)); // Random.Range(1, 1 + stars * 2)
+        int breaks = main.erdbeben_maxDestroy;
+        Assert.InRange(breaks, 1, Mathf.Max(1, main.stars * 2)); // Random.Range(1, 1 + stars * 2)
         host.Run("frames 290");
         Assert.True(main.erdbeben_timer > 0f);
         Assert.True(GameObject.Find("Camera").GetComponent<Animation>().IsPlaying("cameraErdbeben"));
         host.Run("frames 70");
         Assert.False(main.event_erdbeben);
         Assert.Equal(finished ? 48 : menuScript.OFFICE_1, map.mapTyp[130, 11]);
-        Assert.Equal(finished ? 0 : 1, main.erdbeben_maxDestroy);
+        Assert.Equal(finished ? breaks - 1 : breaks, main.erdbeben_maxDestroy);
         Assert.Empty(Engine.exceptions);
     }
 

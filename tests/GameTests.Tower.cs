@@ -212,4 +212,32 @@ public partial class GameTests
         host.Run("set elementsOptions 40 0");
         Assert.Same(Game<mainScript>().LUT[0], GameObject.Find("Camera").GetComponent<UnityStandardAssets.ImageEffects.ColorCorrectionLookup>().converted);
     }
+
+    [Fact]
+    public void AClickOnAPersonInTheTowerOpensTheirPanel()
+    {
+        BuildTower();
+        mapScript map = Game<mapScript>();
+        charScript person = null;
+        Assert.True(RunUntil(() => (person = Array.Find(map.arrayCharsScripts, c => c && !c.outside && c.GetY() >= 10)) != null, 6000));
+        host.Run("click SetSpeedToggle 0");
+        Vector3 p = Camera.main.WorldToScreenPoint(person.transform.position);
+        host.Run("mouse " + p.x + " " + p.y);
+        Assert.Same(person, Game<menuScript>().pickCharacter);
+        host.Run("mouse " + p.x + " " + p.y + " 0");
+        Assert.True(Game<menuScript>().guiObjects[237].activeSelf);
+        Assert.Same(person, Game<menuScript>().selectedPerson_);
+    }
+
+    [Fact]
+    public void EnoughPeopleInTheTowerGiveAStarAndItsUnlocks()
+    {
+        BuildTower();
+        mainScript main = Game<mainScript>();
+        Assert.False(main.unlock[131]);
+        Assert.True(RunUntil(() => main.stars == 1, 9000));
+        Assert.True(main.menuScript_.guiObjects[62].activeSelf); // the new star's message
+        host.Run("frames 70");
+        Assert.True(main.unlock[131]); // unlocked by the first star (unlockScript)
+    }
 }

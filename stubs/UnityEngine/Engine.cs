@@ -67,6 +67,7 @@ namespace UnityEngine
                 fixedTime -= Time.fixedDeltaTime;
                 foreach (MonoBehaviour m in live) if (m.started && Running(m)) Call(m, "FixedUpdate");
             }
+            MouseEvents(live);
             foreach (MonoBehaviour m in live) if (m.started && Running(m)) Call(m, "Update");
             foreach (MonoBehaviour m in live) if (m.started && Running(m)) Call(m, "LateUpdate");
             foreach (MonoBehaviour m in Live().ToArray())
@@ -81,6 +82,46 @@ namespace UnityEngine
                 sceneToLoad = null;
                 LoadNow(s);
             }
+        }
+
+        static GameObject mouseOver;
+
+        // The box collider nearest along the main camera's ray through the mouse (a box around its object, turned
+        // nowhere) gets OnMouseOver each frame, and OnMouseExit when the mouse has left it.
+        static void MouseEvents(MonoBehaviour[] live)
+        {
+            Camera cam = Camera.main;
+            GameObject hit = null;
+            if (cam)
+            {
+                Collider.all.RemoveAll(c => !c);
+                Ray ray = cam.ScreenPointToRay(Input.mousePosition);
+                float best = float.MaxValue;
+                foreach (Collider c in Collider.all)
+                    if (c is BoxCollider b && b.enabled && b.gameObject.activeInHierarchy && HitBox(ray, b.transform.position + b.center, b.size * 0.5f, out float d) && d < best)
+                    {
+                        best = d;
+                        hit = b.gameObject;
+                    }
+            }
+            if (mouseOver && mouseOver != hit) foreach (MonoBehaviour m in live) if (m.gameObject0 == mouseOver && Running(m)) Call(m, "OnMouseExit");
+            mouseOver = hit;
+            if (hit) foreach (MonoBehaviour m in live) if (m.gameObject0 == hit && m.started && Running(m)) Call(m, "OnMouseOver");
+        }
+
+        static bool HitBox(Ray ray, Vector3 centre, Vector3 half, out float distance)
+        {
+            float near = 0f, far = float.MaxValue;
+            for (int i = 0; i < 3; i++)
+            {
+                float o = ray.origin[i] - centre[i], dir = ray.direction[i];
+                if (Math.Abs(dir) < 1e-6f) { if (Math.Abs(o) > half[i]) { distance = 0f; return false; } continue; }
+                float t1 = (-half[i] - o) / dir, t2 = (half[i] - o) / dir;
+                near = Math.Max(near, Math.Min(t1, t2));
+                far = Math.Min(far, Math.Max(t1, t2));
+            }
+            distance = near;
+            return near <= far;
         }
 
         /// <summary>Exceptions thrown by the game's scripts, logged as Unity logs them; the game goes on.</summary>

@@ -173,6 +173,12 @@ namespace UnityEngine
         public void Clear() { particleCount = 0; }
     }
 
-    public class Collider : Component { public bool enabled = true, isTrigger; }
+    public class Collider : Component
+    {
+        internal static readonly List<Collider> all = new List<Collider>();
+        public Collider() { all.Add(this); }
+        internal override Component CloneHolder() { Component c = base.CloneHolder(); all.Add((Collider)c); return c; }
+        public bool enabled = true, isTrigger;
+    }
     public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
 }
