@@ -140,7 +140,7 @@ public partial class GameTests
     }
 
     [Fact]
-    public void UpgradingALiftFromItsPanelRebuildsItAsTheNextTypeOnAllItsFloors()
+    public void FromItsPanelTheCameraFollowsALiftAndAnUpgradeRebuildsIt()
     {
         BuildLiftTower();
         host.Run("frames 60");
@@ -149,6 +149,11 @@ public partial class GameTests
         long money = Game<mainScript>().money;
         ClickTile(133, 11);
         Assert.True(Game<menuScript>().guiObjects[45].activeSelf);
+        host.Run("set guiObjects 50 true"); // the camera follows the lift
+        host.Run("frames 60");
+        Transform car = GameObject.FindGameObjectsWithTag("Lift")[0].transform;
+        Assert.InRange(Camera.main.transform.position.x, car.position.x - 0.5f, car.position.x + 0.5f);
+        host.Run("set guiObjects 50 false");
         host.Run("click BUTTON_UpdateLift");
         host.Run("hover guiObjects[14]"); // the pointer stays over the interface while the lift is rebuilt (guiObjects[477])
         host.Run("click BUTTON_UpdateLift_Ja");
@@ -214,7 +219,7 @@ public partial class GameTests
     }
 
     [Fact]
-    public void AClickOnAPersonInTheTowerOpensTheirPanel()
+    public void AClickOnAPersonInTheTowerOpensTheirPanelAndTheCameraCanFollowThem()
     {
         BuildTower();
         mapScript map = Game<mapScript>();
@@ -227,6 +232,9 @@ public partial class GameTests
         host.Run("mouse " + p.x + " " + p.y + " 0");
         Assert.True(Game<menuScript>().guiObjects[237].activeSelf);
         Assert.Same(person, Game<menuScript>().selectedPerson_);
+        host.Run("set guiObjects 253 true"); // the camera follows the person
+        host.Run("frames 120");
+        Assert.InRange(Camera.main.transform.position.x, person.transform.position.x - 0.5f, person.transform.position.x + 0.5f);
     }
 
     [Fact]

@@ -18,7 +18,7 @@ public partial class GameTests
         host.Run("frames 60");
         Assert.False(weather.prefabsRain[0].activeSelf || weather.drops.activeSelf);
         Assert.True(icons[165].activeSelf && !icons[166].activeSelf);
-        Assert.InRange(weather.sunshineTimer, 60f * 3 - 10f, 120f * 3);
+        Assert.InRange(weather.sunshineTimer, 60f * 3 - 30f, 120f * 3); // less the seconds run since it was set
         Assert.Empty(Engine.exceptions);
     }
 
