@@ -19,6 +19,7 @@ public partial class GameTests
         host.Run("mouse " + entry.transform.position.x + " " + entry.transform.position.y);
         GameObject.Find("EventSystem").GetComponent<EventSystem>().hovered = entry.gameObject;
         Input.Press(KeyCode.Mouse0);
+        Game<menuScript>().pickCharacter = null; // the pointer is on the list, not on a person in the tower behind it
         klick();
         host.Run("frames 1");
     }

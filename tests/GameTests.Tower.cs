@@ -31,6 +31,15 @@ public partial class GameTests
 
     objectScript Room(int x, int y) { return Game<mapScript>().mapObjectScript[x, y]; }
 
+    // Clicks the room at tile (x, y) with Ctrl held, as the player picks a room behind the people in it.
+    void PickRoom(int x, int y)
+    {
+        Vector3 p = Camera.main.WorldToScreenPoint(new Vector3(x, y * 2f + 0.5f, -0.5f));
+        host.Run("mouse " + p.x + " " + p.y);
+        Input.Press(KeyCode.LeftControl);
+        host.Run("mouse " + p.x + " " + p.y + " 0");
+    }
+
     [Fact]
     public void BuildersFinishTheRoomsATenantMovesInAndTheRoomsLightFollowsItsHours()
     {
@@ -56,7 +65,7 @@ public partial class GameTests
         Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 || Room(131, 11).mieterID != -1, 6000));
         int x = Room(130, 11).mieterID != -1 ? 130 : 131;
         Room(130, 11).standardMiete = Room(131, 11).standardMiete = 400; // prices are not in the repository
-        ClickTile(x, 11);
+        PickRoom(x, 11);
         Assert.True(main.menuScript_.guiObjects[33].activeSelf);
         Assert.Same(Room(x, 11), main.menuScript_.selected_Update_Panel_RoomMiete);
         host.Run("set guiObjects 63 2");
