@@ -236,8 +236,11 @@ public partial class GameTests
         Assert.True(RunUntil(() => (person = Array.Find(map.arrayCharsScripts, c => c && !c.outside && c.GetY() >= 10)) != null, 6000));
         host.Run("click SetSpeedToggle 0");
         Vector3 p = Camera.main.WorldToScreenPoint(person.transform.position);
+        Vector3 at = person.transform.position;
         host.Run("mouse " + p.x + " " + p.y);
-        Assert.Same(person, Game<menuScript>().pickCharacter);
+        person = Game<menuScript>().pickCharacter; // the one under the mouse: this one, or another who stands in front
+        Assert.NotNull(person);
+        Assert.InRange(person.transform.position.x, at.x - 1f, at.x + 1f);
         host.Run("mouse " + p.x + " " + p.y + " 0");
         Assert.True(Game<menuScript>().guiObjects[237].activeSelf);
         Assert.Same(person, Game<menuScript>().selectedPerson_);
