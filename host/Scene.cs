@@ -134,8 +134,7 @@ public static class Scene
         string[] w = value.Split('.', '(', ')'); // SCRIPT.METHOD or SCRIPT.METHOD(N): the int argument set in the editor
         Component script = roots.Values.Select(r => r.GetComponent(FindType(w[0]))).First(c => c);
         MethodInfo m = script.GetType().GetMethod(w[1], w.Length > 2 ? new[] { typeof(int) } : Type.EmptyTypes) ?? throw new Exception("scene.txt: no method " + value);
-        Action call = w.Length > 2 ? () => ((Action<int>)Delegate.CreateDelegate(typeof(Action<int>), script, m))(int.Parse(w[2]))
-            : (Action)Delegate.CreateDelegate(typeof(Action), script, m);
+        Action call = () => m.Invoke(script, BindingFlags.DoNotWrapExceptions, null, w.Length > 2 ? new object[] { int.Parse(w[2]) } : null, null);
         if (go.GetComponent<UnityEngine.UI.Toggle>() is UnityEngine.UI.Toggle t && t) t.onValueChanged.AddListener(_ => call());
         else if (go.GetComponent<UnityEngine.UI.Slider>() is UnityEngine.UI.Slider s && s) s.onValueChanged.AddListener(_ => call());
         else if (go.GetComponent<UnityEngine.UI.Dropdown>() is UnityEngine.UI.Dropdown d && d) d.onValueChanged.AddListener(_ => call());

@@ -11,13 +11,7 @@ public partial class GameTests
     mainScript SmallTowerOnDayTwo()
     {
         NewGame();
-        ScrollToTheTower();
-        foreach ((int typ, int x, int y) in new[] { (1, 129, 10), (1, 130, 10), (1, 131, 10), (2, 130, 11), (2, 131, 11), (3, 130, 11), (5, 131, 10), (5, 131, 11) })
-        {
-            host.Run("click ButtonBuildTyp " + typ);
-            ClickTile(x, y);
-        }
-        host.Run("click ButtonPick");
+        BuildLobbyOfficeAndStairs();
         host.Run("click SetSpeedToggle 3");
         host.Run("frames 600");
         mainScript main = Game<mainScript>();

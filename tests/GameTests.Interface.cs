@@ -80,12 +80,9 @@ public partial class GameTests
     objectScript BuildAndPickAnOffice()
     {
         ScrollToTheTower();
-        host.Run("click ButtonBuildTyp " + menuScript.LOBBY);
-        ClickTile(130, 10);
-        host.Run("click ButtonBuildTyp " + menuScript.FLOOR);
-        ClickTile(130, 11);
-        host.Run("click ButtonBuildTyp " + menuScript.OFFICE_1);
-        ClickTile(130, 11);
+        Build(menuScript.LOBBY, (130, 10));
+        Build(menuScript.FLOOR, (130, 11));
+        Build(menuScript.OFFICE_1, (130, 11));
         host.Run("click ButtonPick");
         ClickTile(130, 11);
         return Game<mapScript>().mapObjectScript[130, 11];

@@ -31,22 +31,14 @@ public partial class GameTests
         ScrollToTheTower();
         mapScript map = Game<mapScript>();
         menuScript menu = Game<menuScript>();
-        foreach (var (typ, y) in new[] { (menuScript.LOBBY, 10), (menuScript.FLOOR, 11) })
-        {
-            host.Run("click ButtonBuildTyp " + typ);
-            for (int x = 127; x <= 133; x++) ClickTile(x, y);
-        }
-        foreach (var (typ, x) in new[] { (76, 127), (77, 128), (78, 129), (menuScript.OFFICE_1, 130), (menuScript.OFFICE_1, 131) })
-        {
-            host.Run("click ButtonBuildTyp " + typ);
-            ClickTile(x, 11);
-        }
-        foreach (int typ in new[] { menuScript.STAIR_1, 6 })
-        {
-            host.Run("click ButtonBuildTyp " + typ);
-            ClickTile(typ == 6 ? 133 : 132, 10);
-            ClickTile(typ == 6 ? 133 : 132, 11);
-        }
+        for (int x = 127; x <= 133; x++) Build(menuScript.LOBBY, (x, 10));
+        for (int x = 127; x <= 133; x++) Build(menuScript.FLOOR, (x, 11));
+        Build(76, (127, 11));
+        Build(77, (128, 11));
+        Build(78, (129, 11));
+        Build(menuScript.OFFICE_1, (130, 11), (131, 11));
+        Build(menuScript.STAIR_1, (132, 10), (132, 11));
+        Build(menuScript.LIFT_1, (133, 10), (133, 11));
         host.Run("click ButtonPick");
         host.Run("click SetSpeedToggle 3");
         host.Run("frames 900");

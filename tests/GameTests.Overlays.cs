@@ -4,27 +4,11 @@ using Xunit;
 
 public partial class GameTests
 {
-    // A new game with a small tower: lobby (129-131, 10), floor (130-131, 11), office (130, 11), stairs (131, 10-11).
+    // A new game with the small tower.
     void BuildSmallTower()
     {
         NewGame();
         BuildLobbyOfficeAndStairs();
-    }
-
-    void BuildLobbyOfficeAndStairs()
-    {
-        ScrollToTheTower();
-        host.Run("click ButtonBuildTyp " + menuScript.LOBBY);
-        for (int x = 129; x <= 131; x++) ClickTile(x, 10);
-        host.Run("click ButtonBuildTyp " + menuScript.FLOOR);
-        ClickTile(130, 11);
-        ClickTile(131, 11);
-        host.Run("click ButtonBuildTyp " + menuScript.OFFICE_1);
-        ClickTile(130, 11);
-        host.Run("click ButtonBuildTyp " + menuScript.STAIR_1);
-        ClickTile(131, 10);
-        ClickTile(131, 11);
-        host.Run("click ButtonPick");
     }
 
     static Color32 Pixel(Texture t, int x, int y) { return ((Texture2D)t).GetPixels32()[y * t.width + x]; }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -7,12 +8,9 @@ public partial class GameTests
     // Builds a lobby and a floor on each column x, then the room of the given type on each floor.
     void BuildRooms(int typ, params int[] columns)
     {
-        host.Run("click ButtonBuildTyp " + menuScript.LOBBY);
-        foreach (int x in columns) ClickTile(x, 10);
-        host.Run("click ButtonBuildTyp " + menuScript.FLOOR);
-        foreach (int x in columns) ClickTile(x, 11);
-        host.Run("click ButtonBuildTyp " + typ);
-        foreach (int x in columns) ClickTile(x, 11);
+        Build(menuScript.LOBBY, columns.Select(x => (x, 10)).ToArray());
+        Build(menuScript.FLOOR, columns.Select(x => (x, 11)).ToArray());
+        Build(typ, columns.Select(x => (x, 11)).ToArray());
     }
 
     // Puts contract ID into slot 0 as SetNewAuftraege does (the draw is random), keeping it the only one of its kind.

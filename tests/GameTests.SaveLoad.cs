@@ -37,18 +37,7 @@ public partial class GameTests
     public void ATowerSavedInASlotLoadsBackAfterARestart()
     {
         NewGame();
-        ScrollToTheTower();
-        host.Run("click ButtonBuildTyp " + menuScript.LOBBY);
-        ClickTile(130, 10);
-        ClickTile(131, 10);
-        host.Run("click ButtonBuildTyp " + menuScript.FLOOR);
-        ClickTile(130, 11);
-        ClickTile(131, 11);
-        host.Run("click ButtonBuildTyp " + menuScript.OFFICE_1);
-        ClickTile(130, 11);
-        host.Run("click ButtonBuildTyp " + menuScript.STAIR_1);
-        ClickTile(131, 10);
-        ClickTile(131, 11);
+        BuildLobbyOfficeAndStairs();
         host.Run("click SetSpeedToggle 3");
         host.Run("frames 300");
         SaveInSlot(1);

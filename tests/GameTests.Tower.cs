@@ -5,12 +5,6 @@ using Xunit;
 
 public partial class GameTests
 {
-    void Build(int typ, params (int x, int y)[] tiles)
-    {
-        host.Run("click ButtonBuildTyp " + typ);
-        foreach (var t in tiles) ClickTile(t.x, t.y);
-    }
-
     // A new game with a small tower on the free plot: lobby, floor, the three supplies, two offices, stairs and a condo,
     // then the game runs at full speed.
     void BuildTower()

@@ -91,6 +91,24 @@ public partial class GameTests : IDisposable
         foreach (string c in new[] { "key D 17", "key W 8", "frames 400" }) host.Run(c);
     }
 
+    // Chooses a type with its build button and clicks each tile.
+    void Build(int typ, params (int x, int y)[] tiles)
+    {
+        host.Run("click ButtonBuildTyp " + typ);
+        foreach (var t in tiles) ClickTile(t.x, t.y);
+    }
+
+    // The view scrolled to a small tower: lobby (129-131, 10), floor (130-131, 11), office (130, 11), stairs (131, 10-11).
+    void BuildLobbyOfficeAndStairs()
+    {
+        ScrollToTheTower();
+        Build(menuScript.LOBBY, (129, 10), (130, 10), (131, 10));
+        Build(menuScript.FLOOR, (130, 11), (131, 11));
+        Build(menuScript.OFFICE_1, (130, 11));
+        Build(menuScript.STAIR_1, (131, 10), (131, 11));
+        host.Run("click ButtonPick");
+    }
+
     // Moves the mouse over tile (x, y) and clicks it.
     void ClickTile(int x, int y)
     {
