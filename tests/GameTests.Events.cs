@@ -54,7 +54,7 @@ public partial class GameTests
         Assert.False(Game<charUpdateScript>().isEvakuierung);
         Assert.False(main.menuScript_.guiObjects[258].activeSelf);
         if (room) Assert.Null(room.transform.Find("Fire")); // a floor does not burn out; firemen may put a fire out
-        else Assert.Equal(48, Game<mapScript>().mapTyp[x, y]); // burnt out (objectScript.CreateAbgebrannt, size 1)
+        else Assert.Equal(y == 10 ? menuScript.LOBBY : 48, Game<mapScript>().mapTyp[x, y]); // burnt out (CreateAbgebrannt, size 1); Demolish lays lobby again on floor 10
         Assert.Empty(Engine.exceptions);
     }
 
