@@ -102,13 +102,16 @@ public static class Scene
         if (key == "active") { go.SetActive(bool.Parse(value)); return; }
         if (key == "parent") { go.transform.SetParent(Resolve(value, go.transform.IsChildOf(assets.transform)).transform, false); return; }
         if (key == "call") { Call(go, value); return; }
-        Match same = Regex.Match(key + value, @"^(\w+)\.(\w+)\[(\d+)\]@(.+)$");
-        if (same.Success) // script.field[N]=@PATH: the slot holds the object at PATH (one object, two names)
+        Match same = Regex.Match(key + value, @"^(\w+)\.(\w+)(\[(\d+)\])?@(.+)$");
+        if (same.Success) // script.field[N]=@PATH or script.field=@PATH: the slot holds the object at PATH (one object, two names)
         {
-            Array a = (Array)FindType(same.Groups[1].Value).GetField(same.Groups[2].Value).GetValue(go.GetComponent(FindType(same.Groups[1].Value)));
-            int i = int.Parse(same.Groups[3].Value);
+            Component script = go.GetComponent(FindType(same.Groups[1].Value));
+            FieldInfo f = script.GetType().GetField(same.Groups[2].Value);
+            if (!same.Groups[3].Success) { f.SetValue(script, Resolve(same.Groups[5].Value, false)); return; }
+            Array a = (Array)f.GetValue(script);
+            int i = int.Parse(same.Groups[4].Value);
             if (a.GetValue(i) is GameObject old && old) UnityEngine.Object.DestroyImmediate(old);
-            a.SetValue(Resolve(same.Groups[4].Value, false), i);
+            a.SetValue(Resolve(same.Groups[5].Value, false), i);
             return;
         }
         Match element = Regex.Match(key, @"^(\w+)\[(\d+)\]$");

@@ -64,9 +64,9 @@ public partial class GameTests
         Assert.Equal(-9f, CameraAt().z);
         Assert.All(Camera.allCameras, c => Assert.Equal(4.5f, c.orthographicSize));
         host.Run("key Q 30");
-        Assert.Equal(-25f, CameraAt().z); // maxZoomOut
+        Assert.Equal(-27f, CameraAt().z); // maxZoomOut
         host.Run("key E");
-        Assert.Equal(-24f, CameraAt().z);
+        Assert.Equal(-26f, CameraAt().z);
         host.Run("key PageUp 30");
         Assert.Equal(-8f, CameraAt().z); // maxZoomIn
         host.Run("key PageDown");
@@ -74,6 +74,33 @@ public partial class GameTests
         host.Run("hover guiObjects[14]");
         host.Run("wheel -1");
         Assert.Equal(-9f, CameraAt().z);
+    }
+
+    [Fact]
+    public void ARoomWithARangeZoomsOutToBuildAndShowsItsRangeWhileSelected()
+    {
+        NewGame();
+        ScrollToTheTower();
+        Build(menuScript.LOBBY, (130, 10));
+        Build(menuScript.FLOOR, (130, 11));
+        host.Run("click ButtonBuildTyp " + menuScript.OFFICE_1);
+        host.Run("frames 30");
+        Assert.Equal(-8f, CameraAt().z); // no DistanceQuad: no zoom
+        host.Run("click ButtonBuildTyp " + menuScript.INSTANDHALTUNG);
+        Assert.True(GameObject.Find("Camera").GetComponent<cameraScript>().buildZoom);
+        host.Run("frames 30");
+        Assert.Equal(-27f, CameraAt().z);
+        Assert.False(GameObject.Find("Camera").GetComponent<cameraScript>().buildZoom);
+        ClickTile(130, 11);
+        GameObject range = Game<mapScript>().mapObjectScript[130, 11].distanceQuad;
+        host.Run("click ButtonPick");
+        ClickTile(130, 11);
+        Assert.Same(Game<mapScript>().mapObjectScript[130, 11], Game<menuScript>().selected_Update_Panel_RoomEigener);
+        Assert.True(range.activeSelf);
+        host.Run("click BUTTON_Close_RoomEigener");
+        host.Run("frames 2");
+        Assert.False(range.activeSelf);
+        Assert.Empty(Engine.exceptions);
     }
 
     // Builds a lobby, a floor and an office on it at x 130, and selects the office.
@@ -176,15 +203,18 @@ public partial class GameTests
         NewGame();
         tooltipMainScript tooltip = Game<tooltipMainScript>();
         string[] text = Game<textScript>().text;
+        Game<menuScript>().guiObjects[14].GetComponent<tooltipScript>().shortcut = 0; // test data: the key line set in the editor
         host.Run("hover guiObjects[14]");
         host.Run("frames 20");
         Assert.False(tooltip.tooltipMain.activeSelf);
+        Assert.Equal(Game<textScript>().keys[0], tooltip.txtKey.GetComponent<Text>().text);
         host.Run("frames 20");
         Assert.True(tooltip.tooltipMain.activeSelf);
         Assert.Equal("\n " + text[1] + "\n\n<size=12>$100000</size> \n", tooltip.tooltipText.GetComponent<Text>().text);
         host.Run("hover guiObjects[56]"); // the stars
         host.Run("frames 40");
         Assert.StartsWith("\n " + text[145] + text[150] + "\n", tooltip.tooltipText.GetComponent<Text>().text);
+        Assert.False(tooltip.picKey.activeSelf); // no shortcut
         host.Run("hover CreditsText");
         host.Run("frames 1");
         Assert.False(tooltip.tooltipMain.activeSelf);

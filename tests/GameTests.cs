@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -59,6 +60,20 @@ public partial class GameTests : IDisposable
         Assert.InRange(Game<mainScript>().uhrzeit - before, 99f, 101f);
         Assert.Equal(Game<mainScript>().GetTimeIn24(), Shown("guiObjects[3]"));
         Assert.StartsWith("07:", Shown("guiObjects[3]"));
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void TheNewMapsSandIsLaidWithItsTileAndTheUnusedTilesRemoved()
+    {
+        NewGame();
+        mapScript map = Game<mapScript>();
+        Assert.NotNull(map.objectPrefabs[0].GetComponent<objectScript>().tiles[0]);
+        objectScript surface = map.mapObjectScript[130, 9], deep = map.mapObjectScript[130, 5];
+        Assert.Equal(0, surface.gfxIndex); // objectScript.SetGFX: the surface row
+        Assert.InRange(deep.gfxIndex, 1, 50);
+        Assert.Equal(new[] { deep.tiles[deep.gfxIndex] }, deep.tiles.Where(t => t)); // RemoveUnusedTiles took the prefab's tile 0
+        Assert.False(Game<menuScript>().guiObjects[120].activeSelf);
         Assert.Empty(Engine.exceptions);
     }
 
