@@ -249,7 +249,7 @@ public partial class GameTests
         BuildTower();
         mainScript main = Game<mainScript>();
         Assert.False(main.unlock[131]);
-        Assert.True(RunUntil(() => main.stars == 1, 9000));
+        Assert.True(RunUntil(() => main.stars >= 1, 9000)); // people come in bursts (not in the rain): stars may follow within a step
         Assert.True(main.menuScript_.guiObjects[62].activeSelf); // the new star's message
         host.Run("frames 70");
         Assert.True(main.unlock[131]); // unlocked by the first star (unlockScript)
