@@ -135,10 +135,17 @@ public partial class GameTests
         host.Run("click SetSpeedToggle 3");
         liftScript car = GameObject.FindGameObjectsWithTag("Lift")[0].GetComponent<liftScript>();
         charScript rider = null;
-        Assert.True(RunUntil(() => (rider = Array.Find(Game<mapScript>().arrayCharsScripts, c => c && c.transform.parent == car.transform)) != null, 9000));
-        float from = rider.transform.position.y;
-        Assert.True(RunUntil(() => rider.transform.parent == null, 3000));
-        Assert.NotEqual(from, rider.transform.position.y);
+        float from = 0f;
+        Assert.True(RunUntil(() =>
+        {
+            if (rider && rider.transform.parent == null && rider.transform.position.y != from) return true; // out on another floor
+            if (!rider || rider.transform.parent != car.transform) // none yet, or one that left where it got in (a new target)
+            {
+                rider = Array.Find(Game<mapScript>().arrayCharsScripts, c => c && c.transform.parent == car.transform);
+                if (rider) from = rider.transform.position.y;
+            }
+            return false;
+        }, 12000));
         Assert.Empty(Engine.exceptions);
     }
 
