@@ -66,11 +66,11 @@ public partial class GameTests
         Assert.True(menu.guiObjects[45].activeSelf);
         Assert.Equal(lift.objectScript_, menu.selected_Update_Panel_Lift);
 
+        charScript[] inTower = map.arrayCharsScripts.Where(c => c).ToArray(); // as the list is opened
+        Assert.NotEmpty(inTower);
         host.Run("click BUTTON_Open_Personen");
         host.Run("frames 90");
         personenButtonEmptyScript[] people = Entries<personenButtonEmptyScript>(226);
-        charScript[] inTower = map.arrayCharsScripts.Where(c => c).ToArray();
-        Assert.NotEmpty(inTower);
         Assert.Equal(inTower.ToHashSet(), people.Select(e => e.charScript_).ToHashSet());
         Assert.Equal(inTower.Length, people.Length);
         personenButtonScript person = people[0].GetComponentInChildren<personenButtonScript>();
