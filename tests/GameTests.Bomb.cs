@@ -5,7 +5,7 @@ using Xunit;
 
 public partial class GameTests
 {
-    // The bomb squad walks to a random room (mapScript.arrayRoomsForRandom); with none (no prefab is isRandomTarget),
+    // The bomb squad walks to a random room (mapScript.arrayRoomsForRandom); with none (the offices still being built),
     // to any object on its own floor (charScript.Error_SucheZielAufGleicherEtage): on floor 10 only lobby, each a spawn,
     // where it leaves the tower (DestroyMe) before it searches; the event lasts while one is in the tower.
     [Fact]
@@ -32,6 +32,32 @@ public partial class GameTests
         Assert.False(main.event_bombe);
         Assert.False(main.menuScript_.guiObjects[258].activeSelf);
         Assert.False(main.menuScript_.guiObjects[78].activeSelf); // no bomb found
+        Assert.Empty(Engine.exceptions);
+    }
+
+    // With an open office, each of the bomb squad searches random rooms with its torch (PlaySpecialAnimationPolice): after a
+    // search it finds the bomb (3 in 100, or after 10 hours in the tower: the message guiObjects[78], all of them go home)
+    // or searches the next; it gives up at a spawn when no room is open. The event ends when the last has left.
+    [Fact]
+    public void TheBombSquadSearchesTheOpenRoomsUntilItFindsTheBombOrGivesUp()
+    {
+        mainScript main = TowerWithAnOpenOfficeOnDayTwo();
+        host.Run("click Event true 5");
+        Assert.Equal(4, Object.FindObjectsOfType<charScript>().Count(c => c.police));
+        Assert.True(main.event_bombe);
+        host.Run("click SetSpeedToggle 3");
+        bool found = false;
+        List<objectScript> rooms = RoomsWorkedIn(c => c.police, mainScript.ANIM_TASCHENLAMPE, () =>
+        {
+            found |= main.menuScript_.guiObjects[78].activeSelf; // menuScript.ShowBombeGefundenText
+            return !Object.FindObjectsOfType<charScript>().Any(c => c.police);
+        }, 6000);
+        Assert.Contains(rooms, r => r.isRandomTarget && r.isOffice); // after the office's hours: any object on its floor
+        Assert.DoesNotContain(Object.FindObjectsOfType<charScript>(), c => c.police);
+        host.Run("frames 70");
+        Assert.False(main.event_bombe);
+        Assert.False(main.menuScript_.guiObjects[258].activeSelf);
+        Assert.Equal(found, main.menuScript_.guiObjects[78].activeSelf); // found or given up
         Assert.Empty(Engine.exceptions);
     }
 

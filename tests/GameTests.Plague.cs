@@ -5,10 +5,41 @@ using Xunit;
 
 public partial class GameTests
 {
-    [Fact]
-    public void APlagueBringsItsTeamWhichLeavesAgainAndEndsIt()
+    // The tower of BuildTower with its offices finished, at the first office's opening hour (a random target:
+    // mapScript.arrayRoomsForRandom, which the event teams walk to with GO_Random), on day 2.
+    mainScript TowerWithAnOpenOfficeOnDayTwo()
     {
-        mainScript main = SmallTowerOnDayTwo();
+        BuildTower();
+        Assert.True(RunUntil(() => Enumerable.Range(127, 5).All(x => Room(x, 11).constructTimer < 0), 6000)); // the supplies (76-78) and the offices
+        mainScript main = Game<mainScript>();
+        main.uhrzeit = Room(130, 11).betretenMin * 60f + 10f;
+        main.day = 2;
+        host.Run("frames 60");
+        return main;
+    }
+
+    // Runs frames until done() holds (at most max) and gives each room where one of the team played its special
+    // animation anim (charScript.RandomForceMovementAndSpecialAnim on arrival, then PlaySpecialAnimation...: back to -1).
+    List<objectScript> RoomsWorkedIn(System.Func<charScript, bool> team, int anim, System.Func<bool> done, int max)
+    {
+        var at = new Dictionary<charScript, objectScript>();
+        var rooms = new List<objectScript>();
+        for (int f = 0; f < max && !done(); f++)
+        {
+            host.Run("frames 1");
+            foreach (charScript c in Object.FindObjectsOfType<charScript>().Where(team))
+            {
+                if (c.specialAnim == anim && !at.ContainsKey(c)) at[c] = c.targetObjectScript_;
+                else if (c.specialAnim == -1 && at.ContainsKey(c)) { rooms.Add(at[c]); at.Remove(c); }
+            }
+        }
+        return rooms;
+    }
+
+    [Fact]
+    public void APlagueBringsItsTeamWhichDisinfectsRoomsLeavesAgainAndEndsIt()
+    {
+        mainScript main = TowerWithAnOpenOfficeOnDayTwo();
         int team = Mathf.Clamp((int)(main.menuScript_.prestigeGesamt / 20f), 1, 25); // one for each 20 prestige, 1 to 25
         host.Run("click Event true 3");
         host.Run("set elementsOptions 33 true"); // no other event starts in the hours it runs
@@ -16,9 +47,15 @@ public partial class GameTests
         Assert.True(main.event_seuche);
         Assert.Equal(team, Object.FindObjectsOfType<charScript>().Count(c => c.seuchenschutz)); // prefabsChars[51]
         host.Run("click SetSpeedToggle 3");
-        Assert.True(RunUntil(() => main.event_seuche && main.menuScript_.guiObjects[258].activeSelf, 600)); // the flag stands while one of them is inside
-        Assert.Equal(main.menuScript_.eventTextures[3], main.menuScript_.guiObjects[258].GetComponent<UnityEngine.UI.Image>().sprite);
-        Assert.True(RunUntil(() => !Object.FindObjectsOfType<charScript>().Any(c => c.seuchenschutz), 3000)); // each leaves at a spawn
+        bool shown = false;
+        List<objectScript> rooms = RoomsWorkedIn(c => c.seuchenschutz, mainScript.ANIM_SEUCHE, () =>
+        {
+            shown |= main.event_seuche && main.menuScript_.guiObjects[258].activeSelf && main.menuScript_.guiObjects[258].GetComponent<UnityEngine.UI.Image>().sprite == main.menuScript_.eventTextures[3];
+            return !Object.FindObjectsOfType<charScript>().Any(c => c.seuchenschutz); // each leaves at a spawn
+        }, 6000);
+        Assert.Contains(rooms, r => r.isRandomTarget && r.isOffice); // each disinfects a random room, then goes home or to the next
+        Assert.DoesNotContain(Object.FindObjectsOfType<charScript>(), c => c.seuchenschutz);
+        Assert.True(shown); // the flag stands while one of them is inside
         host.Run("frames 70");
         Assert.False(main.event_seuche);
         Assert.False(main.menuScript_.guiObjects[258].activeSelf);
