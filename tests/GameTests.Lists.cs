@@ -41,7 +41,8 @@ public partial class GameTests
         Build(menuScript.LIFT_1, (133, 10), (133, 11));
         host.Run("click ButtonPick");
         host.Run("click SetSpeedToggle 3");
-        Assert.True(RunUntil(() => map.arrayCharsScripts.Any(c => c), 9000)); // people keep out in the rain and at night
+        host.Run("frames 900"); // the builders are done
+        Assert.True(RunUntil(() => map.arrayCharsScripts.Any(c => c && c.keinSpecialChar), 9000)); // people keep out in the rain and at night
         host.Run("click SetSpeedToggle 0");
 
         host.Run("click BUTTON_Open_Rooms");
