@@ -19,6 +19,13 @@ public partial class GameTests
         return main;
     }
 
+    // The game option that switches events off (mainScript.Event rolls none, forced or not).
+    void SwitchEventsOff()
+    {
+        host.Run("set elementsOptions 33 true");
+        host.Run("click TOGGLE_Spieleinstellungen 1");
+    }
+
     // Runs frames until done() holds, at most max; true if it did.
     bool RunUntil(Func<bool> done, int max)
     {
@@ -121,8 +128,7 @@ public partial class GameTests
     public void EventsSwitchedOffInTheGameOptionsDoNotStart()
     {
         mainScript main = SmallTowerOnDayTwo();
-        host.Run("set elementsOptions 33 true");
-        host.Run("click TOGGLE_Spieleinstellungen 1");
+        SwitchEventsOff();
         host.Run("click Event true 1");
         host.Run("frames 70");
         Assert.False(main.event_fire);

@@ -27,15 +27,9 @@ public partial class GameTests
     [Fact]
     public void TheListsHoldAnEntryForEachRoomTransportAndPersonAndAClickSelectsIt()
     {
-        NewGame();
-        ScrollToTheTower();
+        BuildLobbyFloorAndSupplies();
         mapScript map = Game<mapScript>();
         menuScript menu = Game<menuScript>();
-        for (int x = 127; x <= 133; x++) Build(menuScript.LOBBY, (x, 10));
-        for (int x = 127; x <= 133; x++) Build(menuScript.FLOOR, (x, 11));
-        Build(76, (127, 11));
-        Build(77, (128, 11));
-        Build(78, (129, 11));
         Build(menuScript.OFFICE_1, (130, 11), (131, 11));
         Build(menuScript.STAIR_1, (132, 10), (132, 11));
         Build(menuScript.LIFT_1, (133, 10), (133, 11));

@@ -42,8 +42,7 @@ public partial class GameTests
         mainScript main = TowerWithAnOpenOfficeOnDayTwo();
         int team = Mathf.Clamp((int)(main.menuScript_.prestigeGesamt / 20f), 1, 25); // one for each 20 prestige, 1 to 25
         host.Run("click Event true 3");
-        host.Run("set elementsOptions 33 true"); // no other event starts in the hours it runs
-        host.Run("click TOGGLE_Spieleinstellungen 1");
+        SwitchEventsOff(); // no other event starts in the hours it runs
         Assert.True(main.event_seuche);
         Assert.Equal(team, Object.FindObjectsOfType<charScript>().Count(c => c.seuchenschutz)); // prefabsChars[51]
         host.Run("click SetSpeedToggle 3");
@@ -68,8 +67,7 @@ public partial class GameTests
         mainScript main = SmallTowerOnDayTwo();
         int rounds = Mathf.Clamp((int)(main.menuScript_.prestigeGesamt / 20f), 1, 15); // one for each 20 prestige, 1 to 15
         host.Run("click Event true 4");
-        host.Run("set elementsOptions 33 true"); // no other event starts in the hours it runs
-        host.Run("click TOGGLE_Spieleinstellungen 1");
+        SwitchEventsOff(); // no other event starts in the hours it runs
         Assert.True(main.event_zombie);
         host.Run("click SetSpeedToggle 3");
         var seen = new Dictionary<string, int>(); // each zombie's prefab

@@ -5,9 +5,8 @@ using Xunit;
 
 public partial class GameTests
 {
-    // A new game with a small tower on the free plot: lobby, floor, the three supplies, two offices, stairs and a condo,
-    // then the game runs at full speed.
-    void BuildTower()
+    // A new game, the view on the free plot: lobby and floor 11 from x 127 to 133, the three supplies at 127-129 on floor 11.
+    void BuildLobbyFloorAndSupplies()
     {
         NewGame();
         ScrollToTheTower();
@@ -16,6 +15,13 @@ public partial class GameTests
         Build(76, (127, 11));
         Build(77, (128, 11));
         Build(78, (129, 11));
+    }
+
+    // A new game with a small tower on the free plot: lobby, floor, the three supplies, two offices, stairs and a condo,
+    // then the game runs at full speed.
+    void BuildTower()
+    {
+        BuildLobbyFloorAndSupplies();
         Build(menuScript.OFFICE_1, (130, 11), (131, 11));
         Build(menuScript.STAIR_1, (132, 10), (132, 11));
         Build(64, (133, 11)); // a condo
@@ -115,14 +121,8 @@ public partial class GameTests
     // A tower of three floors with the supplies, an office on each upper floor and a lift at x 133.
     void BuildLiftTower()
     {
-        NewGame();
-        ScrollToTheTower();
-        for (int x = 127; x <= 133; x++) Build(menuScript.LOBBY, (x, 10));
-        for (int x = 127; x <= 133; x++) Build(menuScript.FLOOR, (x, 11));
+        BuildLobbyFloorAndSupplies();
         for (int x = 130; x <= 133; x++) Build(menuScript.FLOOR, (x, 12));
-        Build(76, (127, 11));
-        Build(77, (128, 11));
-        Build(78, (129, 11));
         Build(menuScript.OFFICE_1, (130, 11), (130, 12));
         Build(menuScript.LIFT_1, (133, 10), (133, 11), (133, 12));
         host.Run("click ButtonPick");
