@@ -109,4 +109,25 @@ public partial class GameTests
         }
         Assert.Empty(Engine.exceptions);
     }
+
+    [Fact]
+    public void TheDayBalanceAndTheShareShowTheirValuesUntilTheStatisticsClose()
+    {
+        NewGame();
+        BuildLobbyOfficeAndStairs();
+        mainScript main = Game<mainScript>();
+        host.Run("click BUTTON_Open_Statistics");
+        host.Run("click BUTTON_Open_Statistics_TagesBilanz");
+        Assert.Equal("$" + main.GetMoney(main.stats_tagesbilanz_a_heute.Sum()), Shown("guiObjects[138]")); // today's expenses, the building among them
+        host.Run("click BUTTON_Tab_Statistics_Tagesbilanz_Gestern");
+        Assert.Equal("$" + main.GetMoney(main.stats_tagesbilanz_a_gestern.Sum()), Shown("guiObjects[138]"));
+        host.Run("click BUTTON_Close_Statistics_TagesBilanz");
+        host.Run("click BUTTON_Open_Statistics_Aufteilung");
+        Assert.Equal("100%", Shown("guiObjects[220]")); // the offices' share, the first line
+        host.Run("click BUTTON_Close_Statistics_Aufteilung");
+        host.Run("click BUTTON_Close_Statistics");
+        Assert.Null(Shown("guiObjects[138]"));
+        Assert.Null(Shown("guiObjects[220]"));
+        Assert.Empty(Engine.exceptions);
+    }
 }
