@@ -62,22 +62,22 @@ public partial class GameTests
     {
         BuildTower();
         mainScript main = Game<mainScript>();
-        Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 || Room(131, 11).mieterID != -1, 6000));
-        int x = Room(130, 11).mieterID != -1 ? 130 : 131;
-        Room(130, 11).standardMiete = Room(131, 11).standardMiete = 400; // prices are not in the repository
-        PickRoom(x, 11);
+        Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 && Room(131, 11).mieterID != -1, 6000));
+        PickRoom(130, 11);
         Assert.True(main.menuScript_.guiObjects[33].activeSelf);
-        Assert.Same(Room(x, 11), main.menuScript_.selected_Update_Panel_RoomMiete);
+        Assert.Same(Room(130, 11), main.menuScript_.selected_Update_Panel_RoomMiete);
         host.Run("set guiObjects 63 2");
-        Assert.Equal(500, Room(x, 11).miete);
+        int rent = Room(130, 11).miete, other = Room(131, 11).miete; // the scene's rent, a quarter more in the picked room
+        Assert.Equal((int)(other * 1.25f), rent);
         main.uhrzeit = 1439f; // the night passes
         Assert.True(RunUntil(() => main.day == 2 && main.uhrzeit >= 330f, 3000));
         Assert.Equal(0, main.stats_tagesbilanz_e_heute[0]);
+        int paid = Mathf.RoundToInt(rent * (1 + Room(130, 11).GetMietBonus())) + Mathf.RoundToInt(other * (1 + Room(131, 11).GetMietBonus())); // with the rooms' bonus
         int[] visitors = main.stats_besucher_stunde.ToArray();
         Assert.True(RunUntil(() => main.menuScript_.guiObjects[43].activeSelf, 600));
-        Assert.Equal("$" + main.GetMoney(500), Shown("Text_MieteMessage"));
-        Assert.Equal(500, main.stats_miete[29]);
-        Assert.Equal(Mathf.RoundToInt(500 * (1 + Room(x, 11).GetMietBonus())), main.stats_tagesbilanz_e_heute[0]); // paid with the room's bonus
+        Assert.Equal("$" + main.GetMoney(rent + other), Shown("Text_MieteMessage"));
+        Assert.Equal(rent + other, main.stats_miete[29]);
+        Assert.Equal(paid, main.stats_tagesbilanz_e_heute[0]);
         Assert.Equal(visitors[23], main.stats_besucher_stunde[22]); // the hours' visitors moved on by one at 06:00
     }
 
