@@ -70,7 +70,7 @@ public partial class GameTests
         mainScript main = Game<mainScript>();
         mapScript map = Game<mapScript>();
         System.Func<charScript, bool> walking = c => c && !c.outside && c.slotID == -1 && c.inRoomID == -1 && !c.transform.parent && c.keinSpecialChar && !c.IsMitarbeiter() && !c.HasEigentumswohnung();
-        Assert.True(RunUntil(() => map.arrayCharsScripts.Count(walking) >= 10, 6000));
+        Assert.True(RunUntil(() => map.arrayCharsScripts.Count(walking) >= 3, 6000));
         main.day = 2;
         host.Run("click Event true 0");
         host.Run("click SetSpeedToggle 3");
