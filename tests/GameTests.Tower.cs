@@ -58,6 +58,28 @@ public partial class GameTests
     }
 
     [Fact]
+    public void AMaintenanceRoomsWorkerComesInItsHoursAndIsListedAsStaff()
+    {
+        BuildLobbyFloorAndSupplies();
+        host.Run("click ButtonBuildTyp " + menuScript.INSTANDHALTUNG);
+        host.Run("frames 30"); // the build zoom of a room with a range
+        ClickTile(130, 11);
+        Build(menuScript.STAIR_1, (132, 10), (132, 11));
+        host.Run("click ButtonPick");
+        host.Run("click SetSpeedToggle 3");
+        host.Run("frames 600"); // the builders are done
+        objectScript room = Room(130, 11);
+        Game<mainScript>().uhrzeit = room.betretenMin * 60f; // its hours (objectScript's 21 to 23)
+        Assert.True(RunUntil(() => room.myMieterScript_.inRoomID == room.ID, 1200)); // at work in the room
+        Assert.True(room.myMieterScript_.instandhaltung);
+        host.Run("click BUTTON_Open_Personen");
+        host.Run("frames 90");
+        host.Run("click TAB_Person_Mitarbeiter");
+        Assert.Equal(new[] { room.myMieterScript_ }, Entries<personenButtonEmptyScript>(226).Where(e => e.gameObject.activeSelf).Select(e => e.charScript_));
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
     public void ARentChosenInTheRoomPanelIsWhatTheTenantPaysAtSix()
     {
         BuildTower();
@@ -169,7 +191,8 @@ public partial class GameTests
         host.Run("click BUTTON_UpdateLift_Ja");
         host.Run("frames 10");
         Assert.Equal(new[] { 113, 113, 113 }, new[] { map.mapTypTransport[133, 10], map.mapTypTransport[133, 11], map.mapTypTransport[133, 12] });
-        Assert.True(Game<mainScript>().money < money);
+        int oldPrice = map.objectPrefabs[menuScript.LIFT_1].GetComponent<objectScript>().preis, newPrice = map.objectPrefabs[113].GetComponent<objectScript>().preis;
+        Assert.Equal(money - 3 * newPrice + Mathf.RoundToInt(3 * oldPrice * 0.25f), Game<mainScript>().money); // a quarter of the old segments back (DemolishLift)
         Assert.Empty(Engine.exceptions);
     }
 

@@ -1215,6 +1215,7 @@ public class mapScript : MonoBehaviour
 				//Lobby
 				if (typ == menuScript.LOBBY)
 				{
+					mapTyp[x, y] = menuScript.LOBBY;
 					if (mapTyp[x + 1, y] != menuScript.LOBBY)
 					{
 						for (j = x + 1; j < mapX; j++)

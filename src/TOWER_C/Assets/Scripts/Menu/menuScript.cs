@@ -440,7 +440,7 @@ public partial class menuScript : MonoBehaviour
                 }
             }
 
-            cntY_102 = y;
+            cntY_102 = y - 1;
             for (; cntY_102 > 0; cntY_102--)
             {
                 if (mapScript_.mapTypTransport[x, cntY_102] != LEER)
