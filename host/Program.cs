@@ -63,6 +63,7 @@ public class Host
         if (w.Length == 0) return true;
         try
         {
+            Engine.StartNew(); // the new scripts start before the player's input reaches them, as in a frame
             switch (w[0])
             {
                 case "frames": Frames(int.Parse(w[1])); break;
@@ -70,7 +71,7 @@ public class Host
                 case "set": Set(w[1], int.Parse(w[2]), string.Join(" ", w.Skip(3))); Frames(1); break;
                 case "key": Hold(Enum.Parse<KeyCode>(w[1], true), w.Length > 2 ? int.Parse(w[2]) : 1); break;
                 case "mouse":
-                    Input.mousePosition = new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0f);
+                    MoveTo(new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0f));
                     if (w.Length > 3) Input.Press(KeyCode.Mouse0 + int.Parse(w[3]));
                     Frames(1);
                     break;
@@ -93,19 +94,48 @@ public class Host
         return !Engine.quitRequested;
     }
 
-    // Calls a public method of the scene's script that has it, as a UI event does.
+    // Calls a public method of the scene's script that has it (or of OBJECT's, for OBJECT.METHOD), as a UI event does:
+    // in a frame in which the mouse button goes up over the UI.
     void Click(string name, string[] args)
     {
-        foreach (MonoBehaviour m in Scripts())
+        IEnumerable<MonoBehaviour> scripts = Scripts();
+        int dot = name.LastIndexOf('.');
+        if (dot >= 0)
+        {
+            GameObject g = Find(name.Substring(0, dot));
+            if (g == null) { output.WriteLine("unknown object: " + name.Substring(0, dot)); return; }
+            scripts = g.GetComponents<MonoBehaviour>();
+            name = name.Substring(dot + 1);
+        }
+        foreach (MonoBehaviour m in scripts)
         {
             MethodInfo mi = m.GetType().GetMethods().FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
             if (mi == null) continue;
             object[] values = mi.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            object r = mi.Invoke(m, values);
-            if (r is System.Collections.IEnumerator e) m.StartCoroutine(e);
+            Over(m.gameObject);
+            Input.Press(KeyCode.Mouse0);
+            try
+            {
+                object r = mi.Invoke(m, values);
+                if (r is System.Collections.IEnumerator e) m.StartCoroutine(e);
+            }
+            finally
+            {
+                Frames(1);
+                Over(hovered);
+            }
             return;
         }
         output.WriteLine("unknown method: " + name);
+    }
+
+    // An active object by name, then /CHILD or /N (its Nth child, from 0) any number of times.
+    static GameObject Find(string path)
+    {
+        string[] p = path.Split('/');
+        GameObject g = GameObject.Find(p[0]);
+        for (int i = 1; i < p.Length && g; i++) g = (int.TryParse(p[i], out int n) ? g.transform.GetChild(n) : g.transform.Find(p[i]))?.gameObject;
+        return g;
     }
 
     // Sets ARRAY[I] as the player does: a toggle, slider, dropdown or input field.
@@ -118,7 +148,7 @@ public class Host
             if (g.GetComponent<Toggle>() is Toggle t && t) t.isOn = bool.Parse(value);
             else if (g.GetComponent<Slider>() is Slider s && s) s.value = float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
             else if (g.GetComponent<Dropdown>() is Dropdown d && d) d.value = int.Parse(value);
-            else if (g.GetComponent<InputField>() is InputField f && f) f.text = value;
+            else if (g.GetComponent<InputField>() is InputField f && f) { f.text = value; f.onEndEdit.Invoke(value); }
             else output.WriteLine("not settable: " + array + "[" + index + "]");
             return;
         }
@@ -127,7 +157,9 @@ public class Host
 
     void Hold(KeyCode k, int frames)
     {
-        for (int i = 0; i < frames; i++) { Input.Press(k, i == 0, i == frames - 1); Frames(1); }
+        for (int i = 0; i < frames; i++) { Input.Press(k, i == 0, false); Frames(1); }
+        Input.Release(k); // up on the frame after the last one held
+        Frames(1);
     }
 
     // Holds mouse button B while the mouse moves from where it is to (x, y) over the frames.
@@ -136,7 +168,7 @@ public class Host
         Vector3 from = Input.mousePosition;
         for (int i = 1; i <= frames; i++)
         {
-            Input.mousePosition = Vector3.Lerp(from, new Vector3(x, y, 0f), (float)i / frames);
+            MoveTo(Vector3.Lerp(from, new Vector3(x, y, 0f), (float)i / frames));
             Input.Press(KeyCode.Mouse0 + button, i == 1, i == frames);
             Frames(1);
         }
@@ -146,12 +178,30 @@ public class Host
     {
         GameObject g = GameObject.Find(name);
         if (g == null) { output.WriteLine("unknown object: " + name); return; }
+        Point(g);
+        Frames(1);
+    }
+
+    // The mouse moves: off the UI object it was over, if it moves at all.
+    void MoveTo(Vector3 p)
+    {
+        if (p != Input.mousePosition) Point(null);
+        Input.mousePosition = p;
+    }
+
+    // The pointer leaves the UI object it is over and enters G (none: it is over no UI).
+    void Point(GameObject g)
+    {
         var data = new PointerEventData { position = Input.mousePosition };
         if (hovered) foreach (IPointerExitHandler h in hovered.GetComponents<IPointerExitHandler>()) h.OnPointerExit(data);
         hovered = g;
-        foreach (IPointerEnterHandler h in g.GetComponents<IPointerEnterHandler>()) h.OnPointerEnter(data);
+        if (g) foreach (IPointerEnterHandler h in g.GetComponents<IPointerEnterHandler>()) h.OnPointerEnter(data);
+        Over(g);
+    }
+
+    static void Over(GameObject g)
+    {
         foreach (EventSystem e in UnityEngine.Object.FindObjectsOfType<EventSystem>()) e.hovered = g; // the scene's and the placeholders of the scripts' EventSystem fields
-        Frames(1);
     }
 
     public void Show()

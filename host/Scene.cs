@@ -130,8 +130,8 @@ public static class Scene
         throw new Exception("scene.txt: no field " + key + " on " + go.name);
     }
 
-    // call=SCRIPT.METHOD or SCRIPT.METHOD(N): the listener set in the editor; a change of the toggle, slider or dropdown calls METHOD
-    // of the scene's object that has SCRIPT.
+    // call=SCRIPT.METHOD or SCRIPT.METHOD(N): the listener set in the editor; a change of the toggle, slider or dropdown, or the end
+    // of an input field's edit, calls METHOD of the scene's object that has SCRIPT.
     static void Call(GameObject go, string value)
     {
         string[] w = value.Split('.', '(', ')'); // SCRIPT.METHOD or SCRIPT.METHOD(N): the int argument set in the editor
@@ -141,6 +141,7 @@ public static class Scene
         if (go.GetComponent<UnityEngine.UI.Toggle>() is UnityEngine.UI.Toggle t && t) t.onValueChanged.AddListener(_ => call());
         else if (go.GetComponent<UnityEngine.UI.Slider>() is UnityEngine.UI.Slider s && s) s.onValueChanged.AddListener(_ => call());
         else if (go.GetComponent<UnityEngine.UI.Dropdown>() is UnityEngine.UI.Dropdown d && d) d.onValueChanged.AddListener(_ => call());
+        else if (go.GetComponent<UnityEngine.UI.InputField>() is UnityEngine.UI.InputField f && f) f.onEndEdit.AddListener(_ => call());
         else throw new Exception("scene.txt: " + go.name + " has no value to call " + value);
     }
 

@@ -18,7 +18,7 @@ public partial class GameTests
         Assert.Equal(50f, CameraAt().x); // the left bound
         Assert.Equal(0f, cam.cameraRight);
         host.Run("key D 17");
-        Assert.Equal(-17 * 20 * cam.scrollSpeed / 60f, cam.cameraRight, 3);
+        Assert.Equal((-17 * 20 * cam.scrollSpeed + cam.scrollSpeedStopping) / 60f, cam.cameraRight, 3); // 17 frames held, one slowing as the key goes up
         Assert.True(CameraAt().x > 50f);
         float edge = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width - 1, 0, 8)).x;
         Assert.Equal(edge, ruler.position.x, 3);

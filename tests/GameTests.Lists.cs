@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -13,15 +12,13 @@ public partial class GameTests
         return Game<menuScript>().guiObjects[content].transform.Cast<Transform>().Select(t => t.GetComponent<T>()).Where(e => e).ToArray();
     }
 
-    // The player moves the mouse onto an entry and clicks it: its button calls BUTTON_Klick as the mouse button goes up.
-    void ClickEntry(Component entry, Action klick)
+    // The player clicks an entry of a list: the host's click on it, named by its place in the list (guiObjects[N]/I/...).
+    void ClickEntry(Component entry)
     {
-        host.Run("mouse " + entry.transform.position.x + " " + entry.transform.position.y);
-        GameObject.Find("EventSystem").GetComponent<EventSystem>().hovered = entry.gameObject;
-        Input.Press(KeyCode.Mouse0);
-        Game<menuScript>().pickCharacter = null; // the pointer is on the list, not on a person in the tower behind it
-        klick();
-        host.Run("frames 1");
+        string path = "";
+        Transform t = entry.transform;
+        for (; !t.name.StartsWith("guiObjects["); t = t.parent) path = "/" + t.parent.Cast<Transform>().ToList().IndexOf(t) + path;
+        host.Run("click " + t.name + path + ".BUTTON_Klick");
     }
 
     [Fact]
@@ -45,7 +42,7 @@ public partial class GameTests
         Assert.Equal(new[] { 127, 128, 129, 130, 131 }.Select(x => map.mapObjectScript[x, 11]).OrderBy(o => o.GetX()), rooms.Select(e => e.objectScript_).OrderBy(o => o.GetX()));
         roomButtonEmptyScript office = rooms.Single(e => e.objectScript_ == map.mapObjectScript[130, 11]);
         Assert.Equal(Game<mainScript>().RoomName(menuScript.OFFICE_1, true), office.guiObjects[0].GetComponent<Text>().text);
-        ClickEntry(office, office.BUTTON_Klick);
+        ClickEntry(office);
         Assert.False(menu.guiObjects[315].activeSelf);
         Assert.True(menu.guiObjects[33].activeSelf);
         Assert.Equal(map.mapObjectScript[130, 11], menu.selected_Update_Panel_RoomMiete);
@@ -57,7 +54,7 @@ public partial class GameTests
         transportButtonEmptyScript lift = transports.Single(e => e.objectScript_.isLift);
         Assert.Equal(133, lift.objectScript_.GetX());
         Assert.True(lift.GetComponentInChildren<transportButtonScript>()); // made when the entry came on screen
-        ClickEntry(lift, lift.BUTTON_Klick);
+        ClickEntry(lift);
         Assert.True(menu.guiObjects[45].activeSelf);
         Assert.Equal(lift.objectScript_, menu.selected_Update_Panel_Lift);
 
@@ -70,7 +67,7 @@ public partial class GameTests
         Assert.Equal(inTower.Length, people.Length);
         personenButtonScript person = people[0].GetComponentInChildren<personenButtonScript>();
         Assert.Equal(people[0].charScript_.myName, person.guiObjects[0].GetComponent<Text>().text);
-        ClickEntry(person, person.BUTTON_Klick);
+        ClickEntry(person);
         Assert.False(menu.guiObjects[225].activeSelf);
         Assert.True(menu.guiObjects[237].activeSelf);
         Assert.Equal(people[0].charScript_, menu.selectedPerson_);
@@ -107,6 +104,20 @@ public partial class GameTests
             host.Run("frames 40");
             Assert.Equal(stats().Select(v => (float)v), Bars(bars));
         }
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void ALiftRenamedInItsPanelShowsItsNewNameInTheTransportList()
+    {
+        BuildLiftTower();
+        host.Run("frames 60");
+        ClickTile(133, 11);
+        host.Run("set guiObjects 49 Express");
+        host.Run("click BUTTON_Open_Transports");
+        host.Run("frames 90");
+        transportButtonEmptyScript lift = Entries<transportButtonEmptyScript>(436).Single(e => e.objectScript_.isLift);
+        Assert.Equal("Express", lift.GetComponentInChildren<transportButtonScript>().guiObjects[0].GetComponent<Text>().text);
         Assert.Empty(Engine.exceptions);
     }
 }

@@ -57,8 +57,9 @@ public partial class GameTests
         Texture minimap = Game<menuScript>().minimapGameObject.GetComponent<RawImage>().texture;
         AssertColor(map.minimapColors[4], Pixel(minimap, 129, 10));
         AssertColor(map.minimapColors[2], Pixel(minimap, 131, 11));
-        host.Run("hover minimapGameObject");
         Vector3 centre = Gui(38).GetComponent<RectTransform>().position;
+        host.Run("mouse " + (centre.x - 60) + " " + (centre.y + 60));
+        host.Run("hover minimapGameObject");
         host.Run("mouse " + (centre.x - 60) + " " + (centre.y + 60) + " 0");
         Assert.Equal(new Vector3(90f, 180f, Camera.main.transform.position.z), Camera.main.transform.position);
         Assert.Empty(Engine.exceptions);

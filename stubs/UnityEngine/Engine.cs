@@ -48,6 +48,15 @@ namespace UnityEngine
                         if (c is MonoBehaviour m && m.enabled0 && m && g.activeInHierarchy) yield return m;
         }
 
+        static void Start(MonoBehaviour[] live)
+        {
+            foreach (MonoBehaviour m in live)
+                if (!m.started && m) { m.started = true; Call(m, "Start"); }
+        }
+
+        /// <summary>Runs the Start of the scripts made since the last frame began, as the next frame would first.</summary>
+        public static void StartNew() { Start(Live().ToArray()); }
+
         static bool Running(MonoBehaviour m) { return m && m.enabled0 && m.gameObject0.activeInHierarchy; }
 
         /// <summary>Runs one frame of the given length in seconds (before timeScale).</summary>
@@ -59,8 +68,7 @@ namespace UnityEngine
             Time.realtimeSinceStartup += seconds;
             Time.frameCount++;
             MonoBehaviour[] live = Live().ToArray();
-            foreach (MonoBehaviour m in live)
-                if (!m.started && m) { m.started = true; Call(m, "Start"); }
+            Start(live);
             fixedTime += Time.deltaTime;
             while (fixedTime >= Time.fixedDeltaTime)
             {

@@ -32,6 +32,8 @@ namespace UnityEngine
         public static void Press(KeyCode k) { Press(k, true, true); }
         /// <summary>Holds a key for this frame: pressed on the first frame, released on the last.</summary>
         public static void Press(KeyCode k, bool first, bool last) { if (first) down.Add(k); held.Add(k); if (last) up.Add(k); }
+        /// <summary>The host releases a key held on the frame before: up this frame.</summary>
+        public static void Release(KeyCode k) { up.Add(k); }
         /// <summary>The host sets an axis (such as "Mouse ScrollWheel") for one frame.</summary>
         public static void SetAxis(string name, float value) { axes[name] = value; }
         internal static void EndFrame() { down.Clear(); held.Clear(); up.Clear(); axes.Clear(); }
