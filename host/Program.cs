@@ -134,7 +134,7 @@ public class Host
     {
         string[] p = path.Split('/');
         GameObject g = GameObject.Find(p[0]);
-        for (int i = 1; i < p.Length && g; i++) g = (int.TryParse(p[i], out int n) ? g.transform.GetChild(n) : g.transform.Find(p[i]))?.gameObject;
+        for (int i = 1; i < p.Length && g; i++) g = (int.TryParse(p[i], out int n) ? (n < g.transform.childCount ? g.transform.GetChild(n) : null) : g.transform.Find(p[i]))?.gameObject;
         return g;
     }
 

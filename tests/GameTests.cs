@@ -94,7 +94,7 @@ public partial class GameTests : IDisposable
     {
         host.Run("frames 300");
         host.Run("click BUTTON_Credits");
-        Assert.Equal(-26f, GameObject.Find("CreditsText").GetComponent<creditsScroll>().yPos);
+        Assert.Equal(-26f + 30f / 60f, GameObject.Find("CreditsText").GetComponent<creditsScroll>().yPos); // and up a frame's step in the click's frame
         host.Run("frames 60");
         Assert.True(GameObject.Find("CreditsText").transform.localPosition.y > -26f);
         Assert.Equal("Credits 0", Shown("CreditsText"));
