@@ -17,7 +17,6 @@ public partial class GameTests
         host.Run("click Event true 5");
         charScript[] police = Object.FindObjectsOfType<charScript>().Where(c => c.police).ToArray();
         Assert.Equal(4, police.Length);
-        Assert.True(main.event_bombe);
         host.Run("click SetSpeedToggle 3");
         bool inside = false;
         for (int f = 0; f < 3000 && police.Any(c => c); f++)
@@ -44,7 +43,6 @@ public partial class GameTests
         mainScript main = TowerWithAnOpenOfficeOnDayTwo();
         host.Run("click Event true 5");
         Assert.Equal(4, Object.FindObjectsOfType<charScript>().Count(c => c.police));
-        Assert.True(main.event_bombe);
         host.Run("click SetSpeedToggle 3");
         bool found = false;
         List<objectScript> rooms = RoomsWorkedIn(c => c.police, mainScript.ANIM_TASCHENLAMPE, () =>

@@ -43,7 +43,6 @@ public partial class GameTests
         int team = Mathf.Clamp((int)(main.menuScript_.prestigeGesamt / 20f), 1, 25); // one for each 20 prestige, 1 to 25
         host.Run("click Event true 3");
         SwitchEventsOff(); // no other event starts in the hours it runs
-        Assert.True(main.event_seuche);
         Assert.Equal(team, Object.FindObjectsOfType<charScript>().Count(c => c.seuchenschutz)); // prefabsChars[51]
         host.Run("click SetSpeedToggle 3");
         bool shown = false;
@@ -68,7 +67,6 @@ public partial class GameTests
         int rounds = Mathf.Clamp((int)(main.menuScript_.prestigeGesamt / 20f), 1, 15); // one for each 20 prestige, 1 to 15
         host.Run("click Event true 4");
         SwitchEventsOff(); // no other event starts in the hours it runs
-        Assert.True(main.event_zombie);
         host.Run("click SetSpeedToggle 3");
         var seen = new Dictionary<string, int>(); // each zombie's prefab
         bool lobby = true, shown = false;

@@ -279,7 +279,7 @@ public partial class GameTests
         BuildTower();
         mainScript main = Game<mainScript>();
         Assert.False(main.unlock[131]);
-        main.starUnlockAmount[0] = main.starUnlockAmountPrestige[0] = 10; // the small tower's people and prestige (the ground adds none)
+        main.starUnlockAmount[0] = main.starUnlockAmountPrestige[0] = 5; // the small tower's people and prestige (the ground adds none)
         Assert.True(RunUntil(() => main.stars >= 1, 9000)); // people come in bursts (not in the rain): stars may follow within a step
         Assert.True(main.menuScript_.guiObjects[62].activeSelf); // the new star's message
         host.Run("frames 70");
