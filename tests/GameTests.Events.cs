@@ -73,7 +73,7 @@ public partial class GameTests
         bool finished = !(map.mapObjectScript[130, 11].constructTimer > 0f); // the office, the only room
         host.Run("click Event true 2");
         Assert.True(main.event_erdbeben);
-        int breaks = main.erdbeben_maxDestroy;
+        int breaks = main.erdbeben_maxDestroy + (map.mapTyp[130, 11] == 48 ? 1 : 0); // as rolled: the click's frame may have broken the room
         Assert.InRange(breaks, 1, Mathf.Max(1, main.stars * 2)); // Random.Range(1, 1 + stars * 2)
         host.Run("frames 290");
         Assert.True(main.erdbeben_timer > 0f);

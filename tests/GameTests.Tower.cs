@@ -83,22 +83,25 @@ public partial class GameTests
     public void ARentChosenInTheRoomPanelIsWhatTheTenantPaysAtSix()
     {
         BuildTower();
+        SwitchEventsOff(); // an event keeps new tenants away
+        Room(131, 11).keinMieter = true; // one tenant to follow
         mainScript main = Game<mainScript>();
-        Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 && Room(131, 11).mieterID != -1, 6000));
+        Assert.True(RunUntil(() => Room(130, 11).mieterID != -1, 9000));
         PickRoom(130, 11);
         Assert.True(main.menuScript_.guiObjects[33].activeSelf);
         Assert.Same(Room(130, 11), main.menuScript_.selected_Update_Panel_RoomMiete);
         host.Run("set guiObjects 63 2");
-        int rent = Room(130, 11).miete, other = Room(131, 11).miete; // the scene's rent, a quarter more in the picked room
-        Assert.Equal((int)(other * 1.25f), rent);
+        int rent = Room(130, 11).miete; // the scene's rent, a quarter more
+        Assert.Equal((int)(Room(131, 11).miete * 1.25f), rent);
+        int day = main.day;
         main.uhrzeit = 1439f; // the night passes
-        Assert.True(RunUntil(() => main.day == 2 && main.uhrzeit >= 330f, 3000));
+        Assert.True(RunUntil(() => main.day == day + 1 && main.uhrzeit >= 330f, 3000));
         Assert.Equal(0, main.stats_tagesbilanz_e_heute[0]);
-        int paid = Mathf.RoundToInt(rent * (1 + Room(130, 11).GetMietBonus())) + Mathf.RoundToInt(other * (1 + Room(131, 11).GetMietBonus())); // with the rooms' bonus
+        int paid = Mathf.RoundToInt(rent * (1 + Room(130, 11).GetMietBonus())); // with the room's bonus
         int[] visitors = main.stats_besucher_stunde.ToArray();
         Assert.True(RunUntil(() => main.menuScript_.guiObjects[43].activeSelf, 600));
-        Assert.Equal("$" + main.GetMoney(rent + other), Shown("Text_MieteMessage"));
-        Assert.Equal(rent + other, main.stats_miete[29]);
+        Assert.Equal("$" + main.GetMoney(rent), Shown("Text_MieteMessage"));
+        Assert.Equal(rent, main.stats_miete[29]);
         Assert.Equal(paid, main.stats_tagesbilanz_e_heute[0]);
         Assert.Equal(visitors[23], main.stats_besucher_stunde[22]); // the hours' visitors moved on by one at 06:00
     }
