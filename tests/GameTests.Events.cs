@@ -70,7 +70,7 @@ public partial class GameTests
     {
         mainScript main = SmallTowerOnDayTwo();
         mapScript map = Game<mapScript>();
-        bool finished = !(map.mapObjectScript[130, 11].constructTimer > 0f); // the office, the only room
+        Assert.True(RunUntil(() => !(map.mapObjectScript[130, 11].constructTimer > 0f), 3000)); // the office, the only room, finished
         host.Run("click Event true 2");
         Assert.True(main.event_erdbeben);
         int breaks = main.erdbeben_maxDestroy + (map.mapTyp[130, 11] == 48 ? 1 : 0); // as rolled: the click's frame may have broken the room
@@ -80,8 +80,9 @@ public partial class GameTests
         Assert.True(GameObject.Find("Camera").GetComponent<Animation>().IsPlaying("cameraErdbeben"));
         host.Run("frames 70");
         Assert.False(main.event_erdbeben);
-        Assert.Equal(finished ? 48 : menuScript.OFFICE_1, map.mapTyp[130, 11]);
-        Assert.Equal(finished ? breaks - 1 : breaks, main.erdbeben_maxDestroy);
+        Assert.Equal(48, map.mapTyp[130, 11]);
+        Assert.Equal(menuScript.LOBBY, map.mapTyp[130, 10]); // no room
+        Assert.Equal(breaks - 1, main.erdbeben_maxDestroy);
         Assert.Empty(Engine.exceptions);
     }
 
