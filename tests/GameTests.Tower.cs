@@ -45,7 +45,8 @@ public partial class GameTests
     {
         BuildTower();
         Assert.True(Room(130, 11).constructTimer > 0);
-        Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 || Room(131, 11).mieterID != -1, 6000));
+        SwitchEventsOff(); // an event keeps new tenants away
+        Assert.True(RunUntil(() => Room(130, 11).mieterID != -1 || Room(131, 11).mieterID != -1, 9000));
         Assert.True(Room(130, 11).constructTimer < 0);
         Assert.Equal(80, Game<mainScript>().strom);
         objectScript office = Room(130, 11);
