@@ -44,18 +44,14 @@ public partial class GameTests
         host.Run("click Event true 5");
         Assert.Equal(4, Object.FindObjectsOfType<charScript>().Count(c => c.police));
         host.Run("click SetSpeedToggle 3");
-        bool found = false;
-        List<objectScript> rooms = RoomsWorkedIn(c => c.police, mainScript.ANIM_TASCHENLAMPE, () =>
-        {
-            found |= main.menuScript_.guiObjects[78].activeSelf; // menuScript.ShowBombeGefundenText
-            return !Object.FindObjectsOfType<charScript>().Any(c => c.police);
-        }, 6000);
+        List<objectScript> rooms = RoomsWorkedIn(c => c.police, mainScript.ANIM_TASCHENLAMPE, () => !Object.FindObjectsOfType<charScript>().Any(c => c.police), 6000);
         Assert.Contains(rooms, r => r.isRandomTarget && r.isOffice); // after the office's hours: any object on its floor
         Assert.DoesNotContain(Object.FindObjectsOfType<charScript>(), c => c.police);
         host.Run("frames 70");
         Assert.False(main.event_bombe);
         Assert.False(main.menuScript_.guiObjects[258].activeSelf);
-        Assert.Equal(found, main.menuScript_.guiObjects[78].activeSelf); // found or given up
+        host.Run("frames 120");
+        Assert.False(main.menuScript_.guiObjects[78].activeSelf); // found or given up, the message gone
         Assert.Empty(Engine.exceptions);
     }
 

@@ -65,6 +65,31 @@ public partial class GameTests
         Assert.Empty(Engine.exceptions);
     }
 
+    // A ruin is burnt already: it does not burn, and a lobby burning out beside it lays no lobby on it (the lobby fills
+    // only empty ground between lobbies, mapScript.CreateObject), so no second ruin comes on its tile.
+    [Fact]
+    public void ARuinInAFiresWayKeepsItsTileAlone()
+    {
+        NewGame();
+        ScrollToTheTower();
+        SwitchEventsOff();
+        for (int x = 128; x <= 132; x++) Build(menuScript.LOBBY, (x, 10));
+        mainScript main = Game<mainScript>();
+        mapScript map = Game<mapScript>();
+        main.fire_StundenAmBrennen = 11; // the fires stay on their tiles (fireScript.FeuerAusbreiten: spreads in the first ten hours)
+        foreach (int x in new[] { 130, 131 })
+        {
+            main.EVENT_CreateFire(map.mapObjectScript[x, 10], false);
+            host.Run("click SetSpeedToggle 3");
+            Assert.True(RunUntil(() => !GameObject.FindWithTag("FIRE"), 3000));
+        }
+        Assert.Equal(new[] { 48 }, UnityEngine.Object.FindObjectsOfType<objectScript>().Where(o => o.GetX() == 130 && o.GetY() == 10).Select(o => o.typ));
+        Assert.Equal(48, map.mapTyp[130, 10]);
+        main.EVENT_CreateFire(map.mapObjectScript[130, 10], false);
+        Assert.Null(GameObject.FindWithTag("FIRE"));
+        Assert.Empty(Engine.exceptions);
+    }
+
     [Fact]
     public void AnEarthquakeShakesFiveSecondsAndBreaksOnlyAFinishedRoom()
     {

@@ -187,12 +187,16 @@ public partial class GameTests
         Assert.Equal(tutorial[2], Shown("guiObjects[0]"));
         host.Run("click EnableBuildMenu 3");
         Assert.True(menu.buildMenus[3].activeSelf);
+        for (int i = 0; i < 3; i++) host.Run("click BUTTON_Next");
+        Assert.Equal("6 / " + tutorial.Length, Shown("guiObjects[1]")); // TUT_.CLOSE_BUILD: the player closes the build mode
         host.Run("click ButtonBuildTyp " + menuScript.LOBBY);
         host.Run("key Escape");
-        Assert.Equal(1, menu.modus); // Esc leaves build mode only without the tutorial
+        Assert.Equal(0, menu.modus);
+        Assert.Equal("7 / " + tutorial.Length, Shown("guiObjects[1]"));
         host.Run("click BUTTON_Close_Tutorial");
         Assert.Null(Shown("guiObjects[0]"));
         Assert.False(menu.guiObjects[345].activeSelf);
+        host.Run("click ButtonBuildTyp " + menuScript.LOBBY);
         host.Run("key Escape");
         Assert.Equal(0, menu.modus);
     }

@@ -111,11 +111,16 @@ public partial class GameTests
     public void TheDayBalanceAndTheShareShowTheirValuesUntilTheStatisticsClose()
     {
         NewGame();
-        BuildLobbyOfficeAndStairs();
         mainScript main = Game<mainScript>();
         host.Run("click BUTTON_Open_Statistics");
         host.Run("click BUTTON_Open_Statistics_TagesBilanz");
-        Assert.Equal("$" + main.GetMoney(main.stats_tagesbilanz_a_heute.Sum()), Shown("guiObjects[138]")); // today's expenses, the building among them
+        Assert.Equal("$0", Shown("guiObjects[138]")); // a new game's day: the main menu's ground is not its spending (mapScript.CleanMap)
+        host.Run("click BUTTON_Close_Statistics");
+        BuildLobbyOfficeAndStairs();
+        long spent = 100000 - main.money;
+        host.Run("click BUTTON_Open_Statistics");
+        host.Run("click BUTTON_Open_Statistics_TagesBilanz");
+        Assert.Equal("$" + main.GetMoney(spent), Shown("guiObjects[138]")); // today's expenses: the building
         host.Run("click BUTTON_Tab_Statistics_Tagesbilanz_Gestern");
         Assert.Equal("$" + main.GetMoney(main.stats_tagesbilanz_a_gestern.Sum()), Shown("guiObjects[138]"));
         host.Run("click BUTTON_Close_Statistics_TagesBilanz");
@@ -125,6 +130,9 @@ public partial class GameTests
         host.Run("click BUTTON_Close_Statistics");
         Assert.Null(Shown("guiObjects[138]"));
         Assert.Null(Shown("guiObjects[220]"));
+        main.uhrzeit = 1439f; // the night passes: day 1's bar holds the player's own spending only
+        Assert.True(RunUntil(() => main.day == 2, 600));
+        Assert.Equal(spent, main.stats_bilanz_ausgaben[29]);
         Assert.Empty(Engine.exceptions);
     }
 

@@ -84,9 +84,10 @@ public partial class GameTests : IDisposable
         mainScript main = Game<mainScript>();
         Assert.False(main.menuScript_.guiObjects[285].activeSelf);
         host.Run("click SetSpeedToggle 3");
-        host.Run("frames 6600");
-        Assert.True(main.menuScript_.guiObjects[285].activeSelf);
+        Assert.True(RunUntil(() => main.menuScript_.guiObjects[285].activeSelf, 6600));
         Assert.Equal(main.GetWochentag(false), Shown("guiObjects[286]"));
+        host.Run("frames 120");
+        Assert.False(main.menuScript_.guiObjects[285].activeSelf); // gone two seconds later
     }
 
     [Fact]

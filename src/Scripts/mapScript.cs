@@ -938,6 +938,9 @@ public class mapScript : MonoBehaviour
 
 	public virtual void CleanMap()
 	{
+		mS_.InitStatistikArrays();
+		mS_.stats_bilanz_einnahmen_buffer = 0;
+		mS_.stats_bilanz_ausgaben_buffer = 0;
 	}
 
 	public virtual void InitNewMap(bool sand_)
@@ -1216,7 +1219,7 @@ public class mapScript : MonoBehaviour
 				if (typ == menuScript.LOBBY)
 				{
 					mapTyp[x, y] = menuScript.LOBBY;
-					if (mapTyp[x + 1, y] != menuScript.LOBBY)
+					if (mapTyp[x + 1, y] == menuScript.LEER)
 					{
 						for (j = x + 1; j < mapX; j++)
 						{
@@ -1227,7 +1230,7 @@ public class mapScript : MonoBehaviour
 							}
 						}
 					}
-					if (mapTyp[x - 1, y] != menuScript.LOBBY)
+					if (mapTyp[x - 1, y] == menuScript.LEER)
 					{
 						for (j = x - 1; j > 0; j--)
 						{

@@ -3036,7 +3036,7 @@ public class mainScript : MonoBehaviour
 
     public enum TUT_
     {
-        BACKGROUND = 3,
+        BACKGROUND = 4,
         CLOSE_BUILD = 5
     }
 }
