@@ -87,7 +87,7 @@ public partial class GameTests
         SwitchEventsOff(); // an event keeps new tenants away
         Room(131, 11).keinMieter = true; // one tenant to follow
         mainScript main = Game<mainScript>();
-        Assert.True(RunUntil(() => Room(130, 11).mieterID != -1, 9000));
+        Assert.True(RunUntil(() => Room(130, 11).mieterID != -1, 24000)); // a tenant comes in a few of the hours 6-20 (FindNewMieter): up to three days
         PickRoom(130, 11);
         Assert.True(main.menuScript_.guiObjects[33].activeSelf);
         Assert.Same(Room(130, 11), main.menuScript_.selected_Update_Panel_RoomMiete);
@@ -204,7 +204,7 @@ public partial class GameTests
     public void ACondoWithItsOwnerIsNotDemolished()
     {
         BuildTower();
-        Assert.True(RunUntil(() => Room(133, 11).mieterID != -1, 9000));
+        Assert.True(RunUntil(() => Room(133, 11).mieterID != -1, 24000));
         long money = Game<mainScript>().money;
         host.Run("click SetSpeedToggle 0");
         host.Run("click ButtonDemolish");
