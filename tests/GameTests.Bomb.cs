@@ -64,24 +64,30 @@ public partial class GameTests
         mainScript main = Game<mainScript>();
         mapScript map = Game<mapScript>();
         System.Func<charScript, bool> walking = c => c && !c.outside && c.slotID == -1 && c.inRoomID == -1 && !c.transform.parent && c.keinSpecialChar && !c.IsMitarbeiter() && !c.HasEigentumswohnung();
-        Assert.True(RunUntil(() => map.arrayCharsScripts.Count(walking) >= 3, 6000));
         main.day = 2;
-        host.Run("click Event true 0");
-        host.Run("click SetSpeedToggle 3");
         var taken = new Dictionary<charScript, (int id, objectScript room)>();
-        for (int f = 0; f < 3000 && GameObject.FindWithTag("UFO"); f++)
+        // the UFO picks a walker at random and lets one go who steps into a room first: at times it beams none, so call it again
+        for (int ufo = 0; ufo < 5 && taken.Count == 0; ufo++)
         {
-            host.Run("frames 1");
-            foreach (charScript c in map.arrayCharsScripts)
-                if (c && c.freezeMovement && !taken.ContainsKey(c))
-                {
-                    Assert.True(walking(c));
-                    taken[c] = (c.ID, c.myRoomScript_);
-                }
-            foreach (var t in taken)
-                if (!t.Key && t.Value.room) Assert.NotEqual(t.Value.id, t.Value.room.mieterID);
+            Assert.True(RunUntil(() => map.arrayCharsScripts.Count(walking) >= 3, 6000));
+            host.Run("click Event true 0");
+            Assert.True(main.event_ufo);
+            host.Run("click SetSpeedToggle 3");
+            for (int f = 0; f < 3000 && GameObject.FindWithTag("UFO"); f++)
+            {
+                host.Run("frames 1");
+                foreach (charScript c in map.arrayCharsScripts)
+                    if (c && c.freezeMovement && !taken.ContainsKey(c))
+                    {
+                        Assert.True(walking(c));
+                        taken[c] = (c.ID, c.myRoomScript_);
+                    }
+                foreach (var t in taken)
+                    if (!t.Key && t.Value.room) Assert.NotEqual(t.Value.id, t.Value.room.mieterID);
+            }
+            Assert.Null(GameObject.FindWithTag("UFO"));
+            host.Run("frames 1"); // CheckActivEvent: event_ufo drops once the UFO is gone
         }
-        Assert.Null(GameObject.FindWithTag("UFO"));
         Assert.NotEmpty(taken);
         Assert.All(taken.Keys, c => Assert.False(c)); // all gone
         Assert.Empty(Engine.exceptions);
