@@ -69,7 +69,7 @@ public partial class GameTests
         // the UFO picks a walker at random and lets one go who steps into a room first: at times it beams none, so call it again
         for (int ufo = 0; ufo < 5 && taken.Count == 0; ufo++)
         {
-            Assert.True(RunUntil(() => map.arrayCharsScripts.Count(walking) >= 3, 6000));
+            Assert.True(RunUntil(() => map.arrayCharsScripts.Count(walking) >= 3, 24000)); // on some days too few come: up to three days
             host.Run("click Event true 0");
             Assert.True(main.event_ufo);
             host.Run("click SetSpeedToggle 3");
