@@ -118,10 +118,22 @@ public partial class GameTests
         int people = Game<mapScript>().arrayChars.Length;
         host.Run("click Event true 0");
         Assert.Equal(Mathf.Clamp(people / 20, 1, 5), GameObject.FindGameObjectsWithTag("UFO").Length); // one for each 20 people, 1 to 5
+        ufoScript ufo = GameObject.FindWithTag("UFO").GetComponent<ufoScript>();
+        for (int f = 0; f < 600 && !ufo.targetChar && !ufo.targetObject; f++) host.Run("frames 1");
+        GameObject target = ufo.targetChar ? ufo.targetChar : ufo.targetObject;
+        host.Run("frames 1");
+        Assert.True(Vector3.Distance(ufo.transform.position, target.transform.position) > ufo.shotDistance); // at speed 1 it flies a part of the way a frame
         host.Run("click SetSpeedToggle 3");
         host.Run("frames 70");
         Assert.True(main.event_ufo);
         Assert.Equal(main.menuScript_.eventTextures[0], main.menuScript_.guiObjects[258].GetComponent<UnityEngine.UI.Image>().sprite);
+        host.Run("click SetSpeedToggle 1");
+        host.Run("frames 1");
+        ufo.aliveTimer = 0;
+        for (int f = 0; f < 600 && ufo.targetChar; f++) host.Run("frames 1");
+        host.Run("frames 1");
+        Assert.True(ufo); // its time over, it flies home, not there in a frame
+        host.Run("click SetSpeedToggle 3");
         Assert.True(RunUntil(() => !GameObject.FindWithTag("UFO"), 1500));
         host.Run("frames 70");
         Assert.False(main.event_ufo);

@@ -63,7 +63,7 @@ public class ufoScript : MonoBehaviour {
 			this.audioFlyHome.Play();
 		}
 		Vector3 vector3 = new Vector3((float)-30, (float)0, (float)-30);
-		((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, vector3, this.speed * this.mS_.speed);
+		((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, vector3, this.speed * this.mS_.speed * Time.deltaTime);
 		((Component)this).transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
 		if ((!(Vector3.Distance(((Component)this).transform.position, vector3) >= 10f)))
 		{
@@ -99,7 +99,7 @@ public class ufoScript : MonoBehaviour {
 			vector3.y = single;
 			float num2 = this.zPos;
 			vector3.z = num2;
-			((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, vector3, this.speed * this.mS_.speed);
+			((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, vector3, this.speed * this.mS_.speed * Time.deltaTime);
 			((Component)this).transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
 			if ((!(Vector3.Distance(((Component)this).transform.position, vector3) >= this.shotDistance)))
 			{
