@@ -489,7 +489,7 @@ public class saveScript : MonoBehaviour {
         int i = 0;
         int j = 0;
         int object_anzahl = reader.Read<int>("object_anzahl");
-        if (object_anzahl <= 0) yield break;
+        if (object_anzahl <= 0) { towerDone = true; yield break; }
         int[] data_int = new int[20 * object_anzahl];
         float[] data_float = new float[10 * object_anzahl];
         string[] data_string = new string[1 * object_anzahl];
