@@ -516,8 +516,8 @@ public bool IsNachbarAbgebrannt () {
       }
     }
   }
-  if (mS_.IsTypAbgebrannt (mapScript_.mapID [tx+1 + mySize, ty]) == true) {
-    GameObject oR = GameObject.Find ("O_" + mapScript_.mapID [tx+1 + mySize, ty]);
+  if (mS_.IsTypAbgebrannt (mapScript_.mapID [tx + mySize, ty]) == true) {
+    GameObject oR = GameObject.Find ("O_" + mapScript_.mapID [tx + mySize, ty]);
     if (oR) {
       objectScript oRS = oR.GetComponent<objectScript> ();
       if (oRS) {
