@@ -455,15 +455,15 @@ public class settingsScript : MonoBehaviour {
 			cpuSpeedSpecial = 0;
 		
 		if(mapS_.arrCharsScriptsVisible.Length > 300 &&
-		   cpuSpeed > 1)
+		   cpuSpeedSpecial > 1)
 			cpuSpeedSpecial = 1;
 		
 		if(mapS_.arrCharsScriptsVisible.Length > 200 &&
-		   cpuSpeed > 2)
+		   cpuSpeedSpecial > 2)
 			cpuSpeedSpecial = 2;
 		
 		if(mapS_.arrCharsScriptsVisible.Length > 100 &&
-		   cpuSpeed > 3)
+		   cpuSpeedSpecial > 3)
 			cpuSpeedSpecial = 3;
 		
 		switch(cpuSpeedSpecial) {
