@@ -34,8 +34,16 @@ public class doorScript : MonoBehaviour
 
     public  virtual void SetAnimationSpeed(float i)
     {
-        myAnimation["doorR"].speed = i;
-        myAnimation["doorRclose"].speed = i;
+        if (right)
+        {
+            myAnimation["doorR"].speed = i;
+            myAnimation["doorRclose"].speed = i;
+        }
+        else
+        {
+            myAnimation["doorL"].speed = i;
+            myAnimation["doorLclose"].speed = i;
+        }
     }
 
     public  virtual void UpdateMe()
