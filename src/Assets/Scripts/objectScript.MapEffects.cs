@@ -413,7 +413,7 @@ public partial class objectScript : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator RemoveUnusedTiles() => new es(this).GetEnumerator();
+    public virtual IEnumerator RemoveUnusedTiles() => new UnusedTilesGenerator(this).GetEnumerator();
 #if false
     public virtual IEnumerator RemoveUnusedTiles ()
 	{

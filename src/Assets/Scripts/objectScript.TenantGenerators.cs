@@ -2,20 +2,20 @@ using System;
 
 public partial class objectScript : UnityEngine.MonoBehaviour
 {
-    internal sealed partial class ec : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    internal sealed partial class NewMieterGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
     {
-        internal objectScript pw;
+        internal objectScript script;
 
-        internal sealed partial class ed : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+        internal sealed partial class NewMieterEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
         {
-            internal int px;
-            internal int py;
-            internal int pz;
-            internal objectScript qa;
+            internal int diff;
+            internal int checkTyp;
+            internal int decrementTyp;
+            internal objectScript script;
 
-            public ed(objectScript self_)
+            public NewMieterEnumerator(objectScript self_)
             {
-                qa = self_;
+                script = self_;
             }
 
             public override bool MoveNext()
@@ -25,7 +25,7 @@ public partial class objectScript : UnityEngine.MonoBehaviour
                     case 1:
                         return false;
                     case 2:
-                        if (!qa)
+                        if (!script)
                         {
                             return false;
                         }
@@ -34,17 +34,17 @@ public partial class objectScript : UnityEngine.MonoBehaviour
                     case 3:
                         break;
                     default:
-                        if (qa.keinMieter == true)
+                        if (script.keinMieter == true)
                         {
                             return false;
                         }
 
-                        if (qa.isRoom != true)
+                        if (script.isRoom != true)
                         {
                             return false;
                         }
 
-                        if (qa.mieterID != -1)
+                        if (script.mieterID != -1)
                         {
                             return false;
                         }
@@ -52,284 +52,284 @@ public partial class objectScript : UnityEngine.MonoBehaviour
                         return Yield(2, new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0f, 4f)));
                 }
 
-                if (qa.mS_.speed == 0)
+                if (script.mS_.speed == 0)
                 {
                     return YieldDefault(3);
                 }
 
-                if (!qa)
+                if (!script)
                 {
                     return false;
                 }
 
-                if (qa.mieterID != -1)
+                if (script.mieterID != -1)
                 {
                     return false;
                 }
 
-                if (qa.constructTimer > 0)
+                if (script.constructTimer > 0)
                 {
                     return false;
                 }
 
-                if (qa.isOnRenovierung == true)
+                if (script.isOnRenovierung == true)
                 {
                     return false;
                 }
 
-                if (qa.keinenNeuenMieterErlauben == true)
+                if (script.keinenNeuenMieterErlauben == true)
                 {
                     return false;
                 }
 
-                if (qa.hotelSchmutzig == true)
+                if (script.hotelSchmutzig == true)
                 {
                     return false;
                 }
 
-                if (qa.keinStrom == true)
+                if (script.keinStrom == true)
                 {
                     return false;
                 }
 
-                if (qa.keinWasser == true)
+                if (script.keinWasser == true)
                 {
                     return false;
                 }
 
-                if (qa.keinMultimedia == true)
+                if (script.keinMultimedia == true)
                 {
                     return false;
                 }
 
-                if (qa.myMieter)
+                if (script.myMieter)
                 {
                     return false;
                 }
 
-                if (qa.mS_.event_fire == true)
+                if (script.mS_.event_fire == true)
                 {
                     return false;
                 }
 
-                if (qa.mS_.event_ufo == true)
+                if (script.mS_.event_ufo == true)
                 {
                     return false;
                 }
 
-                if (qa.mS_.event_erdbeben == true)
+                if (script.mS_.event_erdbeben == true)
                 {
                     return false;
                 }
 
-                if (qa.mS_.event_seuche == true)
+                if (script.mS_.event_seuche == true)
                 {
                     return false;
                 }
 
-                if (qa.mS_.event_zombie == true)
+                if (script.mS_.event_zombie == true)
                 {
                     return false;
                 }
 
-                if (qa.mS_.GetTimeStundeInt() < qa.einziehenMin)
+                if (script.mS_.GetTimeStundeInt() < script.einziehenMin)
                 {
                     return false;
                 }
 
-                if (qa.mS_.GetTimeStundeInt() > qa.einziehenMax)
+                if (script.mS_.GetTimeStundeInt() > script.einziehenMax)
                 {
                     return false;
                 }
 
-                px = qa.mS_.mainMenuScript_.schwierigkeit * 10;
-                if (UnityEngine.Random.Range(0f, 100 + px - qa.mS_.SKILL_GetFindNewMieterTime()) > 50)
+                diff = script.mS_.mainMenuScript_.schwierigkeit * 10;
+                if (UnityEngine.Random.Range(0f, 100 + diff - script.mS_.SKILL_GetFindNewMieterTime()) > 50)
                 {
                     return false;
                 }
 
-                if (qa.isOffice == true || qa.isShop == true || qa.isWohnung == true)
+                if (script.isOffice == true || script.isShop == true || script.isWohnung == true)
                 {
-                    py = qa.typ;
-                    if (py == 3)
+                    checkTyp = script.typ;
+                    if (checkTyp == 3)
                     {
-                        if (qa.mS_.markt_office_k <= 0)
+                        if (script.mS_.markt_office_k <= 0)
                         {
                             return false;
                         }
                     }
-                    else if (py == 4)
+                    else if (checkTyp == 4)
                     {
-                        if (qa.mS_.markt_office_m <= 0)
+                        if (script.mS_.markt_office_m <= 0)
                         {
                             return false;
                         }
                     }
-                    else if (py == 23)
+                    else if (checkTyp == 23)
                     {
-                        if (qa.mS_.markt_office_g <= 0)
+                        if (script.mS_.markt_office_g <= 0)
                         {
                             return false;
                         }
                     }
-                    else if (py == 17)
+                    else if (checkTyp == 17)
                     {
-                        if (qa.mS_.markt_shop_k <= 0)
+                        if (script.mS_.markt_shop_k <= 0)
                         {
                             return false;
                         }
                     }
-                    else if (py == 18)
+                    else if (checkTyp == 18)
                     {
-                        if (qa.mS_.markt_shop_m <= 0)
+                        if (script.mS_.markt_shop_m <= 0)
                         {
                             return false;
                         }
                     }
-                    else if (py == 46)
+                    else if (checkTyp == 46)
                     {
-                        if (qa.mS_.markt_shop_g <= 0)
+                        if (script.mS_.markt_shop_g <= 0)
                         {
                             return false;
                         }
                     }
-                    else if (py == 61)
+                    else if (checkTyp == 61)
                     {
-                        if (qa.mS_.markt_wohnung_k <= 0)
+                        if (script.mS_.markt_wohnung_k <= 0)
                         {
                             return false;
                         }
                     }
-                    else if (py == 62)
+                    else if (checkTyp == 62)
                     {
-                        if (qa.mS_.markt_wohnung_m <= 0)
+                        if (script.mS_.markt_wohnung_m <= 0)
                         {
                             return false;
                         }
                     }
-                    else if (py == 63)
+                    else if (checkTyp == 63)
                     {
-                        if (qa.mS_.markt_wohnung_g <= 0)
+                        if (script.mS_.markt_wohnung_g <= 0)
                         {
                             return false;
                         }
                     }
                 }
 
-                if (qa.miete > 0 && UnityEngine.Random.Range(0, qa.GetMietPreis() + 1) != 0)
+                if (script.miete > 0 && UnityEngine.Random.Range(0, script.GetMietPreis() + 1) != 0)
                 {
                     return false;
                 }
 
-                if (qa.verkauf > 0 && UnityEngine.Random.Range(0, qa.GetVerkaufsPreis() + 1) != 0)
+                if (script.verkauf > 0 && UnityEngine.Random.Range(0, script.GetVerkaufsPreis() + 1) != 0)
                 {
                     return false;
                 }
 
-                if (qa.mS_.GetTransportHappynessPercent() > UnityEngine.Random.Range(0f, 100f))
+                if (script.mS_.GetTransportHappynessPercent() > UnityEngine.Random.Range(0f, 100f))
                 {
                     return false;
                 }
 
-                if (UnityEngine.Random.Range(0, qa.GetAmountBeschwerden()) > 0)
+                if (UnityEngine.Random.Range(0, script.GetAmountBeschwerden()) > 0)
                 {
                     return false;
                 }
 
-                if (!qa.IsErreichbar())
+                if (!script.IsErreichbar())
                 {
                     return false;
                 }
 
-                if (qa.IsNachbarAbgebrannt() == true)
+                if (script.IsNachbarAbgebrannt() == true)
                 {
                     return false;
                 }
 
-                qa.ResetUnzufriedenheit();
-                qa.CreateMieter(-1);
-                qa.SetGFXComplete();
-                if (qa.isOffice == true || qa.isShop == true || qa.isWohnung == true)
+                script.ResetUnzufriedenheit();
+                script.CreateMieter(-1);
+                script.SetGFXComplete();
+                if (script.isOffice == true || script.isShop == true || script.isWohnung == true)
                 {
-                    pz = qa.typ;
-                    if (pz == 3)
+                    decrementTyp = script.typ;
+                    if (decrementTyp == 3)
                     {
-                        --qa.mS_.markt_office_k;
+                        --script.mS_.markt_office_k;
                     }
-                    else if (pz == 4)
+                    else if (decrementTyp == 4)
                     {
-                        --qa.mS_.markt_office_m;
+                        --script.mS_.markt_office_m;
                     }
-                    else if (pz == 23)
+                    else if (decrementTyp == 23)
                     {
-                        --qa.mS_.markt_office_g;
+                        --script.mS_.markt_office_g;
                     }
-                    else if (pz == 17)
+                    else if (decrementTyp == 17)
                     {
-                        --qa.mS_.markt_shop_k;
+                        --script.mS_.markt_shop_k;
                     }
-                    else if (pz == 18)
+                    else if (decrementTyp == 18)
                     {
-                        --qa.mS_.markt_shop_m;
+                        --script.mS_.markt_shop_m;
                     }
-                    else if (pz == 46)
+                    else if (decrementTyp == 46)
                     {
-                        --qa.mS_.markt_shop_g;
+                        --script.mS_.markt_shop_g;
                     }
-                    else if (pz == 61)
+                    else if (decrementTyp == 61)
                     {
-                        --qa.mS_.markt_wohnung_k;
+                        --script.mS_.markt_wohnung_k;
                     }
-                    else if (pz == 62)
+                    else if (decrementTyp == 62)
                     {
-                        --qa.mS_.markt_wohnung_m;
+                        --script.mS_.markt_wohnung_m;
                     }
-                    else if (pz == 63)
+                    else if (decrementTyp == 63)
                     {
-                        --qa.mS_.markt_wohnung_g;
+                        --script.mS_.markt_wohnung_g;
                     }
                 }
 
-                if (qa.isEigentumswohnung == true)
+                if (script.isEigentumswohnung == true)
                 {
-                    qa.StartCoroutine(qa.GetVerkauf());
-                    qa.auftragsS_.AuftragWohnungsverkauf();
+                    script.StartCoroutine(script.GetVerkauf());
+                    script.auftragsS_.AuftragWohnungsverkauf();
                 }
 
-                if (qa.isHotel == true)
+                if (script.isHotel == true)
                 {
-                    qa.StartCoroutine(qa.GetZahlung());
-                    qa.auftragsS_.AuftragHotel();
+                    script.StartCoroutine(script.GetZahlung());
+                    script.auftragsS_.AuftragHotel();
                 }
 
-                if (qa.isParking == true)
+                if (script.isParking == true)
                 {
-                    qa.StartCoroutine(qa.GetZahlung());
-                    qa.auftragsS_.AuftragParkplatz();
-                    qa.StartCoroutine(qa.SetParkplatzMieterToParkplatz());
+                    script.StartCoroutine(script.GetZahlung());
+                    script.auftragsS_.AuftragParkplatz();
+                    script.StartCoroutine(script.SetParkplatzMieterToParkplatz());
                 }
 
-                if (qa.isOffice == true || qa.isShop == true || qa.isWohnung == true)
+                if (script.isOffice == true || script.isShop == true || script.isWohnung == true)
                 {
-                    qa.mS_.tutS_.Action(20);
-                    qa.auftragsS_.AuftragMietvertrag();
+                    script.mS_.tutS_.Action(20);
+                    script.auftragsS_.AuftragMietvertrag();
                 }
 
-                qa.CreateNewMieterPartikel();
+                script.CreateNewMieterPartikel();
                 YieldDefault(1);
                 return false;
             }
 
         }
 
-        public ec(objectScript self_)
+        public NewMieterGenerator(objectScript self_)
         {
-            pw = self_;
+            script = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
         {
-            return new ed(pw);
+            return new NewMieterEnumerator(script);
         }
 
     }
@@ -1219,30 +1219,30 @@ public partial class objectScript : UnityEngine.MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class es : Boo.Lang.GenericGenerator<object>
+    internal sealed partial class UnusedTilesGenerator : Boo.Lang.GenericGenerator<object>
     {
-        internal objectScript rm;
+        internal objectScript script;
 
         [Serializable]
-        internal sealed partial class et : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+        internal sealed partial class UnusedTilesEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
-            internal int rn;
-            internal objectScript ro;
+            internal int tileIndex;
+            internal objectScript script;
 
-            public et(objectScript self_)
+            public UnusedTilesEnumerator(objectScript self_)
             {
-                ro = self_;
+                script = self_;
             }
         }
 
-        public es(objectScript self_)
+        public UnusedTilesGenerator(objectScript self_)
         {
-            rm = self_;
+            script = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
         {
-            return new et(rm);
+            return new UnusedTilesEnumerator(script);
         }
 
     }

@@ -8,9 +8,9 @@ using Object = UnityEngine.Object;
 
 public partial class objectScript : MonoBehaviour
 {
-	internal sealed partial class es : Boo.Lang.GenericGenerator<object>
+	internal sealed partial class UnusedTilesGenerator : Boo.Lang.GenericGenerator<object>
 	{
-		internal sealed partial class et : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed partial class UnusedTilesEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			public override bool MoveNext()
 			{
@@ -19,36 +19,36 @@ public partial class objectScript : MonoBehaviour
 				case 1:
 					return false;
 				case 2:
-					if (!(bool)ro || ro.mS_.mainMenuScript_.menus[14].activeSelf)
+					if (!(bool)script || script.mS_.mainMenuScript_.menus[14].activeSelf)
 					{
 						return false;
 					}
-					rn++;
+					tileIndex++;
 					break;
 				default:
-					if (ro.gfxIndex == -1)
+					if (script.gfxIndex == -1)
 					{
 						return false;
 					}
-					if (!ro.menuScript_.guiObjects[120].activeSelf)
+					if (!script.menuScript_.guiObjects[120].activeSelf)
 					{
-						ro.menuScript_.guiObjects[120].SetActive(true);
+						script.menuScript_.guiObjects[120].SetActive(true);
 					}
-					rn = 0;
+					tileIndex = 0;
 					break;
 				}
-				for (; rn < ro.tiles.Length; rn++)
+				for (; tileIndex < script.tiles.Length; tileIndex++)
 				{
-					if ((bool)ro.tiles[rn] && rn != ro.gfxIndex)
+					if ((bool)script.tiles[tileIndex] && tileIndex != script.gfxIndex)
 					{
-						Object.Destroy(ro.tiles[rn]);
-						ro.tiles[rn] = null;
+						Object.Destroy(script.tiles[tileIndex]);
+						script.tiles[tileIndex] = null;
 						return YieldDefault(2);
 					}
 				}
-				if (ro.menuScript_.guiObjects[120].activeSelf)
+				if (script.menuScript_.guiObjects[120].activeSelf)
 				{
-					ro.menuScript_.guiObjects[120].SetActive(false);
+					script.menuScript_.guiObjects[120].SetActive(false);
 				}
 				YieldDefault(1);
 				return false;
@@ -57,22 +57,22 @@ public partial class objectScript : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class ew : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class ServiceBesucherGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal objectScript owner;
 
-		public ew(objectScript self_)
+		public ServiceBesucherGenerator(objectScript self_)
 		{
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new objectScript.ew.ex(owner);
+			return new objectScript.ServiceBesucherGenerator.ServiceBesucherEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class ex : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ServiceBesucherEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal GameObject visitor;
 
@@ -80,7 +80,7 @@ public partial class objectScript : MonoBehaviour
 
 			internal objectScript owner;
 
-			public ex(objectScript self_)
+			public ServiceBesucherEnumerator(objectScript self_)
 			{
 				owner = self_;
 			}
@@ -162,22 +162,22 @@ public partial class objectScript : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class ey : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class AttractionBesucherGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal objectScript owner;
 
-		public ey(objectScript self_)
+		public AttractionBesucherGenerator(objectScript self_)
 		{
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new objectScript.ey.ez(owner);
+			return new objectScript.AttractionBesucherGenerator.AttractionBesucherEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class ez : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class AttractionBesucherEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal int spawnIndex;
 
@@ -187,7 +187,7 @@ public partial class objectScript : MonoBehaviour
 
 			internal objectScript owner;
 
-			public ez(objectScript self_)
+			public AttractionBesucherEnumerator(objectScript self_)
 			{
 				owner = self_;
 			}
@@ -276,26 +276,26 @@ public partial class objectScript : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class fa : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class ShopDoorGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal objectScript owner;
 
-		public fa(objectScript self_)
+		public ShopDoorGenerator(objectScript self_)
 		{
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new objectScript.fa.fb(owner);
+			return new objectScript.ShopDoorGenerator.ShopDoorEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class fb : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ShopDoorEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal objectScript owner;
 
-			public fb(objectScript self_)
+			public ShopDoorEnumerator(objectScript self_)
 			{
 				owner = self_;
 			}
@@ -359,26 +359,26 @@ public partial class objectScript : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class fc : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class ClosedSignGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal objectScript owner;
 
-		public fc(objectScript self_)
+		public ClosedSignGenerator(objectScript self_)
 		{
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new objectScript.fc.fd(owner);
+			return new objectScript.ClosedSignGenerator.ClosedSignEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class fd : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ClosedSignEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal objectScript owner;
 
-			public fd(objectScript self_)
+			public ClosedSignEnumerator(objectScript self_)
 			{
 				owner = self_;
 			}
