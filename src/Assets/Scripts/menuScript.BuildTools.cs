@@ -102,7 +102,7 @@ public partial class menuScript : MonoBehaviour
         }
         return mousePos.x - cntMousePos_x_92 - script_.mySize > (float)cntMousePos_x_93 - mousePos.x - (freeCountRight_91 - 1) ? cntMousePos_x_93 - (freeCountRight_91 - 1) : cntMousePos_x_92;
     }
-    public virtual IEnumerator Build() => new menuScript.bm(this).GetEnumerator();
+    public virtual IEnumerator Build() => new menuScript.BuildGenerator(this).GetEnumerator();
     public virtual void DemolishSelectBridge(int x, int y)
     {
         int cntX_94 = x;
