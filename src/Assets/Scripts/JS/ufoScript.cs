@@ -22,33 +22,32 @@ public class ufoScript : MonoBehaviour {
 	private float idleTimerSet;
 	public ufoScript()
 	{
-		this.speed = (float)4;
-		this.shotDistance = (float)8;
-		this.aliveTimer = (float)120;
-		this.zPos = (float)-4;
-		this.idleTimerSet = (float)2;
+		this.speed = 4f;
+		this.shotDistance = 8f;
+		this.aliveTimer = 120f;
+		this.zPos = -4f;
+		this.idleTimerSet = 2f;
 	}
 
 	public virtual void  Start()
 	{
-		((GameObject)((Component)this).gameObject).name = "UFO";
+		this.gameObject.name = "UFO";
 		GameObject gameObject = GameObject.Find("Main");
 		this.mS_ = (mainScript)gameObject.GetComponent(typeof(mainScript));
 		this.mapScript_ = (mapScript)gameObject.GetComponent(typeof(mapScript));
-		this.laser = ((Component)((Component)this).transform.Find("Laser")).gameObject;
+		this.laser = this.transform.Find("Laser").gameObject;
 		this.laser.SetActive(false);
-		this.beam = ((Component)((Component)this).transform.Find("Beam")).gameObject;
-		this.charParticle = ((Component)((Component)this).transform.Find("CharParticle")).gameObject;
+		this.beam = this.transform.Find("Beam").gameObject;
+		this.charParticle = this.transform.Find("CharParticle").gameObject;
 		this.charParticle.SetActive(false);
-		AudioSource audioSource = (AudioSource)((Component)((Component)((Component)this).transform.Find("SFX_FlyHome")).GetComponent(typeof(AudioSource)));
-		this.audioFlyHome = audioSource;
+		this.audioFlyHome = (AudioSource)this.transform.Find("SFX_FlyHome").GetComponent(typeof(AudioSource));
 		this.idleTimerSet = UnityEngine.Random.Range(2.0f, 6.0f);
 	}
 
 	public virtual void  Update()
 	{
 		this.aliveTimer -= Time.deltaTime * this.mS_.speed;
-		if ((!(((float)this.aliveTimer > (float)0)) && (!(bool)this.targetChar)))
+		if (!(this.aliveTimer > 0f) && (!(bool)this.targetChar))
 		{
 			this.MoveHome();
 			return;
@@ -58,18 +57,18 @@ public class ufoScript : MonoBehaviour {
 
 	public virtual void  MoveHome()
 	{
-		if ((!this.audioFlyHome.isPlaying))
+		if (!this.audioFlyHome.isPlaying)
 		{
 			this.audioFlyHome.Play();
 		}
-		Vector3 vector3 = new Vector3((float)-30, (float)0, (float)-30);
-		((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, vector3, this.speed * this.mS_.speed * Time.deltaTime);
-		((Component)this).transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
-		if ((!(Vector3.Distance(((Component)this).transform.position, vector3) >= 10f)))
+		Vector3 vector3 = new Vector3(-30f, 0f, -30f);
+		this.transform.position = Vector3.Lerp(this.transform.position, vector3, this.speed * this.mS_.speed * Time.deltaTime);
+		this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+		if (!(Vector3.Distance(this.transform.position, vector3) >= 10f))
 		{
 			this.laser.SetActive(false);
 			this.charParticle.SetActive(false);
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
 
@@ -77,7 +76,7 @@ public class ufoScript : MonoBehaviour {
 	{
 		if ((!(bool)this.targetChar) && (!(bool)this.targetObject))
 		{
-			if ((!this.FindNewChar()))
+			if (!this.FindNewChar())
 			{
 				this.FindNewObject();
 			}
@@ -93,15 +92,11 @@ public class ufoScript : MonoBehaviour {
 			{
 				vector3 = this.targetObject.transform.position;
 			}
-			float num = vector3.y;
-			float num1 = this.yPos;
-			float single = num + num1;
-			vector3.y = single;
-			float num2 = this.zPos;
-			vector3.z = num2;
-			((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, vector3, this.speed * this.mS_.speed * Time.deltaTime);
-			((Component)this).transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
-			if ((!(Vector3.Distance(((Component)this).transform.position, vector3) >= this.shotDistance)))
+			vector3.y += this.yPos;
+			vector3.z = this.zPos;
+			this.transform.position = Vector3.Lerp(this.transform.position, vector3, this.speed * this.mS_.speed * Time.deltaTime);
+			this.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+			if (!(Vector3.Distance(this.transform.position, vector3) >= this.shotDistance))
 			{
 				if ((bool)this.targetChar)
 				{
@@ -122,22 +117,19 @@ public class ufoScript : MonoBehaviour {
 
 	public virtual void  FindNewObject()
 	{
-		int length = this.mapScript_.arrayObjectScripts.Length - 1;
-		int num = UnityEngine.Random.Range(0, length);
-		if ((int)num < (int)0)
+		int num = UnityEngine.Random.Range(0, this.mapScript_.arrayObjectScripts.Length - 1);
+		if (num < 0)
 		{
 			num = 0;
 		}
 		int length1 = this.mapScript_.arrayObjectScripts.Length;
-		for (int i = num; i < (int)length1; i++)
+		for (int i = num; i < length1; i++)
 		{
-			if (((this.mapScript_.arrayObjectScripts[i] != null) && (!this.mapScript_.arrayObjectScripts[i].isSand)) && (UnityEngine.Random.Range(0, 100) == 1))
+			if ((this.mapScript_.arrayObjectScripts[i] != null) && (!this.mapScript_.arrayObjectScripts[i].isSand) && (UnityEngine.Random.Range(0, 100) == 1))
 			{
-				this.targetObject = ((Component)this.mapScript_.arrayObjectScripts[i]).gameObject;
-				float single = UnityEngine.Random.Range(-4f, -6f);
-				this.zPos = single;
-				float single1 = UnityEngine.Random.Range(-3f, 3f);
-				this.yPos = single1;
+				this.targetObject = this.mapScript_.arrayObjectScripts[i].gameObject;
+				this.zPos = UnityEngine.Random.Range(-4f, -6f);
+				this.yPos = UnityEngine.Random.Range(-3f, 3f);
 				break;
 			}
 		}
@@ -145,15 +137,14 @@ public class ufoScript : MonoBehaviour {
 
 	public virtual bool  FindNewChar()
 	{
-		int length = this.mapScript_.arrayChars.Length - 1;
-		int num = UnityEngine.Random.Range(0, length);
-		if ((int)num < (int)0)
+		int num = UnityEngine.Random.Range(0, this.mapScript_.arrayChars.Length - 1);
+		if (num < 0)
 		{
 			num = 0;
 		}
 		int length1 = this.mapScript_.arrayChars.Length;
 		bool flag = true;
-		for (int i = num; i < (int)length1; i++)
+		for (int i = num; i < length1; i++)
 		{
 			if ((bool)this.mapScript_.arrayChars[i])
 			{
@@ -161,10 +152,8 @@ public class ufoScript : MonoBehaviour {
 				if ((!charS.outside) && (charS.slotID == -1) && (charS.inRoomID == -1) && (charS.gameObject.transform.parent == null) && (!charS.IsMitarbeiter()) && charS.keinSpecialChar == flag && (!charS.feuerwehr) && (!charS.seuchenschutz) && (!charS.zombie) && (!charS.instandhaltung) && (!charS.police) && (!charS.security) && (!charS.recycling) && (!charS.hotelfrau) && (!charS.bauarbeiter) && (!charS.HasEigentumswohnung()))
 				{
 					this.targetChar = this.mapScript_.arrayChars[i];
-					float single = UnityEngine.Random.Range(-4f, -6f);
-					this.zPos = single;
-					float single1 = UnityEngine.Random.Range(-3f, 3f);
-					this.yPos = single1;
+					this.zPos = UnityEngine.Random.Range(-4f, -6f);
+					this.yPos = UnityEngine.Random.Range(-3f, 3f);
 					return true;
 				}
 			}
@@ -175,7 +164,7 @@ public class ufoScript : MonoBehaviour {
 	public virtual void  IdleEnd()
 	{
 		this.idleTimer += Time.deltaTime * this.mS_.speed;
-		if (((float)this.idleTimer <= (float)2))
+		if (this.idleTimer <= 2f)
 		{
 			return;
 		}
@@ -195,7 +184,7 @@ public class ufoScript : MonoBehaviour {
 		else
 		{
 			charScript charScript = (charScript)this.targetChar.GetComponent(typeof(charScript));
-			if (charScript.outside || ((int)charScript.slotID != -1) || ((int)charScript.inRoomID != -1) || (charScript.gameObject.transform.parent != null))
+			if (charScript.outside || (charScript.slotID != -1) || (charScript.inRoomID != -1) || (charScript.gameObject.transform.parent != null))
 			{
 				this.laser.SetActive(false);
 				this.charParticle.SetActive(false);
@@ -208,28 +197,27 @@ public class ufoScript : MonoBehaviour {
 				this.charParticle.SetActive(true);
 				this.charParticle.transform.parent = null;
 				this.charParticle.transform.position = this.targetChar.transform.position;
-				((Renderer)charScript.lod_MyRenderer[charScript.aktLod]).material = this.dissolveMaterial;
-				float num = (float)1 - this.shotTimer * 0.3f;
-				float single = num;
-				if ((float)single < (float)0)
+				charScript.lod_MyRenderer[charScript.aktLod].material = this.dissolveMaterial;
+				float single = 1f - this.shotTimer * 0.3f;
+				if (single < 0f)
 				{
 					single = 0;
 				}
-				if ((float)single > (float)1)
+				if (single > 1f)
 				{
 					single = 1;
 				}
-				Color color = ((Renderer)charScript.lod_MyRenderer[charScript.aktLod]).material.GetColor("_TintColor");
+				Color color = charScript.lod_MyRenderer[charScript.aktLod].material.GetColor("_TintColor");
 				color.a = single;
-				((Renderer)charScript.lod_MyRenderer[charScript.aktLod]).material.SetColor("_TintColor", color);
+				charScript.lod_MyRenderer[charScript.aktLod].material.SetColor("_TintColor", color);
 				charScript.freezeMovement = true;
 				this.shotTimer += Time.deltaTime * this.mS_.speed;
-				if ((float)this.shotTimer >= (float)3)
+				if (this.shotTimer >= 3f)
 				{
 					this.shotTimer = 0;
 					this.laser.SetActive(false);
 					this.charParticle.SetActive(false);
-					if ((!(bool)this.targetChar))
+					if (!(bool)this.targetChar)
 					{
 						return;
 					}

@@ -6,9 +6,9 @@ public class windowScript : MonoBehaviour {
 	public Material materialWindow;
 	public virtual void  Start()
 	{
-		if ((((float)((Component)this).transform.position.y < (float)20)))
+		if (this.transform.position.y < 20f)
 		{
-			((Renderer)(MeshRenderer)((Component)this).GetComponent(typeof(MeshRenderer))).material = this.materialWindow;
+			((MeshRenderer)this.GetComponent(typeof(MeshRenderer))).material = this.materialWindow;
 		}
 		UnityEngine.Object.Destroy(this);
 	}

@@ -7,23 +7,22 @@ public class zombieScript : MonoBehaviour {
 	public charScript charS_;
 	public zombieScript()
 	{
-		this.myTimer = (float)5;
+		this.myTimer = 5f;
 	}
 
 	public virtual void  Start()
 	{
-		charScript charScript = (charScript)((Component)this).GetComponent(typeof(charScript));
-		this.charS_ = charScript;
+		this.charS_ = (charScript)this.GetComponent(typeof(charScript));
 	}
 
 	public virtual void  Update()
 	{
-		if ((!this.charS_.IsVisible()))
+		if (!this.charS_.IsVisible())
 		{
 			return;
 		}
 		this.myTimer -= Time.deltaTime;
-		if ((((float)this.myTimer > (float)0)))
+		if (this.myTimer > 0f)
 		{
 			return;
 		}
