@@ -184,12 +184,12 @@ public class liftScript : MonoBehaviour
 		}
 		float x = transform.position.x;
 		Vector2 anchoredPosition = (liftMinimapObject.GetComponent(typeof(RectTransform)) as RectTransform).anchoredPosition;
-		float num = anchoredPosition.x = x;
-		Vector2 anchoredPosition2 = ((RectTransform)liftMinimapObject.GetComponent(typeof(RectTransform))).anchoredPosition = anchoredPosition;
+		anchoredPosition.x = x;
+		((RectTransform)liftMinimapObject.GetComponent(typeof(RectTransform))).anchoredPosition = anchoredPosition;
 		float num2 = -240f + transform.position.y;
 		Vector2 anchoredPosition3 = (liftMinimapObject.GetComponent(typeof(RectTransform)) as RectTransform).anchoredPosition;
-		float num3 = anchoredPosition3.y = num2;
-		Vector2 anchoredPosition4 = ((RectTransform)liftMinimapObject.GetComponent(typeof(RectTransform))).anchoredPosition = anchoredPosition3;
+		anchoredPosition3.y = num2;
+		((RectTransform)liftMinimapObject.GetComponent(typeof(RectTransform))).anchoredPosition = anchoredPosition3;
 	}
 
 	public virtual void FixedUpdate()
@@ -238,18 +238,16 @@ public class liftScript : MonoBehaviour
 		}
 		if (mapScript_.mapTypTransport[x, y] == -1 && mapScript_.IsIDLift(mapScript_.mapTypTransport[x, y + 1]) == va)
 		{
-			float y2 = transform.position.y + init_.yOffset;
 			Vector3 position = transform.position;
-			float y3 = position.y = y2;
-			Vector3 position2 = transform.position = position;
+			position.y = position.y + init_.yOffset;
+			transform.position = position;
 			goY = -1;
 		}
 		else if (mapScript_.mapTypTransport[x, y] == -1 && mapScript_.IsIDLift(mapScript_.mapTypTransport[x, y - 1]) == va)
 		{
-			float y4 = transform.position.y - init_.yOffset;
 			Vector3 position3 = transform.position;
-			float y5 = position3.y = y4;
-			Vector3 position4 = transform.position = position3;
+			position3.y = position3.y - init_.yOffset;
+			transform.position = position3;
 			goY = -1;
 		}
 		else
@@ -521,22 +519,19 @@ public class liftScript : MonoBehaviour
 		{
 			aktSpeed = num6 * 0.1f;
 		}
-		float num7;
 		if ((float)goY > mapScript_.GetYfloat(gameObject))
 		{
-			float num8 = transform.position.y + aktSpeed * Time.deltaTime;
 			Vector3 position = transform.position;
-			float num9 = position.y = num8;
-			Vector3 position2 = transform.position = position;
+			position.y = position.y + aktSpeed * Time.deltaTime;
+			transform.position = position;
 		}
 		if ((float)goY < mapScript_.GetYfloat(gameObject))
 		{
-			float num10 = transform.position.y - aktSpeed * Time.deltaTime;
 			Vector3 position3 = transform.position;
-			float num11 = position3.y = num10;
-			Vector3 position4 = transform.position = position3;
+			position3.y = position3.y - aktSpeed * Time.deltaTime;
+			transform.position = position3;
 		}
-		num7 = Mathf.Abs(goY - mapScript_.GetYfloat(gameObject));
+		float num7 = Mathf.Abs(goY - mapScript_.GetYfloat(gameObject));
 		if (!(num5 <= num7))
 		{
 			return false;
@@ -544,8 +539,8 @@ public class liftScript : MonoBehaviour
 		aktSpeed = 0f;
 		float num12 = mapScript_.TransformY(goY);
 		Vector3 position5 = transform.position;
-		float num13 = position5.y = num12;
-		Vector3 position6 = transform.position = position5;
+		position5.y = num12;
+		transform.position = position5;
 		mapScript_.mapWaitForLift[originalX, goY] = false;
 		mapScript_.mapWaitForLiftInner[x, goY] = false;
 		if (timeStundeInt >= 0 && timeStundeInt < 6)

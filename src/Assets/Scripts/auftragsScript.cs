@@ -405,46 +405,46 @@ public class auftragsScript : MonoBehaviour
 		}
 		while (true)
 		{
-			if (((UnityEngine.Random.Range(0, 100) <= 5) && (restaurants > 0) && !CheckDoppelt(100)))
+			if ((UnityEngine.Random.Range(0, 100) <= 5) && (restaurants > 0) && !CheckDoppelt(100))
 			{
 				return 100;
 			}
-			if (((UnityEngine.Random.Range(0, 100) <= 5) && !CheckDoppelt(101)))
+			if ((UnityEngine.Random.Range(0, 100) <= 5) && !CheckDoppelt(101))
 			{
 				return 101;
 			}
-			if (((UnityEngine.Random.Range(0, 100) <= 5) && (hotels > 0) && !CheckDoppelt(102)))
+			if ((UnityEngine.Random.Range(0, 100) <= 5) && (hotels > 0) && !CheckDoppelt(102))
 			{
 				return 102;
 			}
-			if (((UnityEngine.Random.Range(0, 100) <= 5) && (attraktionen > 0) && !CheckDoppelt(103)))
+			if ((UnityEngine.Random.Range(0, 100) <= 5) && (attraktionen > 0) && !CheckDoppelt(103))
 			{
 				return 103;
 			}
-			if (((UnityEngine.Random.Range(0, 100) <= 5) && (freeUnits > 0) && !CheckDoppelt(104)))
+			if ((UnityEngine.Random.Range(0, 100) <= 5) && (freeUnits > 0) && !CheckDoppelt(104))
 			{
 				return 104;
 			}
-			if (((UnityEngine.Random.Range(0, 100) <= 5) && (parking > 0) && !CheckDoppelt(105)))
+			if ((UnityEngine.Random.Range(0, 100) <= 5) && (parking > 0) && !CheckDoppelt(105))
 			{
 				return 105;
 			}
-			if (((UnityEngine.Random.Range(0, 100) <= 5) && ((offices > 0) || (shops > 0) || (wohnungen > 0)) && !CheckDoppelt(106)))
+			if ((UnityEngine.Random.Range(0, 100) <= 5) && ((offices > 0) || (shops > 0) || (wohnungen > 0)) && !CheckDoppelt(106))
 			{
 				return 106;
 			}
-			if (((UnityEngine.Random.Range(0, 100) <= 5) && ((restaurants > 0) || (attraktionen > 0)) && !CheckDoppelt(107)))
+			if ((UnityEngine.Random.Range(0, 100) <= 5) && ((restaurants > 0) || (attraktionen > 0)) && !CheckDoppelt(107))
 			{
 				return 107;
 			}
-			if (((UnityEngine.Random.Range(0, 100) <= 1) && ((mS_.unlock[64] == flag) || (mS_.unlock[65] == flag) || (mS_.unlock[66] == flag)) && !CheckDoppelt(108)))
+			if ((UnityEngine.Random.Range(0, 100) <= 1) && ((mS_.unlock[64] == flag) || (mS_.unlock[65] == flag) || (mS_.unlock[66] == flag)) && !CheckDoppelt(108))
 			{
 				return 108;
 			}
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 3;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(0)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(0))
 				{
 					return 0;
 				}
@@ -452,7 +452,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 4;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(1)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(1))
 				{
 					return 1;
 				}
@@ -460,7 +460,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 8;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(2)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(2))
 				{
 					return 2;
 				}
@@ -468,7 +468,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 9;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(3)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(3))
 				{
 					return 3;
 				}
@@ -476,7 +476,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 10;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(4)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(4))
 				{
 					return 4;
 				}
@@ -484,7 +484,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 11;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(5)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(5))
 				{
 					return 5;
 				}
@@ -492,7 +492,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 12;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(6)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(6))
 				{
 					return 6;
 				}
@@ -500,7 +500,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeWaschsalon)
 			{
 				roomType = 13;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeWaschsalon > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(7)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeWaschsalon > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(7))
 				{
 					return 7;
 				}
@@ -508,7 +508,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 14;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(8)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(8))
 				{
 					return 8;
 				}
@@ -516,7 +516,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 15;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(9)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(9))
 				{
 					return 9;
 				}
@@ -524,7 +524,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 16;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(10)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(10))
 				{
 					return 10;
 				}
@@ -532,7 +532,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 17;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(11)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(11))
 				{
 					return 11;
 				}
@@ -540,7 +540,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 18;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(12)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(12))
 				{
 					return 12;
 				}
@@ -548,7 +548,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 19;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(13)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(13))
 				{
 					return 13;
 				}
@@ -556,7 +556,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeSicherheit)
 			{
 				roomType = 20;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeSicherheit > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(14)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeSicherheit > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(14))
 				{
 					return 14;
 				}
@@ -564,7 +564,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 21;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(15)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(15))
 				{
 					return 15;
 				}
@@ -572,7 +572,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 22;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(16)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(16))
 				{
 					return 16;
 				}
@@ -580,7 +580,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 23;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(17)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(17))
 				{
 					return 17;
 				}
@@ -588,7 +588,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 24;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(18)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(18))
 				{
 					return 18;
 				}
@@ -596,7 +596,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 25;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(19)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(19))
 				{
 					return 19;
 				}
@@ -604,7 +604,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 26;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(20)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(20))
 				{
 					return 20;
 				}
@@ -612,7 +612,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 27;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(21)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeRestaurant > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(21))
 				{
 					return 21;
 				}
@@ -620,7 +620,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 28;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(22)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(22))
 				{
 					return 22;
 				}
@@ -628,7 +628,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeWc)
 			{
 				roomType = 29;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeWc > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(23)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeWc > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(23))
 				{
 					return 23;
 				}
@@ -636,7 +636,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeSchmutz)
 			{
 				roomType = 30;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeSchmutz > 15) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(24)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeSchmutz > 15) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(24))
 				{
 					return 24;
 				}
@@ -644,7 +644,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 31;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(25)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(25))
 				{
 					return 25;
 				}
@@ -652,7 +652,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeMedical)
 			{
 				roomType = 32;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeMedical > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(26)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeMedical > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(26))
 				{
 					return 26;
 				}
@@ -660,7 +660,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 33;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(27)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(27))
 				{
 					return 27;
 				}
@@ -668,7 +668,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 46;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(28)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(28))
 				{
 					return 28;
 				}
@@ -676,7 +676,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 61;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(29)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(29))
 				{
 					return 29;
 				}
@@ -684,7 +684,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 62;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(30)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(30))
 				{
 					return 30;
 				}
@@ -692,7 +692,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 63;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(31)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(31))
 				{
 					return 31;
 				}
@@ -700,7 +700,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 64;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(32)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(32))
 				{
 					return 32;
 				}
@@ -708,7 +708,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 65;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(33)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(33))
 				{
 					return 33;
 				}
@@ -716,7 +716,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 66;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(34)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(34))
 				{
 					return 34;
 				}
@@ -724,7 +724,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeBunker)
 			{
 				roomType = 55;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeBunker > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(35)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeBunker > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(35))
 				{
 					return 35;
 				}
@@ -732,7 +732,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeBank)
 			{
 				roomType = 56;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeBank > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(36)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeBank > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(36))
 				{
 					return 36;
 				}
@@ -740,7 +740,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 57;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(37)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(37))
 				{
 					return 37;
 				}
@@ -748,7 +748,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 58;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(38)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(38))
 				{
 					return 38;
 				}
@@ -756,7 +756,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeKonferenzraum)
 			{
 				roomType = 59;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeKonferenzraum > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(39)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeKonferenzraum > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(39))
 				{
 					return 39;
 				}
@@ -764,7 +764,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 60;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(40)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(40))
 				{
 					return 40;
 				}
@@ -772,7 +772,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 53;
-				if (((mS_.unlock[roomType] == flag) && (noLoeschanlage > 15) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(41)))
+				if ((mS_.unlock[roomType] == flag) && (noLoeschanlage > 15) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(41))
 				{
 					return 41;
 				}
@@ -780,7 +780,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 54;
-				if (((mS_.unlock[roomType] == flag) && (noInstandhaltung > 15) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(42)))
+				if ((mS_.unlock[roomType] == flag) && (noInstandhaltung > 15) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(42))
 				{
 					return 42;
 				}
@@ -788,7 +788,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeLagerraum)
 			{
 				roomType = 72;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeLagerraum > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(43)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeLagerraum > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(43))
 				{
 					return 43;
 				}
@@ -796,7 +796,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeServerraum)
 			{
 				roomType = 73;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeServerraum > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(44)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeServerraum > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(44))
 				{
 					return 44;
 				}
@@ -804,7 +804,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= beschwerdeSchmutz)
 			{
 				roomType = 51;
-				if (((mS_.unlock[roomType] == flag) && (beschwerdeSchmutz > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(45)))
+				if ((mS_.unlock[roomType] == flag) && (beschwerdeSchmutz > 0) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(45))
 				{
 					return 45;
 				}
@@ -812,7 +812,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= noRezeption)
 			{
 				roomType = 112;
-				if (((mS_.unlock[roomType] == flag) && (noRezeption > 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(46)))
+				if ((mS_.unlock[roomType] == flag) && (noRezeption > 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(46))
 				{
 					return 46;
 				}
@@ -820,7 +820,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 5)
 			{
 				roomType = 76;
-				if (((mS_.unlock[roomType] == flag) && (mS_.strom - mS_.verbrauchStrom < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(47)))
+				if ((mS_.unlock[roomType] == flag) && (mS_.strom - mS_.verbrauchStrom < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(47))
 				{
 					return 47;
 				}
@@ -828,7 +828,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 5)
 			{
 				roomType = 77;
-				if (((mS_.unlock[roomType] == flag) && (mS_.wasser - mS_.verbrauchWasser < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(48)))
+				if ((mS_.unlock[roomType] == flag) && (mS_.wasser - mS_.verbrauchWasser < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(48))
 				{
 					return 48;
 				}
@@ -836,7 +836,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 5)
 			{
 				roomType = 78;
-				if (((mS_.unlock[roomType] == flag) && (mS_.multimedia - mS_.verbrauchMultimedia < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(49)))
+				if ((mS_.unlock[roomType] == flag) && (mS_.multimedia - mS_.verbrauchMultimedia < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(49))
 				{
 					return 49;
 				}
@@ -844,7 +844,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 5)
 			{
 				roomType = 131;
-				if (((mS_.unlock[roomType] == flag) && (mS_.strom - mS_.verbrauchStrom < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(50)))
+				if ((mS_.unlock[roomType] == flag) && (mS_.strom - mS_.verbrauchStrom < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(50))
 				{
 					return 50;
 				}
@@ -852,7 +852,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 129;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(51)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(51))
 				{
 					return 51;
 				}
@@ -860,7 +860,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 5)
 			{
 				roomType = 132;
-				if (((mS_.unlock[roomType] == flag) && (mS_.multimedia - mS_.verbrauchMultimedia < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(52)))
+				if ((mS_.unlock[roomType] == flag) && (mS_.multimedia - mS_.verbrauchMultimedia < 10) && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(52))
 				{
 					return 52;
 				}
@@ -868,7 +868,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 133;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(53)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(53))
 				{
 					return 53;
 				}
@@ -876,7 +876,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 136;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(54)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(54))
 				{
 					return 54;
 				}
@@ -884,7 +884,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 137;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(55)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(55))
 				{
 					return 55;
 				}
@@ -892,7 +892,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 138;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(56)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(56))
 				{
 					return 56;
 				}
@@ -900,7 +900,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 139;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(57)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(57))
 				{
 					return 57;
 				}
@@ -908,7 +908,7 @@ public class auftragsScript : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100) <= 1)
 			{
 				roomType = 140;
-				if (((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(58)))
+				if ((mS_.unlock[roomType] == flag) && mapScript_.maxObjects[roomType] > 0 && mapScript_.buildLastDayObjects[roomType] <= 0 && !CheckDoppelt(58))
 				{
 					return 58;
 				}
