@@ -431,9 +431,9 @@ public class mainScript : MonoBehaviour
             UnityEngine.Object.Destroy(this.backgroundObject);
             yield return null;
         }
-        this.backgroundObject = (GameObject)UnityEngine.Object.Instantiate(this.prefabBackgrounds[i], new Vector3(219.5f, 22.15f, (float)0), Quaternion.identity);
-        this.backgroundObject.transform.eulerAngles = new Vector3((float)0, (float)180, (float)0);
-        this.mapScript_.backgroundSkyline = ((Component)this.backgroundObject.transform.Find("SKYLINE_HOLDER")).gameObject;
+        this.backgroundObject = (GameObject)UnityEngine.Object.Instantiate(this.prefabBackgrounds[i], new Vector3(219.5f, 22.15f, 0f), Quaternion.identity);
+        this.backgroundObject.transform.eulerAngles = new Vector3(0f, 180f, 0f);
+        this.mapScript_.backgroundSkyline = this.backgroundObject.transform.Find("SKYLINE_HOLDER").gameObject;
         this.mapScript_.CreateSkyline();
         this.StartCoroutine(this.mapScript_.FindStandaloneLights());
     }
@@ -466,7 +466,7 @@ public class mainScript : MonoBehaviour
         this.DEMOMODE = true;
         this.activateGUI = false;
         this.activateBuildGrid = false;
-        this.uhrzeit = (float)720;
+        this.uhrzeit = 720f;
     }
 
     public virtual void Update()
@@ -479,7 +479,7 @@ public class mainScript : MonoBehaviour
         RenderSettings.fogColor = this.fog_ColorSet;
         if (!this.settingsWurdenGesetzt)
         {
-            Debug.Log((object)"Settings werden gesetzt!");
+            Debug.Log("Settings werden gesetzt!");
             this.settingsWurdenGesetzt = true;
             this.settings_.SetGuiScale();
             this.settings_.SetGridTransparenz();
@@ -501,7 +501,7 @@ public class mainScript : MonoBehaviour
             }
             else
             {
-                this.globalFog_.startDistance = (float)0;
+                this.globalFog_.startDistance = 0f;
             }
         }
         if (this.activateGUI == flag)
@@ -549,8 +549,8 @@ public class mainScript : MonoBehaviour
     {
         this.timerPixelated = (float)0.1;
         this.mainblur_.enabled = true;
-        this.mainblur_.iterations = (int)10;
-        this.mainblur_.blurSpread = (float)1;
+        this.mainblur_.iterations = 10;
+        this.mainblur_.blurSpread = 1f;
     }
 
     public virtual void UpdatePixelated()
@@ -561,8 +561,8 @@ public class mainScript : MonoBehaviour
         }
         Blur blur = this.mainblur_;
         blur.blurSpread = blur.blurSpread - Time.deltaTime;
-        this.mainblur_.iterations = Mathf.RoundToInt((float)this.mainblur_.blurSpread * 10);
-        if ((int)this.mainblur_.iterations <= 1)
+        this.mainblur_.iterations = Mathf.RoundToInt(this.mainblur_.blurSpread * 10);
+        if (this.mainblur_.iterations <= 1)
         {
             this.mainblur_.enabled = false;
         }
@@ -615,8 +615,8 @@ public class mainScript : MonoBehaviour
         {
             this.backToMainMenu = false;
             this.mainMenuScript_.menus[14].SetActive(true);
-            Debug.Log((object)"Back to Main Menu!");
-            yield return new WaitForSeconds((float)1);
+            Debug.Log("Back to Main Menu!");
+            yield return new WaitForSeconds(1f);
             Application.LoadLevel("s001");
         }
     }
@@ -628,10 +628,10 @@ public class mainScript : MonoBehaviour
     public virtual void DEBUG_Cheat()
     {
         this.money = 100000000L;
-        this.skillpoints = (int)500;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.unlock); i++)
+        this.skillpoints = 500;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.unlock); i++)
         {
-            this.unlock[(int)i] = true;
+            this.unlock[i] = true;
         }
     }
 
@@ -642,14 +642,14 @@ public class mainScript : MonoBehaviour
         {
             return;
         }
-        this.uhrzeit = (float)this.uhrzeit + Time.deltaTime * (float)speed;
+        this.uhrzeit = this.uhrzeit + Time.deltaTime * speed;
 
-        if ((float)this.uhrzeit >= (float)1440)
+        if (this.uhrzeit >= 1440f)
         {
             this.EinTagVergangen();
         }
 
-        int stunde = (int)this.GetTimeStundeInt();
+        int stunde = this.GetTimeStundeInt();
         if (stunde >= 23 || stunde <= 5)
         {
             if (this.settings_.fastNight == flag)
@@ -667,28 +667,28 @@ public class mainScript : MonoBehaviour
         }
         if (stunde == 3 && this.uhrzeitTrigger[3] != flag)
         {
-            Debug.Log((object)"3 Uhr Kunden & Umsatz resetten");
+            Debug.Log("3 Uhr Kunden & Umsatz resetten");
             this.GetMieteUndKosten(3);
         }
         if (stunde == 4 && this.uhrzeitTrigger[4] != flag)
         {
-            Debug.Log((object)"4 Uhr XP");
+            Debug.Log("4 Uhr XP");
             this.CalcXP();
         }
         if (stunde == 6 && this.uhrzeitTrigger[6] != flag)
         {
-            Debug.Log((object)"6 Uhr Miete, Ausziehen");
+            Debug.Log("6 Uhr Miete, Ausziehen");
             this.GetMieteUndKosten(6);
             this.SetBackgroundLight(false);
         }
         if (stunde == 7 && this.uhrzeitTrigger[7] != flag)
         {
-            Debug.Log((object)"7 Uhr Unterhaltskosten");
+            Debug.Log("7 Uhr Unterhaltskosten");
             this.GetMieteUndKosten(7);
         }
         if (stunde == 9 && this.uhrzeitTrigger[9] != flag)
         {
-            Debug.Log((object)"9 Uhr Hotel ausziehen");
+            Debug.Log("9 Uhr Hotel ausziehen");
             this.GetMieteUndKosten(9);
         }
         if (stunde == 6 && this.uhrzeitTrigger[6] != flag)
@@ -710,235 +710,234 @@ public class mainScript : MonoBehaviour
     public virtual void EinTagVergangen()
     {
         bool flag = true;
-        this.day = (int)this.day + 1;
-        this.wochentag = (int)this.wochentag + 1;
+        this.day = this.day + 1;
+        this.wochentag = this.wochentag + 1;
 
-        if ((int)this.wochentag > 3)
+        if (this.wochentag > 3)
         {
-            this.wochentag = (int)0;
+            this.wochentag = 0;
         }
 
-        this.uhrzeit = (float)0;
+        this.uhrzeit = 0f;
         int index = 0;
 
-        while ((int)index < 24)
+        while (index < 24)
         {
             this.uhrzeitTrigger[index] = false;
-            index = (int)index + 1;
+            index = index + 1;
         }
         this.Add_Stats_Besucher_Tage();
         this.Add_Stats_Bilanz();
         this.Add_Stats_Zufriedenheit_Tage();
         this.Tagesbilanz_Resetten();
         this.auftragsS_.SetNewAuftraege();
-        index = (int)0;
-        while ((int)index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.buildLastDayObjects))
+        index = 0;
+        while (index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.buildLastDayObjects))
         {
-            if (this.mapScript_.buildLastDayObjects[index] > (int)0)
+            if (this.mapScript_.buildLastDayObjects[index] > 0)
             {
                 this.mapScript_.buildLastDayObjects[index] = this.mapScript_.buildLastDayObjects[index] - 1;
             }
-            index = (int)index + 1;
+            index = index + 1;
         }
         if (this.unlock[64] == flag)
         {
-            if (this.mapScript_.maxObjects[64] < (int)3)
+            if (this.mapScript_.maxObjects[64] < 3)
             {
                 this.mapScript_.maxObjects[64] = this.mapScript_.maxObjects[64] + 1;
             }
         }
         if (this.unlock[65] == flag)
         {
-            if (this.mapScript_.maxObjects[65] < (int)3)
+            if (this.mapScript_.maxObjects[65] < 3)
             {
                 this.mapScript_.maxObjects[65] = this.mapScript_.maxObjects[65] + 1;
             }
         }
         if (this.unlock[66] == flag)
         {
-            if (this.mapScript_.maxObjects[66] < (int)3)
+            if (this.mapScript_.maxObjects[66] < 3)
             {
                 this.mapScript_.maxObjects[66] = this.mapScript_.maxObjects[66] + 1;
             }
         }
         if (this.unlock[60] == flag)
         {
-            if (this.mapScript_.maxObjects[60] < (int)1)
+            if (this.mapScript_.maxObjects[60] < 1)
             {
                 this.mapScript_.maxObjects[60] = this.mapScript_.maxObjects[60] + 1;
             }
         }
         if (this.unlock[57] == flag)
         {
-            if (this.mapScript_.maxObjects[57] < (int)1)
+            if (this.mapScript_.maxObjects[57] < 1)
             {
                 this.mapScript_.maxObjects[57] = this.mapScript_.maxObjects[57] + 1;
             }
         }
         if (this.unlock[31] == flag)
         {
-            if (this.mapScript_.maxObjects[31] < (int)1)
+            if (this.mapScript_.maxObjects[31] < 1)
             {
                 this.mapScript_.maxObjects[31] = this.mapScript_.maxObjects[31] + 1;
             }
         }
         if (this.unlock[33] == flag)
         {
-            if (this.mapScript_.maxObjects[33] < (int)1)
+            if (this.mapScript_.maxObjects[33] < 1)
             {
                 this.mapScript_.maxObjects[33] = this.mapScript_.maxObjects[33] + 1;
             }
         }
         if (this.unlock[19] == flag)
         {
-            if (this.mapScript_.maxObjects[19] < (int)1)
+            if (this.mapScript_.maxObjects[19] < 1)
             {
                 this.mapScript_.maxObjects[19] = this.mapScript_.maxObjects[19] + 1;
             }
         }
         if (this.unlock[12] == flag)
         {
-            if (this.mapScript_.maxObjects[12] < (int)1)
+            if (this.mapScript_.maxObjects[12] < 1)
             {
                 this.mapScript_.maxObjects[12] = this.mapScript_.maxObjects[12] + 1;
             }
         }
         if (this.unlock[58] == flag)
         {
-            if (this.mapScript_.maxObjects[58] < (int)1)
+            if (this.mapScript_.maxObjects[58] < 1)
             {
                 this.mapScript_.maxObjects[58] = this.mapScript_.maxObjects[58] + 1;
             }
         }
         if (this.unlock[28] == flag)
         {
-            if (this.mapScript_.maxObjects[28] < (int)1)
+            if (this.mapScript_.maxObjects[28] < 1)
             {
                 this.mapScript_.maxObjects[28] = this.mapScript_.maxObjects[28] + 1;
             }
         }
         if (this.unlock[15] == flag)
         {
-            if (this.mapScript_.maxObjects[15] < (int)1)
+            if (this.mapScript_.maxObjects[15] < 1)
             {
                 this.mapScript_.maxObjects[15] = this.mapScript_.maxObjects[15] + 1;
             }
         }
         if (this.unlock[129] == flag)
         {
-            if (this.mapScript_.maxObjects[129] < (int)1)
+            if (this.mapScript_.maxObjects[129] < 1)
             {
                 this.mapScript_.maxObjects[129] = this.mapScript_.maxObjects[129] + 1;
             }
         }
         if (this.unlock[133] == flag)
         {
-            if (this.mapScript_.maxObjects[133] < (int)1)
+            if (this.mapScript_.maxObjects[133] < 1)
             {
                 this.mapScript_.maxObjects[133] = this.mapScript_.maxObjects[133] + 1;
             }
         }
         if (this.unlock[136] == flag)
         {
-            if (this.mapScript_.maxObjects[136] < (int)1)
+            if (this.mapScript_.maxObjects[136] < 1)
             {
                 this.mapScript_.maxObjects[136] = this.mapScript_.maxObjects[136] + 1;
             }
         }
         if (this.unlock[137] == flag)
         {
-            if (this.mapScript_.maxObjects[137] < (int)1)
+            if (this.mapScript_.maxObjects[137] < 1)
             {
                 this.mapScript_.maxObjects[137] = this.mapScript_.maxObjects[137] + 1;
             }
         }
         if (this.unlock[138] == flag)
         {
-            if (this.mapScript_.maxObjects[138] < (int)1)
+            if (this.mapScript_.maxObjects[138] < 1)
             {
                 this.mapScript_.maxObjects[138] = this.mapScript_.maxObjects[138] + 1;
             }
         }
         if (this.unlock[139] == flag)
         {
-            if (this.mapScript_.maxObjects[139] < (int)1)
+            if (this.mapScript_.maxObjects[139] < 1)
             {
                 this.mapScript_.maxObjects[139] = this.mapScript_.maxObjects[139] + 1;
             }
         }
         if (this.unlock[140] == flag)
         {
-            if (this.mapScript_.maxObjects[140] < (int)1)
+            if (this.mapScript_.maxObjects[140] < 1)
             {
                 this.mapScript_.maxObjects[140] = this.mapScript_.maxObjects[140] + 1;
             }
         }
-        if (this.markt_office_k < (int)50)
+        if (this.markt_office_k < 50)
         {
-            int zuwachs = (int)UnityEngine.Random.Range(5, 15);
-            this.markt_office_k = (int)this.markt_office_k + zuwachs;
+            this.markt_office_k = this.markt_office_k + UnityEngine.Random.Range(5, 15);
         }
-        if (this.markt_office_m < (int)50)
+        if (this.markt_office_m < 50)
         {
-            this.markt_office_m = (int)this.markt_office_m + (int)UnityEngine.Random.Range(5, 10);
+            this.markt_office_m = this.markt_office_m + UnityEngine.Random.Range(5, 10);
         }
-        if (this.markt_office_g < (int)50)
+        if (this.markt_office_g < 50)
         {
-            this.markt_office_g = (int)this.markt_office_g + (int)UnityEngine.Random.Range(5, 7);
+            this.markt_office_g = this.markt_office_g + UnityEngine.Random.Range(5, 7);
         }
-        if (this.markt_shop_k < (int)50)
+        if (this.markt_shop_k < 50)
         {
-            this.markt_shop_k = (int)this.markt_shop_k + (int)UnityEngine.Random.Range(5, 15);
+            this.markt_shop_k = this.markt_shop_k + UnityEngine.Random.Range(5, 15);
         }
-        if (this.markt_shop_m < (int)50)
+        if (this.markt_shop_m < 50)
         {
-            this.markt_shop_m = (int)this.markt_shop_m + 
-                                (int)UnityEngine.Random.Range(5, 10);
+            this.markt_shop_m = this.markt_shop_m + 
+                                UnityEngine.Random.Range(5, 10);
         }
-        if (this.markt_shop_g < (int)50)
+        if (this.markt_shop_g < 50)
         {
-            this.markt_shop_g = (int)this.markt_shop_g + 
-                                (int)UnityEngine.Random.Range(5, 7);
+            this.markt_shop_g = this.markt_shop_g + 
+                                UnityEngine.Random.Range(5, 7);
         }
-        if (this.markt_wohnung_k < (int)50)
+        if (this.markt_wohnung_k < 50)
         {
-            this.markt_wohnung_k = (int)this.markt_wohnung_k + 
-                                  (int)UnityEngine.Random.Range(5, 15);
+            this.markt_wohnung_k = this.markt_wohnung_k + 
+                                  UnityEngine.Random.Range(5, 15);
         }
-        if (this.markt_wohnung_m < (int)50)
+        if (this.markt_wohnung_m < 50)
         {
-            this.markt_wohnung_m = (int)this.markt_wohnung_m + 
-                                  (int)UnityEngine.Random.Range(5, 10);
+            this.markt_wohnung_m = this.markt_wohnung_m + 
+                                  UnityEngine.Random.Range(5, 10);
         }
-        if (this.markt_wohnung_g < (int)50)
+        if (this.markt_wohnung_g < 50)
         {
-            this.markt_wohnung_g = (int)this.markt_wohnung_g + 
-                                  (int)UnityEngine.Random.Range(5, 7);
+            this.markt_wohnung_g = this.markt_wohnung_g + 
+                                  UnityEngine.Random.Range(5, 7);
         }
         liftScript _liftScript;
-        for (index = (int)0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayLifts); index++)
+        for (index = 0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayLifts); index++)
         {
             if ((bool)this.mapScript_.arrayLifts[index])
             {
                 _liftScript =
                         (liftScript)this.mapScript_.arrayLifts[index].GetComponent(typeof(liftScript));
                 _liftScript.personenGestern = _liftScript.personenHeute;
-                _liftScript.personenHeute = (int)0;
+                _liftScript.personenHeute = 0;
             }
         }
         int mapXCounter = 0;
-        while ((int)mapXCounter < this.mapScript_.mapX)
+        while (mapXCounter < this.mapScript_.mapX)
         {
             int mapYCounter = 0;
-            while ((int)mapYCounter < this.mapScript_.mapY)
+            while (mapYCounter < this.mapScript_.mapY)
             {
-                this.mapScript_.mapZufriedenheit[mapXCounter, mapYCounter] = (int)-1;
-                mapYCounter = (int)mapYCounter + 1;
+                this.mapScript_.mapZufriedenheit[mapXCounter, mapYCounter] = -1;
+                mapYCounter = mapYCounter + 1;
             }
-            mapXCounter = (int)mapXCounter + 1;
+            mapXCounter = mapXCounter + 1;
         }
         objectScript _objectScript;
-        for (index = (int)0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); index++)
+        for (index = 0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); index++)
         {
             if ((bool)this.mapScript_.arrayObjectScripts[index])
             {
@@ -948,9 +947,9 @@ public class mainScript : MonoBehaviour
                     this.StartCoroutine(_objectScript.GetSolarMoney());
                 }
                 _objectScript.personenGestern = _objectScript.personenHeute;
-                _objectScript.personenHeute = (int)0;
+                _objectScript.personenHeute = 0;
                 _objectScript.instandhaltungUnterwegs = false;
-                _objectScript.aktiveBauarbeiter = (int)0;
+                _objectScript.aktiveBauarbeiter = 0;
                 this.StartCoroutine(_objectScript.CalcUnzufriedenheit(true));
                 if (_objectScript.isOffice == flag || _objectScript.isShop == flag || _objectScript.isWohnung == flag || _objectScript.isEigentumswohnung == flag)
                 {
@@ -958,7 +957,7 @@ public class mainScript : MonoBehaviour
                 }
                 if (_objectScript.isHotel == flag)
                 {
-                    if ((int)this.wochentag != 3)
+                    if (this.wochentag != 3)
                     {
                         if (!_objectScript.HasRezeption())
                         {
@@ -979,16 +978,16 @@ public class mainScript : MonoBehaviour
                 }
             }
         }
-        mapXCounter = (int)0;
-        while ((int)mapXCounter < this.mapScript_.mapX)
+        mapXCounter = 0;
+        while (mapXCounter < this.mapScript_.mapX)
         {
             int mapYCounter = 0;
-            while ((int)mapYCounter < this.mapScript_.mapY)
+            while (mapYCounter < this.mapScript_.mapY)
             {
-                this.mapScript_.mapPersonenaufkommenTag[mapXCounter, mapYCounter] = (int)0;
-                mapYCounter = (int)mapYCounter + 1;
+                this.mapScript_.mapPersonenaufkommenTag[mapXCounter, mapYCounter] = 0;
+                mapYCounter = mapYCounter + 1;
             }
-            mapXCounter = (int)mapXCounter + 1;
+            mapXCounter = mapXCounter + 1;
         }
         this.saveS_.Autosave();
         this.StartCoroutine(this.menuScript_.ShowNewDayMessage());
@@ -1042,8 +1041,8 @@ public class mainScript : MonoBehaviour
 
     public virtual string GetTimeIn24()
     {
-        int stunden = (int)((float)this.uhrzeit / (float)60);
-        int minuten = (int)((float)this.uhrzeit - (int)stunden * 60);
+        int stunden = (int)(this.uhrzeit / 60f);
+        int minuten = (int)(this.uhrzeit - stunden * 60);
         string stundenText = stunden.ToString();
         if (UnityScript.Lang.Extensions.get_length(stundenText) <= 1)
         {
@@ -1059,19 +1058,17 @@ public class mainScript : MonoBehaviour
 
     public virtual float GetTimeMinuteFloat()
     {
-        int stunden = (int)((float)this.uhrzeit / (float)60);
-        return this.uhrzeit - (int)stunden * 60;
+        return this.uhrzeit - (int)(this.uhrzeit / 60f) * 60;
     }
 
     public virtual float GetTimeStundeFloat()
     {
-        return (float)this.uhrzeit / (float)60;
+        return this.uhrzeit / 60f;
     }
 
     public virtual int GetTimeStundeInt()
     {
-        float stunden = (float)this.uhrzeit / (float)60;
-        return (int)stunden;
+        return (int)(this.uhrzeit / 60f);
     }
 
     public virtual bool IsNight()
@@ -1079,11 +1076,11 @@ public class mainScript : MonoBehaviour
         int result;
         if (!(this.GetTimeStundeFloat() <= 6) && !(this.GetTimeStundeFloat() >= 23))
         {
-            result = (int)0;
+            result = 0;
         }
         else
         {
-            result = (int)1;
+            result = 1;
         }
         return result != 0;
     }
@@ -1092,7 +1089,7 @@ public class mainScript : MonoBehaviour
     {
        if (!this.tS_ || UnityScript.Lang.Extensions.get_length((Array)this.tS_.text) <= 0)
        {
-           return (string)null;
+           return null;
         }
         if (i > 1000000000L)
         {
@@ -1102,10 +1099,10 @@ public class mainScript : MonoBehaviour
         bool negativ = false;
         if (i < 0L)
         {
-            long result = (long)i;
-            long doppelt = (long)i;
-            doppelt = (long)doppelt * (long)2;
-            result = (long)((long)result - (long)doppelt);
+            long result = i;
+            long doppelt = i;
+            doppelt = doppelt * (long)2;
+            result = result - doppelt;
             i = result;
             negativ = true;
         }
@@ -1124,7 +1121,7 @@ public class mainScript : MonoBehaviour
         {
             float millionen = i;
             int teiler = 1000000;
-            millionen = (float)millionen / (float)teiler;
+            millionen = millionen / (float)teiler;
             if (!negativ)
             {
                 return
@@ -1137,7 +1134,7 @@ public class mainScript : MonoBehaviour
             }
         }
         int tausender = (int)(i / 1000L);
-        int rest = (int)(i - (int)tausender * 1000);
+        int rest = (int)(i - tausender * 1000);
         string restText = rest.ToString();
         if (rest < 100)
         {
@@ -1166,8 +1163,8 @@ public class mainScript : MonoBehaviour
 
     public virtual float Round(float value, int digits)
     {
-        float factor = Mathf.Pow((float)10, (float)digits);
-        return Mathf.Round((float)value * (float)factor) / (float)factor;
+        float factor = Mathf.Pow(10f, (float)digits);
+        return Mathf.Round(value * factor) / factor;
     }
 
     public virtual void AddMoney(long i, int moneyMode)
@@ -1180,62 +1177,62 @@ public class mainScript : MonoBehaviour
         {
             return;
         }
-        this.money = (long)this.money + i;
+        this.money = this.money + i;
         if (i < 0L)
         {
-            this.stats_bilanz_ausgaben_buffer = (int)((int)this.stats_bilanz_ausgaben_buffer + Mathf.Abs((float)i));
+            this.stats_bilanz_ausgaben_buffer = (int)(this.stats_bilanz_ausgaben_buffer + Mathf.Abs((float)i));
         }
         else
         {
-            this.stats_bilanz_einnahmen_buffer = (int)((int)this.stats_bilanz_einnahmen_buffer + i);
+            this.stats_bilanz_einnahmen_buffer = (int)(this.stats_bilanz_einnahmen_buffer + i);
         }
-        int mode = (int)moneyMode;
-        if (mode == (int)0)
+        int mode = moneyMode;
+        if (mode == 0)
         {
             this.stats_tagesbilanz_e_heute[0] = (int)(this.stats_tagesbilanz_e_heute[0] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)1)
+        else if (mode == 1)
         {
             this.stats_tagesbilanz_e_heute[2] = (int)(this.stats_tagesbilanz_e_heute[2] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)2)
+        else if (mode == 2)
         {
             this.stats_tagesbilanz_e_heute[1] = (int)(this.stats_tagesbilanz_e_heute[1] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)3)
+        else if (mode == 3)
         {
             this.stats_tagesbilanz_e_heute[4] = (int)(this.stats_tagesbilanz_e_heute[4] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)4)
+        else if (mode == 4)
         {
             this.stats_tagesbilanz_e_heute[3] = (int)(this.stats_tagesbilanz_e_heute[3] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)5)
+        else if (mode == 5)
         {
             this.stats_tagesbilanz_a_heute[1] = (int)(this.stats_tagesbilanz_a_heute[1] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)6)
+        else if (mode == 6)
         {
             this.stats_tagesbilanz_a_heute[0] = (int)(this.stats_tagesbilanz_a_heute[0] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)7)
+        else if (mode == 7)
         {
             this.stats_tagesbilanz_a_heute[2] = (int)(this.stats_tagesbilanz_a_heute[2] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)8)
+        else if (mode == 8)
         {
             this.stats_tagesbilanz_a_heute[3] = (int)(this.stats_tagesbilanz_a_heute[3] + 
                                                 Mathf.Abs((float)i));
         }
-        else if (mode == (int)9)
+        else if (mode == 9)
         {
             this.stats_tagesbilanz_a_heute[4] = (int)(this.stats_tagesbilanz_a_heute[4] + 
                                                 Mathf.Abs((float)i));
@@ -1244,89 +1241,83 @@ public class mainScript : MonoBehaviour
 
     public virtual void GetMieteUndKosten(int u)
     {
-        int index = (int)0;
-        if ((int)this.day > 1)
+        int index = 0;
+        if (this.day > 1)
         {
             int umsatz = 0;
             int miete = 0;
             int kosten = 0;
-            if (u == (int)3)
+            if (u == 3)
             {
-                this.menuScript_.PlaySound((int)4, false);
-                index = (int)0;
-                while ((int)index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
+                this.menuScript_.PlaySound(4, false);
+                index = 0;
+                while (index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
                 {
                     if ((bool)this.mapScript_.arrayObjectScripts[index])
                     {
-                        int betrag;
-                        betrag = (int)this.mapScript_.arrayObjectScripts[index].ResetKundenUmsatz();
-                        umsatz = (int)umsatz + (int)betrag;
+                        umsatz = umsatz + this.mapScript_.arrayObjectScripts[index].ResetKundenUmsatz();
                     }
-                    index = (int)index + 1;
+                    index = index + 1;
                 }
-                if ((int)umsatz > (int)0)
+                if (umsatz > 0)
                 {
                     this.StartCoroutine(this.menuScript_.ShowKundenUmsatz(umsatz));
                 }
                 this.Add_Stats_Attraktion_Tage(umsatz);
             }
-            else if (u == (int)6)
+            else if (u == 6)
             {
-                this.menuScript_.PlaySound((int)4, false);
-                index = (int)0;
-                while ((int)index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
+                this.menuScript_.PlaySound(4, false);
+                index = 0;
+                while (index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
                 {
                     if ((bool)this.mapScript_.arrayObjectScripts[index])
                     {
                         this.StartCoroutine(this.mapScript_.arrayObjectScripts[index].CalcUnzufriedenheit(true));
-                        int betrag;
-                        betrag = (int)this.mapScript_.arrayObjectScripts[index].MieterAusziehen((int)0);
-                        miete = (int)miete + (int)betrag;
+                        miete = miete + this.mapScript_.arrayObjectScripts[index].MieterAusziehen(0);
                     }
-                    index = (int)index + 1;
+                    index = index + 1;
                 }
-                if ((int)miete > (int)0)
+                if (miete > 0)
                 {
                     this.StartCoroutine(this.menuScript_.ShowMieteMessage(miete));
                 }
                 this.Add_Stats_Miete(miete);
             }
-            else if (u == (int)7)
+            else if (u == 7)
             {
-                this.menuScript_.PlaySound((int)4, false);
-                index = (int)0;
-                while ((int)index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
+                this.menuScript_.PlaySound(4, false);
+                index = 0;
+                while (index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
                 {
                     if ((bool)this.mapScript_.arrayObjectScripts[index])
                     {
-                        int betrag;
-                        betrag = (int)this.mapScript_.arrayObjectScripts[index].GetUnterhaltskosten();
-                        kosten = (int)kosten + (int)betrag;
+                        kosten = kosten + this.mapScript_.arrayObjectScripts[index].GetUnterhaltskosten();
                     }
-                    index = (int)index + 1;
+                    index = index + 1;
                 }
-                if ((int)kosten > (int)0)
+                if (kosten > 0)
                 {
                     this.StartCoroutine(this.menuScript_.ShowUnterhaltungskostenMessage(kosten));
                 }
                 this.Add_Stats_Unterhaltungskosten(kosten);
             }
-            else if (u == (int)9)
+            else if (u == 9)
             {
-                this.menuScript_.PlaySound((int)4, false);
-                index = (int)0;
-                while ((int)index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
+                this.menuScript_.PlaySound(4, false);
+                index = 0;
+                while (index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
                 {
                     if ((bool)this.mapScript_.arrayObjectScripts[index])
                     {
-                        this.mapScript_.arrayObjectScripts[index].MieterAusziehen((int)1);
+                        this.mapScript_.arrayObjectScripts[index].MieterAusziehen(1);
                     }
-                    index = (int)index + 1;
+                    index = index + 1;
                 }
-                if ((int)this.tagesUmsatzHotel > (int)0)
+                if (this.tagesUmsatzHotel > 0)
                 {
                     this.StartCoroutine(this.menuScript_.ShowHotelMessage(this.tagesUmsatzHotel));
-                    this.tagesUmsatzHotel = (int)0;
+                    this.tagesUmsatzHotel = 0;
                 }
             }
         }
@@ -1336,7 +1327,7 @@ public class mainScript : MonoBehaviour
     {
         bool flag = true;
         int index = 0;
-        this.fire_StundenAmBrennen = (int)this.fire_StundenAmBrennen + 1;
+        this.fire_StundenAmBrennen = this.fire_StundenAmBrennen + 1;
         this.mapScript_.UpdateMapLiftClose();
         if (this.event_stromausfall == flag)
         {
@@ -1358,10 +1349,10 @@ public class mainScript : MonoBehaviour
         this.Add_Stats_Attraktion_Stunde();
         this.Add_Stats_Zufriedenheit_Stunde();
         this.mapScript_.UpdateMuell();
-        this.Event(false, (int)0);
+        this.Event(false, 0);
         this.UpdateLeafs((float)this.speed, true);
         this.mapScript_.PersonenaufkommenMinimieren();
-        for (index = (int)0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); index++)
+        for (index = 0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); index++)
         {
             if ((bool)this.mapScript_.arrayObjectScripts[index])
             {
@@ -1372,16 +1363,16 @@ public class mainScript : MonoBehaviour
                 this.StartCoroutine(this.mapScript_.arrayObjectScripts[index].UpdateClosedSign());
             }
         }
-        this.transportHappy = (float)0;
+        this.transportHappy = 0f;
         charScript _charScript;
-        for (index = (int)0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts); index++)
+        for (index = 0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts); index++)
         {
             if ((bool)this.mapScript_.arrayCharsScripts[index])
             {
                 _charScript = this.mapScript_.arrayCharsScripts[index];
-                _charScript.stundenInTower = (int)_charScript.stundenInTower + 1;
-                this.transportHappy = (float)this.transportHappy + 
-                                      (float)_charScript.unzufriedenheitDurchWeg;
+                _charScript.stundenInTower = _charScript.stundenInTower + 1;
+                this.transportHappy = this.transportHappy + 
+                                      _charScript.unzufriedenheitDurchWeg;
             }
         }
     }
@@ -1389,20 +1380,19 @@ public class mainScript : MonoBehaviour
     public virtual void UpdateWarnColors()
     {
         this.miscMaterials[2].SetColor("_TintColor", 
-                Color.Lerp(this.warnColors[0], new Color((float)0, (float)0, (float)0, (float)0), 
-                        Mathf.PingPong(Time.time, (float)1)));
+                Color.Lerp(this.warnColors[0], new Color(0f, 0f, 0f, 0f), 
+                        Mathf.PingPong(Time.time, 1f)));
         this.miscMaterials[3].SetColor("_TintColor", 
-                Color.Lerp(this.warnColors[1], new Color((float)0, (float)0, (float)0, (float)0), 
+                Color.Lerp(this.warnColors[1], new Color(0f, 0f, 0f, 0f), 
                         Mathf.PingPong(Time.time, (float)0.5)));
         this.miscMaterials[7].SetColor("_TintColor", 
-                Color.Lerp(this.warnColors[2], new Color((float)0, (float)0, (float)0, (float)0), 
+                Color.Lerp(this.warnColors[2], new Color(0f, 0f, 0f, 0f), 
                         Mathf.PingPong(Time.time, (float)0.5)));
-        var originalValue = this.miscMaterials[8].mainTextureOffset.y;
-        var val = originalValue + (float)Time.deltaTime * (float)0.5;
+        var val = this.miscMaterials[8].mainTextureOffset.y + Time.deltaTime * (float)0.5;
         var newMainTextureOffset = this.miscMaterials[8].mainTextureOffset;
-        newMainTextureOffset.y = (float)val;
+        newMainTextureOffset.y = val;
         this.miscMaterials[8].mainTextureOffset = newMainTextureOffset;
-        bool flag = this.miscMaterials[8].mainTextureOffset.y <= (int)2;
+        bool flag = this.miscMaterials[8].mainTextureOffset.y <= 2;
         if (!flag)
         {
             var newValue = 0;
@@ -1443,25 +1433,25 @@ public class mainScript : MonoBehaviour
         {
             return;
         }
-        if (this.ZuWenigRandomChars((int)0) == flag)
+        if (this.ZuWenigRandomChars(0) == flag)
         {
-            this.CreateChar((int)-1, (int)-1);
+            this.CreateChar(-1, -1);
         }
     }
 
     public virtual bool ZuWenigRandomChars(int toleranz)
     {
-        float transportFaktor = (float)1 - (float)((float)this.GetTransportHappynessPercent() * (float)0.01);
-        int prestigeChars = (int)((float)this.menuScript_.prestigeGesamt * (float)0.33);
+        float transportFaktor = 1f - this.GetTransportHappynessPercent() * (float)0.01;
+        int prestigeChars = (int)(this.menuScript_.prestigeGesamt * (float)0.33);
         int result;
-        if (!((float)this.randomChars - (int)toleranz < (int)10 * (float)transportFaktor) &&
-            (float)this.randomChars - (int)toleranz >= (int)prestigeChars * (float)transportFaktor)
+        if (!((float)this.randomChars - toleranz < 10 * transportFaktor) &&
+            (float)this.randomChars - toleranz >= prestigeChars * transportFaktor)
         {
-            result = (int)0;
+            result = 0;
         }
         else
         {
-            result = (int)1;
+            result = 1;
         }
         return result != 0;
     }
@@ -1469,20 +1459,20 @@ public class mainScript : MonoBehaviour
     public virtual GameObject CreateChar(int gfx_, int id_)
     {
         GameObject charObject = null;
-        if (gfx_ == (int)-1)
+        if (gfx_ == -1)
         {
-            int gfxIndex = (int)UnityEngine.Random.Range(0, 41);
+            int gfxIndex = UnityEngine.Random.Range(0, 41);
             charObject = (GameObject)UnityEngine.Object.Instantiate(this.prefabsChars[gfxIndex], 
-                    new Vector3((float)99999, (float)99999, (float)99999), Quaternion.identity);
-            gfx_ = (int)gfxIndex;
+                    new Vector3(99999f, 99999f, 99999f), Quaternion.identity);
+            gfx_ = gfxIndex;
         }
         else
         {
             charObject = (GameObject)UnityEngine.Object.Instantiate(this.prefabsChars[gfx_], 
-                    new Vector3((float)99999, (float)99999, (float)99999), Quaternion.identity);
+                    new Vector3(99999f, 99999f, 99999f), Quaternion.identity);
         }
         charScript component = (charScript)charObject.GetComponent(typeof(charScript));
-        component.gfx_slot = (int)gfx_;
+        component.gfx_slot = gfx_;
         component.main_ = this.gameObject;
         component.init_ = this.init_;
         component.mS_ = this;
@@ -1490,18 +1480,18 @@ public class mainScript : MonoBehaviour
         component.auftragsS_ = this.auftragsS_;
         component.menuS_ = this.menuScript_;
         component.cuS_ = this.cuS_;
-        int charId = (int)-1;
-        if (id_ == (int)-1)
+        int charId = -1;
+        if (id_ == -1)
         {
             charId = UnityEngine.Random.Range(1, 999999);
         }
         else
         {
-            charId = (int)id_;
+            charId = id_;
         }
         charObject.name = RuntimeServices.op_Addition("CHAR_", charId.ToString());
-        component.ID = (int)charId;
-        this.mapScript_.findAllChars = (bool)true;
+        component.ID = charId;
+        this.mapScript_.findAllChars = true;
         return charObject;
     }
 
@@ -1521,29 +1511,29 @@ public class mainScript : MonoBehaviour
         {
             int zufall;
             ParticleSystem.MainModule main = this.patSysLeafs.main;
-            main.simulationSpeed = (float)((float)1 * (float)s);
+            main.simulationSpeed = 1f * s;
             if (b == flag)
             {
                 zufall = UnityEngine.Random.Range(0, 4);
-                if (zufall == (int)0)
+                if (zufall == 0)
                 {
                     ParticleSystem.MainModule main2 = this.patSysLeafs.main;
-                    main2.maxParticles = (int)0;
+                    main2.maxParticles = 0;
                 }
-                else if (zufall == (int)1)
+                else if (zufall == 1)
                 {
                     ParticleSystem.MainModule main3 = this.patSysLeafs.main;
-                    main3.maxParticles = (int)10;
+                    main3.maxParticles = 10;
                 }
-                else if (zufall == (int)2)
+                else if (zufall == 2)
                 {
                     ParticleSystem.MainModule main4 = this.patSysLeafs.main;
-                    main4.maxParticles = (int)40;
+                    main4.maxParticles = 40;
                 }
-                else if (zufall == (int)3)
+                else if (zufall == 3)
                 {
                     ParticleSystem.MainModule main5 = this.patSysLeafs.main;
-                    main5.maxParticles = (int)80;
+                    main5.maxParticles = 80;
                 }
             }
         }
@@ -1556,63 +1546,63 @@ public class mainScript : MonoBehaviour
         {
             return;
         }
-        int aktuelleSterne = (int)this.stars;
-        if (aktuelleSterne == (int)0)
+        int aktuelleSterne = this.stars;
+        if (aktuelleSterne == 0)
         {
-            if ((int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
-                (int)this.starUnlockAmount[0])
+            if (UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
+                this.starUnlockAmount[0])
             {
                 if (this.menuScript_.prestigeGesamt >= this.starUnlockAmountPrestige[0])
                 {
-                    this.stars = (int)this.stars + (int)1;
+                    this.stars = this.stars + 1;
                     this.menuScript_.ShowNewStar();
                 }
             }
         }
-        else if (aktuelleSterne == (int)1)
+        else if (aktuelleSterne == 1)
         {
-            if ((int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
-                (int)this.starUnlockAmount[1])
+            if (UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
+                this.starUnlockAmount[1])
             {
                 if (this.menuScript_.prestigeGesamt >= this.starUnlockAmountPrestige[1])
                 {
-                    this.stars = (int)this.stars + (int)1;
+                    this.stars = this.stars + 1;
                     this.menuScript_.ShowNewStar();
                 }
             }
         }
-        else if (aktuelleSterne == (int)2)
+        else if (aktuelleSterne == 2)
         {
-            if ((int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
-                (int)this.starUnlockAmount[2])
+            if (UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
+                this.starUnlockAmount[2])
             {
                 if (this.menuScript_.prestigeGesamt >= this.starUnlockAmountPrestige[2])
                 {
-                    this.stars = (int)this.stars + (int)1;
+                    this.stars = this.stars + 1;
                     this.menuScript_.ShowNewStar();
                 }
             }
         }
-        else if (aktuelleSterne == (int)3)
+        else if (aktuelleSterne == 3)
         {
-            if ((int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
-                (int)this.starUnlockAmount[3])
+            if (UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
+                this.starUnlockAmount[3])
             {
                 if (this.menuScript_.prestigeGesamt >= this.starUnlockAmountPrestige[3])
                 {
-                    this.stars = (int)this.stars + (int)1;
+                    this.stars = this.stars + 1;
                     this.menuScript_.ShowNewStar();
                 }
             }
         }
-        else if (aktuelleSterne == (int)4)
+        else if (aktuelleSterne == 4)
         {
-            if ((int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
-                (int)this.starUnlockAmount[4])
+            if (UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) >= 
+                this.starUnlockAmount[4])
             {
                 if (this.menuScript_.prestigeGesamt >= this.starUnlockAmountPrestige[4])
                 {
-                    this.stars = (int)this.stars + (int)1;
+                    this.stars = this.stars + 1;
                     this.menuScript_.ShowNewStar();
                 }
             }
@@ -1621,12 +1611,12 @@ public class mainScript : MonoBehaviour
 
     public virtual int GetRoomAmount(int t)
     {
-        int result = (int)0;
+        int result = 0;
         for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); i++)
         {
             if (this.mapScript_.arrayObjectScripts[i].typ == t)
             {
-                result = (int)result + 1;
+                result = result + 1;
             }
         }
         return result;
@@ -1635,13 +1625,13 @@ public class mainScript : MonoBehaviour
     public virtual void Event(bool force, int r)
     {
         bool flag = true;
-        if (this.day == (int)1)
+        if (this.day == 1)
         {
             return;
         }
         if (this.mainMenuScript_.spieleinstellungen[1] == flag)
         {
-            Debug.Log((object)"Events deaktiviert!");
+            Debug.Log("Events deaktiviert!");
             return;
         }
         if (this.event_fire == flag)
@@ -1676,68 +1666,68 @@ public class mainScript : MonoBehaviour
         {
             return;
         }
-        float chance = (float)((float)100 + this.SKILL_GetLuck());
-        chance = (float)chance * (float)0.01;
-        chance = (float)400 * chance;
+        float chance = 100f + this.SKILL_GetLuck();
+        chance = chance * (float)0.01;
+        chance = 400f * chance;
         int wurf =
-                UnityEngine.Random.Range(0, (int)Mathf.RoundToInt((float)chance) - (int)this.mainMenuScript_.schwierigkeit * 10);
+                UnityEngine.Random.Range(0, Mathf.RoundToInt(chance) - this.mainMenuScript_.schwierigkeit * 10);
         if (force == flag)
         {
-            wurf = (int)1;
+            wurf = 1;
         }
-        if (wurf == (int)1)
+        if (wurf == 1)
         {
             int eventTyp;
             eventTyp = UnityEngine.Random.Range(0, 6);
             if (this.mainMenuScript_.realisticMode == flag)
             {
-                if ((int)eventTyp == (int)0 || (int)eventTyp == (int)4)
+                if (eventTyp == 0 || eventTyp == 4)
                 {
                     return;
                 }
             }
             if (force == flag)
             {
-                eventTyp = (int)r;
+                eventTyp = r;
             }
-            int typ = (int)eventTyp;
-            if (typ == (int)0)
+            int typ = eventTyp;
+            if (typ == 0)
             {
                 this.event_ufo = true;
                 this.EVENT_CreateUFOs();
             }
-            else if (typ == (int)1)
+            else if (typ == 1)
             {
-                this.fire_StundenAmBrennen = (int)0;
+                this.fire_StundenAmBrennen = 0;
                 this.event_fire = true;
-                this.EVENT_CreateFire((objectScript)null, true);
+                this.EVENT_CreateFire(null, true);
             }
-            else if (typ == (int)2)
+            else if (typ == 2)
             {
                 this.event_erdbeben = true;
                 this.EVENT_CreateErdbeben();
             }
-            else if (typ == (int)3)
+            else if (typ == 3)
             {
                 this.event_seuche = true;
                 this.EVENT_CreateSeuche();
             }
-            else if (typ == (int)4)
+            else if (typ == 4)
             {
                 this.event_zombie = true;
                 this.StartCoroutine(this.EVENT_CreateZombie());
             }
-            else if (typ == (int)5)
+            else if (typ == 5)
             {
                 this.event_bombe = true;
                 this.EVENT_CreateBombe();
             }
-            else if (typ == (int)6)
+            else if (typ == 6)
             {
                 this.event_stromausfall = true;
                 this.EVENT_CreateStromausfall();
             }
-            else if (typ == (int)7)
+            else if (typ == 7)
             {
                 this.event_wasserausfall = true;
                 this.EVENT_CreateWasserausfall();
@@ -1748,27 +1738,27 @@ public class mainScript : MonoBehaviour
     public virtual void EVENT_CreateFire(objectScript script_, bool showMessage)
     {
         bool flag = true;
-        if (!(this.event_fire))
+        if (!this.event_fire)
         {
-            this.menuScript_.SetSpeedToggle((int)1);
+            this.menuScript_.SetSpeedToggle(1);
         }
         GameObject _newFire = null;
         Transform otherFire = null;
-        if ((bool)script_ && script_.IsTransport() == (bool)flag)
+        if ((bool)script_ && script_.IsTransport() == flag)
         {
             return;
         }
-        if ((bool)script_ && script_.resist_fire == (bool)flag)
+        if ((bool)script_ && script_.resist_fire == flag)
         {
             return;
         }
-        if ((bool)script_ && script_.isBrandschutz == (bool)flag)
+        if ((bool)script_ && script_.isBrandschutz == flag)
         {
             return;
         }
         if ((bool)script_)
         {
-            otherFire = ((Component)script_).gameObject.transform.Find("Fire");
+            otherFire = script_.gameObject.transform.Find("Fire");
             if ((bool)otherFire)
             {
                 return;
@@ -1776,31 +1766,27 @@ public class mainScript : MonoBehaviour
         }
         if (!(bool)script_)
         {
-            if ((int)
-                UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts) <= 
-                (int)0)
+            if (UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts) <= 0)
             {
                 return;
             }
             bool gefunden = false;
-            int versuche = (int)0;
+            int versuche = 0;
             while (!gefunden)
             {
                 script_ = this.mapScript_.arrayObjectScripts[UnityEngine.Random.Range(0, 
-                                (int)
-                                UnityScript.Lang.Extensions.get_length((Array)
-                                        this.mapScript_.arrayObjectScripts))];
+                                UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))];
                 if (!script_.isBrandschutz && !script_.IsTransport() && !script_.resist_fire)
                 {
-                    otherFire = ((Component)script_).gameObject.transform.Find("Fire");
+                    otherFire = script_.gameObject.transform.Find("Fire");
                     if (!(bool)otherFire)
                     {
                         gefunden = true;
                         break;
                     }
                 }
-                versuche = (int)versuche + 1;
-                if ((int)versuche > (int)10000)
+                versuche = versuche + 1;
+                if (versuche > 10000)
                 {
                     return;
                 }
@@ -1810,54 +1796,54 @@ public class mainScript : MonoBehaviour
         {
             if (showMessage == flag)
             {
-                this.StartCoroutine(this.menuScript_.ShowEventMessage((int)1));
-                for (int i = 0; (int)i < (int)this.stars + (int)1; i++)
+                this.StartCoroutine(this.menuScript_.ShowEventMessage(1));
+                for (int i = 0; i < this.stars + 1; i++)
                 {
-                    this.CreateChar((int)56, (int)-1);
-                    this.CreateChar((int)56, (int)-1);
+                    this.CreateChar(56, -1);
+                    this.CreateChar(56, -1);
                 }
             }
             _newFire = (GameObject)UnityEngine.Object.Instantiate(this.prefabMisc[1], 
-                    new Vector3((float)1000, (float)1000, (float)1000), Quaternion.identity);
+                    new Vector3(1000f, 1000f, 1000f), Quaternion.identity);
             fireScript component = (fireScript)_newFire.GetComponent(typeof(fireScript));
             component.objectScript_ = script_;
             component.mS_ = this;
             component.mapScript_ = this.mapScript_;
-            this.event_fire = (bool)true;
+            this.event_fire = true;
         }
     }
 
     public virtual void Update_Erdbeben()
     {
         bool flag = true;
-        if (this.speed <= (int)0)
+        if (this.speed <= 0)
         {
             return;
         }
-        if (!(this.erdbeben_timer > (float)0))
+        if (!(this.erdbeben_timer > 0f))
         {
             return;
         }
-        this.erdbeben_timer = (float)this.erdbeben_timer - Time.deltaTime;
-        if (!(this.erdbeben_timer > (float)0))
+        this.erdbeben_timer = this.erdbeben_timer - Time.deltaTime;
+        if (!(this.erdbeben_timer > 0f))
         {
             this.StartCoroutine(this.menuScript_.ShowErdbebenEndeMessage());
         }
         this.cameraScript_.PlayErdbeben();
-        this.menuScript_.PlaySound((int)23, (bool)false);
-        this.erdbeben_destroyTimer = (float)this.erdbeben_destroyTimer - Time.deltaTime;
-        if (!(this.erdbeben_destroyTimer <= (float)0))
+        this.menuScript_.PlaySound(23, false);
+        this.erdbeben_destroyTimer = this.erdbeben_destroyTimer - Time.deltaTime;
+        if (!(this.erdbeben_destroyTimer <= 0f))
         {
             return;
         }
-        this.erdbeben_destroyTimer = UnityEngine.Random.Range((float)0.3, (float)1);
-        if ((int)this.erdbeben_maxDestroy > (int)0)
+        this.erdbeben_destroyTimer = UnityEngine.Random.Range((float)0.3, 1f);
+        if (this.erdbeben_maxDestroy > 0)
         {
             int versuche = 0;
             while (true)
             {
                 int zufallsIndex = UnityEngine.Random.Range(0, 
-                        (int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts));
+                        UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts));
                 if (this.mapScript_.arrayObjectScripts[zufallsIndex].isRoom == flag && 
                     !(this.mapScript_.arrayObjectScripts[zufallsIndex].constructTimer > 0) && 
                     !this.mapScript_.arrayObjectScripts[zufallsIndex].isOnRenovierung && 
@@ -1865,11 +1851,11 @@ public class mainScript : MonoBehaviour
                 {
                     this.mapScript_.arrayObjectScripts[zufallsIndex].Demolish();
                     this.mapScript_.arrayObjectScripts[zufallsIndex].CreateAbgebrannt();
-                    this.erdbeben_maxDestroy = (int)this.erdbeben_maxDestroy - (int)1;
+                    this.erdbeben_maxDestroy = this.erdbeben_maxDestroy - 1;
                     break;
                 }
-                versuche = (int)versuche + 1;
-                if ((int)versuche > (int)10000)
+                versuche = versuche + 1;
+                if (versuche > 10000)
                 {
                     return;
                 }
@@ -1879,115 +1865,113 @@ public class mainScript : MonoBehaviour
 
     public virtual void EVENT_CreateStromausfall()
     {
-        this.menuScript_.SetSpeedToggle((int)1);
-        this.StartCoroutine(this.menuScript_.ShowEventMessage((int)6));
+        this.menuScript_.SetSpeedToggle(1);
+        this.StartCoroutine(this.menuScript_.ShowEventMessage(6));
     }
 
     public virtual void EVENT_CreateWasserausfall()
     {
-        this.menuScript_.SetSpeedToggle((int)1);
-        this.StartCoroutine(this.menuScript_.ShowEventMessage((int)7));
+        this.menuScript_.SetSpeedToggle(1);
+        this.StartCoroutine(this.menuScript_.ShowEventMessage(7));
     }
 
     public virtual void EVENT_CreateErdbeben()
     {
-        this.menuScript_.SetSpeedToggle((int)1);
-        this.StartCoroutine(this.menuScript_.ShowEventMessage((int)2));
-        this.erdbeben_timer = (float)5;
-        this.erdbeben_maxDestroy = UnityEngine.Random.Range((int)1, (int)((int)1 + 
-                (int)((int)this.stars * (int)2)));
+        this.menuScript_.SetSpeedToggle(1);
+        this.StartCoroutine(this.menuScript_.ShowEventMessage(2));
+        this.erdbeben_timer = 5f;
+        this.erdbeben_maxDestroy = UnityEngine.Random.Range(1, 1 + this.stars * 2);
     }
 
     public virtual void EVENT_CreateUFOs()
     {
-        this.menuScript_.SetSpeedToggle((int)1);
-        int anzahl = (int)((int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) / 
-                        (int)20);
-        if ((int)anzahl < (int)1)
+        this.menuScript_.SetSpeedToggle(1);
+        int anzahl = UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayChars) / 20;
+        if (anzahl < 1)
         {
-            anzahl = (int)1;
+            anzahl = 1;
         }
-        if ((int)anzahl > (int)5)
+        if (anzahl > 5)
         {
-            anzahl = (int)5;
+            anzahl = 5;
         }
-        for (int i = 0; (int)i < anzahl; i++)
+        for (int i = 0; i < anzahl; i++)
         {
             UnityEngine.Object.Instantiate(this.prefabMisc[0], 
-                    new Vector3((float)1000, (float)1000, (float)-1000), Quaternion.identity);
+                    new Vector3(1000f, 1000f, -1000f), Quaternion.identity);
         }
-        this.StartCoroutine(this.menuScript_.ShowEventMessage((int)0));
+        this.StartCoroutine(this.menuScript_.ShowEventMessage(0));
     }
 
     public virtual void EVENT_CreateSeuche()
     {
-        this.menuScript_.SetSpeedToggle((int)1);
-        int anzahl = (int)((float)this.menuScript_.prestigeGesamt / (float)20);
-        if ((int)anzahl < (int)1)
+        this.menuScript_.SetSpeedToggle(1);
+        int anzahl = (int)(this.menuScript_.prestigeGesamt / 20f);
+        if (anzahl < 1)
         {
-            anzahl = (int)1;
+            anzahl = 1;
         }
-        if ((int)anzahl > (int)25)
+        if (anzahl > 25)
         {
-            anzahl = (int)25;
+            anzahl = 25;
         }
-        for (int i = 0; (int)i < (int)anzahl; i++)
+        for (int i = 0; i < anzahl; i++)
         {
-            this.CreateChar((int)51, (int)-1);
+            this.CreateChar(51, -1);
         }
-        this.StartCoroutine(this.menuScript_.ShowEventMessage((int)3));
+        this.StartCoroutine(this.menuScript_.ShowEventMessage(3));
     }
 
     public virtual void EVENT_CreateBombe()
     {
-        this.menuScript_.SetSpeedToggle((int)1);
-        int anzahl = (int)4;
-        for (int i = 0; (int)i < (int)anzahl; i++)
+        this.menuScript_.SetSpeedToggle(1);
+        int anzahl = 4;
+        for (int i = 0; i < anzahl; i++)
         {
-            this.CreateChar((int)57, (int)-1);
+            this.CreateChar(57, -1);
         }
-        this.StartCoroutine(this.menuScript_.ShowEventMessage((int)5));
+        this.StartCoroutine(this.menuScript_.ShowEventMessage(5));
     }
 
     public virtual IEnumerator EVENT_CreateZombie()
     {
-        this.menuScript_.SetSpeedToggle((int)1);
-        this.StartCoroutine(this.menuScript_.ShowEventMessage((int)4));
-        int anzahl = (int)((float)this.menuScript_.prestigeGesamt / (float)20);
-        if ((int)anzahl < (int)1)
+        this.menuScript_.SetSpeedToggle(1);
+        this.StartCoroutine(this.menuScript_.ShowEventMessage(4));
+        int anzahl = (int)(this.menuScript_.prestigeGesamt / 20f);
+        if (anzahl < 1)
         {
-            anzahl = (int)1;
+            anzahl = 1;
         }
-        if ((int)anzahl > (int)15)
+        if (anzahl > 15)
         {
-            anzahl = (int)15;
+            anzahl = 15;
         }
-        int i = (int)0;
-        while ((int)i < (int)anzahl)
+        int i = 0;
+        while (i < anzahl)
         {
-            this.CreateChar((int)52, (int)-1);
-            yield return new WaitForSeconds((float)UnityEngine.Random.Range(1f, 2f));
-            this.CreateChar((int)53, (int)-1);
-            yield return new WaitForSeconds((float)UnityEngine.Random.Range(1f, 2f));
-            this.CreateChar((int)54, (int)-1);
-            yield return new WaitForSeconds((float)UnityEngine.Random.Range(1f, 2f));
-            this.CreateChar((int)55, (int)-1);
-            yield return new WaitForSeconds((float)UnityEngine.Random.Range(1f, 2f));
-            i = (int)i + 1;
+            this.CreateChar(52, -1);
+            yield return new WaitForSeconds(UnityEngine.Random.Range(1f, 2f));
+            this.CreateChar(53, -1);
+            yield return new WaitForSeconds(UnityEngine.Random.Range(1f, 2f));
+            this.CreateChar(54, -1);
+            yield return new WaitForSeconds(UnityEngine.Random.Range(1f, 2f));
+            this.CreateChar(55, -1);
+            yield return new WaitForSeconds(UnityEngine.Random.Range(1f, 2f));
+            i = i + 1;
         }
     }
 
     public virtual IEnumerator CreateBauarbeiter()
     {
         bool flag = true;
-        if (this.anz_Bauarbeiter >= (int)15)
+        if (this.anz_Bauarbeiter >= 15)
         {
             yield break;
         }
         if (this.SKILL_Baumeister() != flag)
         {
-            int zeit = (int)this.GetTimeStundeInt();
-            if ((int)zeit < (int)6 || (int)zeit > (int)22)
+            int zeit = this.GetTimeStundeInt();
+            if (zeit < 6 || zeit > 22)
             {
                 yield break;
             }
@@ -2008,46 +1992,42 @@ public class mainScript : MonoBehaviour
         {
             yield break;
         }
-        int anz = (int)0;
-        if ((float)this.constructionValue <= (float)0 || (float)this.constructionValue >= (float)1)
+        int anz = 0;
+        if (this.constructionValue <= 0f || this.constructionValue >= 1f)
         {
-            anz = (int)((float)this.constructionValue);
+            anz = (int)this.constructionValue;
         }
         else
         {
-            anz = (int)1;
+            anz = 1;
         }
-        anz = (int)anz - (int)this.anz_Bauarbeiter;
-        if ((int)anz <= (int)0)
+        anz = anz - this.anz_Bauarbeiter;
+        if (anz <= 0)
         {
             yield break;
         }
-        this.anz_Bauarbeiter = (int)this.anz_Bauarbeiter + (int)1;
-        yield return new WaitForSeconds(UnityEngine.Random.Range((float)0, (float)0.5));
-        this.CreateChar((int)58, (int)-1);
+        this.anz_Bauarbeiter = this.anz_Bauarbeiter + 1;
+        yield return new WaitForSeconds(UnityEngine.Random.Range(0f, (float)0.5));
+        this.CreateChar(58, -1);
     }
 
     public virtual float GetTransportHappynessPercent()
     {
         float result;
-        if ((int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts) == 
-            (int)0)
+        if (UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts) == 
+            0)
         {
-            result = (float)0;
+            result = 0f;
         }
         else
         {
-            if ((int)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts)
-                <= (int)0)
+            if (UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts)
+                <= 0)
             {
-                return (float)0;
+                return 0f;
             }
-            float summe;
-            summe = (float)this.transportHappy;
-            float anzahl =
+            result = this.transportHappy /
                     (float)UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts);
-            summe = (float)summe / (float)anzahl;
-            result = (float)summe;
         }
         return result;
     }
@@ -2055,110 +2035,106 @@ public class mainScript : MonoBehaviour
     public virtual float GetXpPercent()
     {
         float percent = (float)this.NeedXP();
-        if ((float)percent < (int)1)
+        if (percent < 1)
         {
-            percent = (float)1;
+            percent = 1f;
         }
-        percent = (float)100 / (float)percent;
-        percent = (float)percent * (int)this.xp;
+        percent = 100f / percent;
+        percent = percent * this.xp;
         return percent;
     }
 
     public virtual int NeedXP()
     {
         float faktor = 0.8f + this.mainMenuScript_.schwierigkeit * (float)0.1;
-        int benoetigt = (int)((int)((int)this.level * (int)2000) + (int)4000);
+        int benoetigt = this.level * 2000 + 4000;
         benoetigt = (int)(benoetigt * faktor);
         return benoetigt;
     }
 
     public virtual void CalcXP()
     {
-        if ((int)this.level >= (int)this.maxLevel)
+        if (this.level >= this.maxLevel)
         {
             return;
         }
         int punkte = 0;
-        this.menuScript_.PlaySound((int)16, (bool)false);
-        punkte = (int)0;
+        this.menuScript_.PlaySound(16, false);
+        punkte = 0;
         int index = 0;
         objectScript _objectScript;
-        while ((int)index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
+        while (index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts))
         {
             if ((bool)this.mapScript_.arrayObjectScripts[index])
             {
                 _objectScript = this.mapScript_.arrayObjectScripts[index];
-                if ((bool)_objectScript.myMieter && (int)_objectScript.mieterID != (int)-1 && 
-                    (int)_objectScript.miete > (int)0)
+                if ((bool)_objectScript.myMieter && _objectScript.mieterID != -1 && 
+                    _objectScript.miete > 0)
                 {
-                    punkte = (int)punkte + (int)15 - this.mainMenuScript_.schwierigkeit * (int)2;
+                    punkte = punkte + 15 - this.mainMenuScript_.schwierigkeit * 2;
                 }
             }
-            index = (int)index + 1;
+            index = index + 1;
         }
-        this.xp_mieter = (int)punkte;
-        punkte = (int)this.besucher / (int)2;
-        this.xp_besucher = (int)punkte;
-        this.besucher = (int)0;
-        punkte = (int)((int)this.kunden * 
-                    (int)((int)5 - this.mainMenuScript_.schwierigkeit));
-        this.xp_kunden = (int)punkte;
-        this.kunden = (int)0;
-        float bonus =
-                ((float)((float)this.xp_mieter + (int)this.xp_besucher + (int)this.xp_kunden));
-        bonus = (float)bonus * this.SKILL_GetBonusXpPercent() * (float)0.01;
-        this.xp_bonus = (int)Mathf.RoundToInt((float)bonus);
-        punkte = (int)((int)this.kuendigungen * (int)25);
-        this.xp_kuendigungen = (int)punkte;
-        this.kuendigungen = (int)0;
-        int gesamt = (int)
-            ((float)((float)this.xp_mieter + (int)this.xp_besucher + (int)this.xp_kunden)) + 
-        (int)this.xp_bonus - (int)this.xp_kuendigungen;
-        if ((int)gesamt < (int)0)
+        this.xp_mieter = punkte;
+        punkte = this.besucher / 2;
+        this.xp_besucher = punkte;
+        this.besucher = 0;
+        punkte = this.kunden * (5 - this.mainMenuScript_.schwierigkeit);
+        this.xp_kunden = punkte;
+        this.kunden = 0;
+        float bonus = (float)this.xp_mieter + this.xp_besucher + this.xp_kunden;
+        bonus = bonus * this.SKILL_GetBonusXpPercent() * (float)0.01;
+        this.xp_bonus = Mathf.RoundToInt(bonus);
+        punkte = this.kuendigungen * 25;
+        this.xp_kuendigungen = punkte;
+        this.kuendigungen = 0;
+        int gesamt = (int)((float)this.xp_mieter + this.xp_besucher + this.xp_kunden) + 
+        this.xp_bonus - this.xp_kuendigungen;
+        if (gesamt < 0)
         {
-            gesamt = (int)0;
+            gesamt = 0;
         }
-        this.xp = (int)this.xp + (int)gesamt;
-        this.xp_newLevel = (bool)this.CheckNewLevel();
+        this.xp = this.xp + gesamt;
+        this.xp_newLevel = this.CheckNewLevel();
         this.StartCoroutine(this.menuScript_.ShowXpMessage());
     }
 
     public virtual bool CheckNewLevel()
     {
         int result;
-        if ((int)this.level >= (int)this.maxLevel)
+        if (this.level >= this.maxLevel)
         {
-            result = (int)0;
+            result = 0;
         }
         else
         {
-            this.levelUpMoney = (int)0;
-            if ((int)this.xp >= (int)this.NeedXP())
+            this.levelUpMoney = 0;
+            if (this.xp >= this.NeedXP())
             {
-                while ((int)this.xp >= (int)this.NeedXP())
+                while (this.xp >= this.NeedXP())
                 {
-                    this.xp = (int)((int)this.xp - (int)this.NeedXP());
-                    this.level = (int)((int)this.level + (int)1);
-                    if ((int)this.level < (int)63)
+                    this.xp = this.xp - this.NeedXP();
+                    this.level = this.level + 1;
+                    if (this.level < 63)
                     {
-                        this.skillpoints = (int)((int)this.skillpoints + (int)1);
+                        this.skillpoints = this.skillpoints + 1;
                     }
-                    this.levelUpMoney = (int)((int)this.levelUpMoney + 
-                                              (int)((int)this.GetLevelUpMoney()));
-                    this.money = (long)((long)this.money + (long)this.GetLevelUpMoney());
+                    this.levelUpMoney = this.levelUpMoney + this.GetLevelUpMoney();
+                    this.money = this.money + (long)this.GetLevelUpMoney();
                 }
-                this.menuScript_.PlaySound((int)15, (bool)true);
-                if ((int)this.level >= (int)this.maxLevel)
+                this.menuScript_.PlaySound(15, true);
+                if (this.level >= this.maxLevel)
                 {
-                    this.auftragsS_.RemoveAuftrag((int)0);
-                    this.auftragsS_.RemoveAuftrag((int)1);
-                    this.auftragsS_.RemoveAuftrag((int)2);
+                    this.auftragsS_.RemoveAuftrag(0);
+                    this.auftragsS_.RemoveAuftrag(1);
+                    this.auftragsS_.RemoveAuftrag(2);
                 }
-                result = (int)1;
+                result = 1;
             }
             else
             {
-                result = (int)0;
+                result = 0;
             }
         }
         return result != 0;
@@ -2166,7 +2142,7 @@ public class mainScript : MonoBehaviour
 
     public virtual int GetLevelUpMoney()
     {
-        return (int)((int)20000 + (int)((int)this.level * (int)5000));
+        return 20000 + this.level * 5000;
     }
 
     public virtual int SKILL_GetLiftPersonen()
@@ -2175,19 +2151,19 @@ public class mainScript : MonoBehaviour
         int wert = 0;
         if (this.skills[57] == flag)
         {
-            wert = (int)wert + (int)1;
+            wert = wert + 1;
         }
         if (this.skills[58] == flag)
         {
-            wert = (int)wert + (int)1;
+            wert = wert + 1;
         }
         if (this.skills[59] == flag)
         {
-            wert = (int)wert + (int)1;
+            wert = wert + 1;
         }
         if (this.mainMenuScript_.spieleinstellungen[5] == flag)
         {
-            wert = (int)((int)wert + (int)5);
+            wert = wert + 5;
         }
         return wert;
     }
@@ -2200,26 +2176,26 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetBonusXpPercent()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[41] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         if (this.skills[42] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         if (this.skills[43] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         if (this.skills[44] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         if (this.skills[45] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         return wert;
     }
@@ -2227,22 +2203,22 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetBonusMietePercent()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[12] == flag)
         {
-            wert = (float)wert + (float)3;
+            wert = wert + 3f;
         }
         if (this.skills[13] == flag)
         {
-            wert = (float)wert + (float)3;
+            wert = wert + 3f;
         }
         if (this.skills[14] == flag)
         {
-            wert = (float)wert + (float)3;
+            wert = wert + 3f;
         }
         if (this.skills[15] == flag)
         {
-            wert = (float)wert + (float)3;
+            wert = wert + 3f;
         }
         return wert;
     }
@@ -2250,18 +2226,18 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetFindNewMieterTime()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[31] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[32] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[33] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         return wert;
     }
@@ -2269,22 +2245,22 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetLuck()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[8] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[9] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[10] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[11] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         return wert;
     }
@@ -2292,22 +2268,22 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetLiftSpeed()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[34] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[35] == flag)
         {
-            wert = (float)wert + (float)10;
+            wert = wert + 10f;
         }
         if (this.skills[36] == flag)
         {
-            wert = (float)wert + (float)15;
+            wert = wert + 15f;
         }
         if (this.skills[37] == flag)
         {
-            wert = (float)wert + (float)20;
+            wert = wert + 20f;
         }
         return wert;
     }
@@ -2315,22 +2291,22 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetUnterhaltungskosten()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[20] == flag)
         {
-            wert = (float)wert + (float)3;
+            wert = wert + 3f;
         }
         if (this.skills[21] == flag)
         {
-            wert = (float)wert + (float)3;
+            wert = wert + 3f;
         }
         if (this.skills[22] == flag)
         {
-            wert = (float)wert + (float)3;
+            wert = wert + 3f;
         }
         if (this.skills[23] == flag)
         {
-            wert = (float)wert + (float)3;
+            wert = wert + 3f;
         }
         return wert;
     }
@@ -2338,22 +2314,22 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetRenovierungskosten()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[48] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         if (this.skills[49] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         if (this.skills[50] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         if (this.skills[51] == flag)
         {
-            wert = (float)wert + (float)2;
+            wert = wert + 2f;
         }
         return wert;
     }
@@ -2361,22 +2337,22 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetSympathie()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[16] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[17] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[18] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[19] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         return wert;
     }
@@ -2384,18 +2360,18 @@ public class mainScript : MonoBehaviour
     public virtual float SKILL_GetTransportHappy()
     {
         bool flag = true;
-        float wert = (float)0;
+        float wert = 0f;
         if (this.skills[28] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[29] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         if (this.skills[30] == flag)
         {
-            wert = (float)wert + (float)5;
+            wert = wert + 5f;
         }
         return wert;
     }
@@ -2412,22 +2388,22 @@ public class mainScript : MonoBehaviour
 
     public virtual void Add_Stats_Besucher_Stunde(int amount)
     {
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_stunde) - (int)1; i++)
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_stunde) - 1; i++)
         {
-            this.stats_besucher_stunde[i] = this.stats_besucher_stunde[(int)i + (int)1];
+            this.stats_besucher_stunde[i] = this.stats_besucher_stunde[i + 1];
         }
-        this.stats_besucher_stunde[UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_stunde) - (int)1] = (int)amount;
-        this.stats_besucher_tage_buffer = (int)((int)this.stats_besucher_tage_buffer + (int)amount);
+        this.stats_besucher_stunde[UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_stunde) - 1] = amount;
+        this.stats_besucher_tage_buffer = this.stats_besucher_tage_buffer + amount;
     }
 
     public virtual int Get_Stats_Besucher_Stunde_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_stunde); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_stunde); i++)
         {
-            if ((int)result < (int)this.stats_besucher_stunde[(int)i])
+            if (result < this.stats_besucher_stunde[i])
             {
-                result = (int)this.stats_besucher_stunde[(int)i];
+                result = this.stats_besucher_stunde[i];
             }
         }
         return result;
@@ -2435,24 +2411,24 @@ public class mainScript : MonoBehaviour
 
     public virtual void Add_Stats_Besucher_Tage()
     {
-        float durchschnitt = (int)this.stats_besucher_tage_buffer;
-        durchschnitt = (float)durchschnitt / (int)24;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_tage) - (int)1; i++)
+        float durchschnitt = this.stats_besucher_tage_buffer;
+        durchschnitt = durchschnitt / 24;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_tage) - 1; i++)
         {
-            this.stats_besucher_tage[i] = this.stats_besucher_tage[(int)i + (int)1];
+            this.stats_besucher_tage[i] = this.stats_besucher_tage[i + 1];
         }
-        this.stats_besucher_tage[UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_tage) - (int)1] = (int)durchschnitt;
-        this.stats_besucher_tage_buffer = (int)0;
+        this.stats_besucher_tage[UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_tage) - 1] = (int)durchschnitt;
+        this.stats_besucher_tage_buffer = 0;
     }
 
     public virtual int Get_Stats_Besucher_Tage_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_tage); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_besucher_tage); i++)
         {
-            if ((int)result < (int)this.stats_besucher_tage[(int)i])
+            if (result < this.stats_besucher_tage[i])
             {
-                result = (int)this.stats_besucher_tage[(int)i];
+                result = this.stats_besucher_tage[i];
             }
         }
         return result;
@@ -2460,21 +2436,21 @@ public class mainScript : MonoBehaviour
 
     public virtual void Add_Stats_Unterhaltungskosten(int amount)
     {
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_unterhaltungskosten) - (int)1; i++)
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_unterhaltungskosten) - 1; i++)
         {
-            this.stats_unterhaltungskosten[i] = this.stats_unterhaltungskosten[(int)i + (int)1];
+            this.stats_unterhaltungskosten[i] = this.stats_unterhaltungskosten[i + 1];
         }
-        this.stats_unterhaltungskosten[UnityScript.Lang.Extensions.get_length((Array)this.stats_unterhaltungskosten) - (int)1] = (int)amount;
+        this.stats_unterhaltungskosten[UnityScript.Lang.Extensions.get_length((Array)this.stats_unterhaltungskosten) - 1] = amount;
     }
 
     public virtual int Get_Stats_Unterhaltungskosten_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_unterhaltungskosten); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_unterhaltungskosten); i++)
         {
-            if ((int)result < (int)this.stats_unterhaltungskosten[(int)i])
+            if (result < this.stats_unterhaltungskosten[i])
             {
-                result = (int)this.stats_unterhaltungskosten[(int)i];
+                result = this.stats_unterhaltungskosten[i];
             }
         }
         return result;
@@ -2482,21 +2458,21 @@ public class mainScript : MonoBehaviour
 
     public virtual void Add_Stats_Miete(int amount)
     {
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_miete) - (int)1; i++)
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_miete) - 1; i++)
         {
-            this.stats_miete[i] = this.stats_miete[(int)i + (int)1];
+            this.stats_miete[i] = this.stats_miete[i + 1];
         }
-        this.stats_miete[UnityScript.Lang.Extensions.get_length((Array)this.stats_miete) - (int)1] = (int)amount;
+        this.stats_miete[UnityScript.Lang.Extensions.get_length((Array)this.stats_miete) - 1] = amount;
     }
 
     public virtual int Get_Stats_Miete_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_miete); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_miete); i++)
         {
-            if ((int)result < (int)this.stats_miete[(int)i])
+            if (result < this.stats_miete[i])
             {
-                result = (int)this.stats_miete[(int)i];
+                result = this.stats_miete[i];
             }
         }
         return result;
@@ -2504,12 +2480,12 @@ public class mainScript : MonoBehaviour
 
     public virtual int Get_Stats_Attraktion_Stunde_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_stunde); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_stunde); i++)
         {
-            if ((int)result < (int)this.stats_attraktion_stunde[(int)i])
+            if (result < this.stats_attraktion_stunde[i])
             {
-                result = (int)this.stats_attraktion_stunde[(int)i];
+                result = this.stats_attraktion_stunde[i];
             }
         }
         return result;
@@ -2517,12 +2493,12 @@ public class mainScript : MonoBehaviour
 
     public virtual int Get_Stats_Attraktion_Tage_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_tage); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_tage); i++)
         {
-            if ((int)result < (int)this.stats_attraktion_tage[(int)i])
+            if (result < this.stats_attraktion_tage[i])
             {
-                result = (int)this.stats_attraktion_tage[(int)i];
+                result = this.stats_attraktion_tage[i];
             }
         }
         return result;
@@ -2530,12 +2506,12 @@ public class mainScript : MonoBehaviour
 
     public virtual int Get_Stats_Zufriedenheit_Stunde_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_stunde); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_stunde); i++)
         {
-            if ((int)result < (int)this.stats_zufriedenheit_stunde[(int)i])
+            if (result < this.stats_zufriedenheit_stunde[i])
             {
-                result = (int)this.stats_zufriedenheit_stunde[(int)i];
+                result = this.stats_zufriedenheit_stunde[i];
             }
         }
         return result;
@@ -2543,12 +2519,12 @@ public class mainScript : MonoBehaviour
 
     public virtual int Get_Stats_Zufriedenheit_Tage_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_tage); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_tage); i++)
         {
-            if ((int)result < (int)this.stats_zufriedenheit_tage[(int)i])
+            if (result < this.stats_zufriedenheit_tage[i])
             {
-                result = (int)this.stats_zufriedenheit_tage[(int)i];
+                result = this.stats_zufriedenheit_tage[i];
             }
         }
         return result;
@@ -2558,8 +2534,8 @@ public class mainScript : MonoBehaviour
     {
         bool flag = true;
         int anzahl = 0;
-        float summe = (float)0;
-        for (int index = 0; (int)index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); index++)
+        float summe = 0f;
+        for (int index = 0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); index++)
         {
             if ((bool)this.mapScript_.arrayObjectScripts[index])
             {
@@ -2569,31 +2545,31 @@ public class mainScript : MonoBehaviour
                         this.mapScript_.arrayObjectScripts[index].isShop == flag || 
                         this.mapScript_.arrayObjectScripts[index].isWohnung)
                     {
-                        anzahl = (int)anzahl + 1;
-                        summe = (float)summe + (float)100 - 
-                               (float)((float)this.mapScript_.arrayObjectScripts[index]
-                                               .GetUnzufriedenheitStatus() * (int)35);
+                        anzahl = anzahl + 1;
+                        summe = summe + 100f - 
+                               (float)this.mapScript_.arrayObjectScripts[index]
+                                               .GetUnzufriedenheitStatus() * 35;
                     }
                 }
             }
         }
         if (anzahl > 0)
         {
-            summe = (float)summe / (int)anzahl;
+            summe = summe / anzahl;
         }
-        for (int index = 0; (int)index < UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_tage) - (int)1; index++)
+        for (int index = 0; index < UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_tage) - 1; index++)
         {
-            this.stats_zufriedenheit_tage[index] = this.stats_zufriedenheit_tage[(int)index + (int)1];
+            this.stats_zufriedenheit_tage[index] = this.stats_zufriedenheit_tage[index + 1];
         }
-        this.stats_zufriedenheit_tage[UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_tage) - (int)1] = (int)summe;
+        this.stats_zufriedenheit_tage[UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_tage) - 1] = (int)summe;
     }
 
     public virtual void Add_Stats_Zufriedenheit_Stunde()
     {
         bool flag = true;
         int anzahl = 0;
-        float summe = (float)0;
-        for (int index = 0; (int)index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); index++)
+        float summe = 0f;
+        for (int index = 0; index < UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayObjectScripts); index++)
         {
             if ((bool)this.mapScript_.arrayObjectScripts[index])
             {
@@ -2601,74 +2577,74 @@ public class mainScript : MonoBehaviour
                 {
                     if (this.mapScript_.arrayObjectScripts[index].isOffice == flag || this.mapScript_.arrayObjectScripts[index].isShop == flag || this.mapScript_.arrayObjectScripts[index].isWohnung)
                     {
-                        anzahl = (int)anzahl + 1;
-                        summe = (float)summe + (float)100 - (float)((float)this.mapScript_.arrayObjectScripts[index].GetUnzufriedenheitStatus() * (int)35);
+                        anzahl = anzahl + 1;
+                        summe = summe + 100f - (float)this.mapScript_.arrayObjectScripts[index].GetUnzufriedenheitStatus() * 35;
                     }
                 }
             }
         }
         if (anzahl > 0)
         {
-            summe = (float)summe / (int)anzahl;
+            summe = summe / anzahl;
         }
-        for (int index = 0; (int)index < UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_stunde) - (int)1; index++)
+        for (int index = 0; index < UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_stunde) - 1; index++)
         {
-            this.stats_zufriedenheit_stunde[index] = this.stats_zufriedenheit_stunde[(int)index + (int)1];
+            this.stats_zufriedenheit_stunde[index] = this.stats_zufriedenheit_stunde[index + 1];
         }
-        this.stats_zufriedenheit_stunde[UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_stunde) - (int)1] = (int)summe;
+        this.stats_zufriedenheit_stunde[UnityScript.Lang.Extensions.get_length((Array)this.stats_zufriedenheit_stunde) - 1] = (int)summe;
     }
 
     public virtual void Add_Stats_Attraktion_Tage(int amount)
     {
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_tage) - (int)1; i++)
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_tage) - 1; i++)
         {
-            this.stats_attraktion_tage[i] = this.stats_attraktion_tage[(int)i + (int)1];
+            this.stats_attraktion_tage[i] = this.stats_attraktion_tage[i + 1];
         }
-        this.stats_attraktion_tage[UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_tage) - (int)1] = (int)amount;
+        this.stats_attraktion_tage[UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_tage) - 1] = amount;
     }
 
     public virtual void Add_Stats_Attraktion_Stunde()
     {
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_stunde) - (int)1; i++)
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_stunde) - 1; i++)
         {
-            this.stats_attraktion_stunde[i] = this.stats_attraktion_stunde[(int)i + (int)1];
+            this.stats_attraktion_stunde[i] = this.stats_attraktion_stunde[i + 1];
         }
-        this.stats_attraktion_stunde[UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_stunde) - (int)1] = (int)this.stats_attraktion_stunde_buffer;
-        this.stats_attraktion_stunde_buffer = (int)0;
+        this.stats_attraktion_stunde[UnityScript.Lang.Extensions.get_length((Array)this.stats_attraktion_stunde) - 1] = this.stats_attraktion_stunde_buffer;
+        this.stats_attraktion_stunde_buffer = 0;
     }
 
     public virtual void Add_Stats_Bilanz()
     {
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_einnahmen) - (int)1; i++)
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_einnahmen) - 1; i++)
         {
-            this.stats_bilanz_einnahmen[i] = this.stats_bilanz_einnahmen[(int)i + (int)1];
-            this.stats_bilanz_ausgaben[i] = this.stats_bilanz_ausgaben[(int)i + (int)1];
+            this.stats_bilanz_einnahmen[i] = this.stats_bilanz_einnahmen[i + 1];
+            this.stats_bilanz_ausgaben[i] = this.stats_bilanz_ausgaben[i + 1];
         }
-        this.stats_bilanz_einnahmen[UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_einnahmen) - (int)1] = (int)this.stats_bilanz_einnahmen_buffer;
-        this.stats_bilanz_ausgaben[UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_ausgaben) - (int)1] = (int)this.stats_bilanz_ausgaben_buffer;
-        this.stats_bilanz_einnahmen_buffer = (int)0;
-        this.stats_bilanz_ausgaben_buffer = (int)0;
+        this.stats_bilanz_einnahmen[UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_einnahmen) - 1] = this.stats_bilanz_einnahmen_buffer;
+        this.stats_bilanz_ausgaben[UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_ausgaben) - 1] = this.stats_bilanz_ausgaben_buffer;
+        this.stats_bilanz_einnahmen_buffer = 0;
+        this.stats_bilanz_ausgaben_buffer = 0;
     }
 
     public virtual void Tagesbilanz_Resetten()
     {
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_tagesbilanz_e_heute); i++)
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_tagesbilanz_e_heute); i++)
         {
             this.stats_tagesbilanz_e_gestern[i] = this.stats_tagesbilanz_e_heute[i];
-            this.stats_tagesbilanz_e_heute[i] = (int)0;
+            this.stats_tagesbilanz_e_heute[i] = 0;
             this.stats_tagesbilanz_a_gestern[i] = this.stats_tagesbilanz_a_heute[i];
-            this.stats_tagesbilanz_a_heute[i] = (int)0;
+            this.stats_tagesbilanz_a_heute[i] = 0;
         }
     }
 
     public virtual int Get_Stats_Bilanz_Einnahmen_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_einnahmen); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_einnahmen); i++)
         {
-            if ((int)result < (int)this.stats_bilanz_einnahmen[(int)i])
+            if (result < this.stats_bilanz_einnahmen[i])
             {
-                result = (int)this.stats_bilanz_einnahmen[(int)i];
+                result = this.stats_bilanz_einnahmen[i];
             }
         }
         return result;
@@ -2676,12 +2652,12 @@ public class mainScript : MonoBehaviour
 
     public virtual int Get_Stats_Bilanz_Ausgaben_Highest()
     {
-        int result = (int)0;
-        for (int i = 0; (int)i < UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_ausgaben); i++)
+        int result = 0;
+        for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)this.stats_bilanz_ausgaben); i++)
         {
-            if ((int)result < (int)this.stats_bilanz_ausgaben[(int)i])
+            if (result < this.stats_bilanz_ausgaben[i])
             {
-                result = (int)this.stats_bilanz_ausgaben[(int)i];
+                result = this.stats_bilanz_ausgaben[i];
             }
         }
         return result;
@@ -2690,12 +2666,12 @@ public class mainScript : MonoBehaviour
     public virtual void CheckActivEvent()
     {
         bool flag = true;
-        this.timerCheckEvent = (float)this.timerCheckEvent + (float)Time.deltaTime;
-        if ((float)this.timerCheckEvent < (int)1)
+        this.timerCheckEvent = this.timerCheckEvent + Time.deltaTime;
+        if (this.timerCheckEvent < 1)
         {
             return;
         }
-        this.timerCheckEvent = (int)0;
+        this.timerCheckEvent = 0;
         if ((bool)GameObject.FindWithTag("FIRE"))
         {
             this.event_fire = true;
@@ -2712,7 +2688,7 @@ public class mainScript : MonoBehaviour
         {
             this.event_ufo = false;
         }
-        if (this.erdbeben_timer > (float)0)
+        if (this.erdbeben_timer > 0f)
         {
             this.event_erdbeben = true;
         }
@@ -2724,7 +2700,7 @@ public class mainScript : MonoBehaviour
         this.event_zombie = false;
         this.event_bombe = false;
         int index = 0;
-        while ((int)index < 
+        while (index < 
                UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts))
         {
             if ((bool)this.mapScript_.arrayCharsScripts[index])
@@ -2751,7 +2727,7 @@ public class mainScript : MonoBehaviour
                     }
                 }
             }
-            index = (int)index + 1;
+            index = index + 1;
         }
         if (this.event_fire == flag || this.event_ufo == flag || this.event_erdbeben == flag || 
             this.event_seuche == flag || this.event_zombie == flag || this.event_bombe == flag || 
@@ -2798,11 +2774,11 @@ public class mainScript : MonoBehaviour
         int index;
         if ((bool)eventObject)
         {
-            float x = (float)eventObject.transform.position.x;
+            float x = eventObject.transform.position.x;
             Vector3 newPos = this.menuScript_.camera_.transform.position;
             newPos.x = x;
             this.menuScript_.camera_.transform.position = newPos;
-            float y = (float)eventObject.transform.position.y;
+            float y = eventObject.transform.position.y;
             Vector3 newPos2 = this.menuScript_.camera_.transform.position;
             newPos2.y = y;
             this.menuScript_.camera_.transform.position = newPos2;
@@ -2814,13 +2790,13 @@ public class mainScript : MonoBehaviour
             {
                 if ((int)eventObject.transform.position.z > -20)
                 {
-                    if ((int)eventObject.transform.position.z < (int)20)
+                    if ((int)eventObject.transform.position.z < 20)
                     {
-                        float x = (float)eventObject.transform.position.x;
+                        float x = eventObject.transform.position.x;
                         Vector3 newPos = this.menuScript_.camera_.transform.position;
                         newPos.x = x;
                         this.menuScript_.camera_.transform.position = newPos;
-                        float y = (float)eventObject.transform.position.y;
+                        float y = eventObject.transform.position.y;
                         Vector3 newPos2 = this.menuScript_.camera_.transform.position;
                         newPos2.y = y;
                         this.menuScript_.camera_.transform.position = newPos2;
@@ -2830,7 +2806,7 @@ public class mainScript : MonoBehaviour
             else
             {
                 index = 0;
-                while ((int)index < 
+                while (index < 
                        UnityScript.Lang.Extensions.get_length((Array)this.mapScript_.arrayCharsScripts))
                 {
                     if ((bool)this.mapScript_.arrayCharsScripts[index])
@@ -2839,20 +2815,18 @@ public class mainScript : MonoBehaviour
                             this.mapScript_.arrayCharsScripts[index].zombie == flag || 
                             this.mapScript_.arrayCharsScripts[index].police == flag)
                         {
-                            float x = (float)((Component)this.mapScript_.arrayCharsScripts[index])
-                            .gameObject.transform.position.x;
+                            float x = this.mapScript_.arrayCharsScripts[index].gameObject.transform.position.x;
                             Vector3 newPos = this.menuScript_.camera_.transform.position;
                             newPos.x = x;
                             this.menuScript_.camera_.transform.position = newPos;
-                            float y = (float)((Component)this.mapScript_.arrayCharsScripts[index])
-                            .gameObject.transform.position.y;
+                            float y = this.mapScript_.arrayCharsScripts[index].gameObject.transform.position.y;
                             Vector3 newPos2 = this.menuScript_.camera_.transform.position;
                             newPos2.y = y;
                             this.menuScript_.camera_.transform.position = newPos2;
                             break;
                         }
                     }
-                    index = (int)((int)index + (int)1);
+                    index = index + 1;
                 }
             }
         }
@@ -2863,16 +2837,16 @@ public class mainScript : MonoBehaviour
         this.menuScript_.guiObjects[170].SetActive(true);
         int index = 0;
         grundstueckScript component = null;
-        if ((int)UnityScript.Lang.Extensions.get_length((Array)this.grundstuecke) > (int)0)
+        if (UnityScript.Lang.Extensions.get_length((Array)this.grundstuecke) > 0)
         {
-            index = (int)0;
-            while ((int)index < (int)8)
+            index = 0;
+            while (index < 8)
             {
-                if ((bool)this.grundstuecke[(int)index])
+                if ((bool)this.grundstuecke[index])
                 {
-                    UnityEngine.Object.Destroy(this.grundstuecke[(int)index]);
+                    UnityEngine.Object.Destroy(this.grundstuecke[index]);
                 }
-                index = (int)((int)index + (int)1);
+                index = index + 1;
             }
         }
         this.menuScript_.guiObjects[172].SetActive(true);
@@ -2881,81 +2855,79 @@ public class mainScript : MonoBehaviour
         this.menuScript_.guiObjects[175].SetActive(true);
         this.menuScript_.guiObjects[176].SetActive(true);
         this.menuScript_.guiObjects[177].SetActive(true);
-        this.grundstuecke = new GameObject[(int)8];
-        index = (int)0;
-        while ((int)index < (int)8)
+        this.grundstuecke = new GameObject[8];
+        index = 0;
+        while (index < 8)
         {
-            this.grundstuecke[(int)index] =
-                    (GameObject)UnityEngine.Object.Instantiate(this.prefabMisc[(int)3]);
-            this.grundstuecke[(int)index].transform.position = new Vector3((float)20.5 + 
-                    (int)((int)index * (int)40), (float)111.5, (float)-0.5);
-            component = (grundstueckScript)this.grundstuecke[(int)index].GetComponent(typeof(grundstueckScript));
-            component.ID = (int)index;
-            index = (int)((int)index + (int)1);
+            this.grundstuecke[index] =
+                    (GameObject)UnityEngine.Object.Instantiate(this.prefabMisc[3]);
+            this.grundstuecke[index].transform.position = new Vector3((float)20.5 + index * 40, (float)111.5, (float)-0.5);
+            component = (grundstueckScript)this.grundstuecke[index].GetComponent(typeof(grundstueckScript));
+            component.ID = index;
+            index = index + 1;
         }
     }
 
     public virtual IEnumerator KaufeGrundstueck(int i, bool kostenlos)
     {
-        int preis = (int)0;
+        int preis = 0;
         int nummer = i;
-        if (nummer == (int)1)
+        if (nummer == 1)
         {
-            preis = (int)1000000;
+            preis = 1000000;
         }
-        else if (nummer == (int)2)
+        else if (nummer == 2)
         {
-            preis = (int)500000;
+            preis = 500000;
         }
-        else if (nummer == (int)3)
+        else if (nummer == 3)
         {
-            preis = (int)250000;
+            preis = 250000;
         }
-        else if (nummer == (int)4)
+        else if (nummer == 4)
         {
-            preis = (int)250000;
+            preis = 250000;
         }
-        else if (nummer == (int)5)
+        else if (nummer == 5)
         {
-            preis = (int)500000;
+            preis = 500000;
         }
-        else if (nummer == (int)6)
+        else if (nummer == 6)
         {
-            preis = (int)1000000;
+            preis = 1000000;
         }
         yield return null;
-        if ((bool)this.grundstuecke[(int)i])
+        if ((bool)this.grundstuecke[i])
         {
             if (!kostenlos)
             {
-                if ((long)this.money >= (int)preis)
+                if (this.money >= preis)
                 {
-                    this.AddMoney((long)(-(int)preis), (int)9);
-                    this.menuScript_.PlaySound((int)20, (bool)true);
-                    GameObject go = (GameObject)UnityEngine.Object.Instantiate(this.prefabsParticle[(int)10], this.grundstuecke[(int)i].transform.position, Quaternion.identity);
-                    go.transform.eulerAngles = new Vector3((float)-90, (float)0, (float)0);
-                    int hoehe = (int)20;
+                    this.AddMoney((long)(-preis), 9);
+                    this.menuScript_.PlaySound(20, true);
+                    GameObject go = (GameObject)UnityEngine.Object.Instantiate(this.prefabsParticle[10], this.grundstuecke[i].transform.position, Quaternion.identity);
+                    go.transform.eulerAngles = new Vector3(-90f, 0f, 0f);
+                    int hoehe = 20;
                     Vector3 setHeigthHere = go.transform.position;
-                    float y = hoehe;
-                    setHeigthHere.y = y;
+                    setHeigthHere.y = hoehe;
                     go.transform.position = setHeigthHere;
                 }
                 else
                 {
-                    this.menuScript_.PlaySound((int)18, (bool)true);
-                    this.StartCoroutine(this.menuScript_.ShowBuildErrorText(this.tS_.text[(int)116]));
+                    this.menuScript_.PlaySound(18, true);
+                    this.StartCoroutine(this.menuScript_.ShowBuildErrorText(this.tS_.text[116]));
                     yield break;
                 }
             }
             grundstueckScript gScript =
-                    (grundstueckScript)this.grundstuecke[(int)i].GetComponent(typeof(grundstueckScript));
-            this.grundstuecke_gekauft[(int)i] = true;
+                    (grundstueckScript)this.grundstuecke[i].GetComponent(typeof(grundstueckScript));
+            this.grundstuecke_gekauft[i] = true;
             gScript.FindMyButton();
             if ((bool)gScript.myButton)
             {
                 gScript.myButton.SetActive(false);
             }
-            UnityEngine.Object.Destroy(this.grundstuecke[(int)i]);
+            UnityEngine.Object.Destroy(this.grundstuecke[i]);
         }
     }
 
@@ -3001,7 +2973,7 @@ public class mainScript : MonoBehaviour
 
     public virtual void PlaySoundHammer()
     {
-        this.menuScript_.PlaySound((int)30, (bool)true);
+        this.menuScript_.PlaySound(30, true);
     }
 
     public virtual bool IsEventActiv()
@@ -3010,11 +2982,11 @@ public class mainScript : MonoBehaviour
         int result;
         if (this.event_fire != flag && this.event_ufo != flag && this.event_erdbeben != flag && this.event_seuche != flag && this.event_zombie != flag && this.event_bombe != flag && this.event_stromausfall != flag && this.event_wasserausfall != flag)
         {
-            result = (int)0;
+            result = 0;
         }
         else
         {
-            result = (int)1;
+            result = 1;
         }
         return result != 0;
     }
