@@ -443,7 +443,7 @@ public class mainMenuScript : MonoBehaviour
         for (; tint < 21; tint++)
         {
             saveButtonObj = ((Transform)this.elementsOptions[56].transform.Find("Button_Slot" + tint)).gameObject;
-            ((Text)((Component)saveButtonObj.transform.Find("Text")).GetComponent(typeof(Text))).text = this.settings_.saveNames[tint];
+            ((Text)saveButtonObj.transform.Find("Text").GetComponent(typeof(Text))).text = this.settings_.saveNames[tint];
             if (this.settings_.saveNames[tint].Length <= 0)
             {
                 ((Button)saveButtonObj.GetComponent(typeof(Button))).interactable = false;
@@ -474,7 +474,7 @@ public class mainMenuScript : MonoBehaviour
         for (; tint < 21; tint++)
         {
             saveButtonObj = ((Transform)this.elementsOptions[54].transform.Find("Button_Slot" + tint)).gameObject;
-            ((Text)((Component)saveButtonObj.transform.Find("Text")).GetComponent(typeof(Text))).text = this.settings_.saveNames[tint];
+            ((Text)saveButtonObj.transform.Find("Text").GetComponent(typeof(Text))).text = this.settings_.saveNames[tint];
             saveButtonObj = ((Transform)saveButtonObj.transform.Find("Button_Slot" + tint + "Delete")).gameObject;
             if (this.settings_.saveNames[tint].Length <= 0)
             {
@@ -550,7 +550,7 @@ public class mainMenuScript : MonoBehaviour
         if (this.mS_.DEMOMODE == (bool)tbool)
         {
             Application.Quit();
-            UnityEngine.Debug.Log((object)"Exit to Windows!");
+            UnityEngine.Debug.Log("Exit to Windows!");
             return;
         }
         this.mS_.backToMainMenu = true;

@@ -32,7 +32,7 @@ public class carSpawn : MonoBehaviour {
 		timer -= Time.deltaTime;
 		
 		if(timer <= 0 || i != - 1) {
-			timer = Random.Range((float)4, 10);
+			timer = Random.Range(4f, 10);
 			int index = Random.Range(0, carPrefabs.Length);
 			GameObject car = (GameObject)Instantiate(carPrefabs[index], transform.position, Quaternion.identity);
 			float posY = offsetY;

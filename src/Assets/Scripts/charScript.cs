@@ -124,7 +124,7 @@ public class charScript : UnityEngine.MonoBehaviour
 		this.wayPointsForce = new UnityScript.Lang.Array();
 		this.outsideTimer = 1f;
 		this.attractionBesucherID = (-1);
-		this.lastWaypointPos = new UnityEngine.Vector3((float)99999, (float)99999, (float)99999);
+		this.lastWaypointPos = new UnityEngine.Vector3(99999f, 99999f, 99999f);
 		this.slotID = (-1);
 		this.inRoomID = (-1);
 		this.wantLiftY = (-1);
@@ -794,7 +794,7 @@ public class charScript : UnityEngine.MonoBehaviour
 	public virtual void MoveOutside() {
 		bool flag = true;
 		this.transform.localScale = new UnityEngine.Vector3(0.1f, 0.1f, 0.1f);
-		this.transform.position = new UnityEngine.Vector3((float)99999, (float)99999, (float)99999);
+		this.transform.position = new UnityEngine.Vector3(99999f, 99999f, 99999f);
 		this.wayPoints = new UnityScript.Lang.Array();
 		this.wayPointsForce = new UnityScript.Lang.Array();
 		((UnityEngine.Component)this).gameObject.tag = "CharOutside";

@@ -80,10 +80,10 @@ this.blinkTimer = this.blinkTime;
 this.blinkTimer += time_;
 if ((this.blinkTimer > this.blinkTime))
 {
-this.blinkTimer = (float)0;
+this.blinkTimer = 0f;
 if ((this.transform.localScale.x > 0))
 {
-this.transform.localScale = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+this.transform.localScale = new UnityEngine.Vector3(0f, 0f, 0f);
 }
 else
 {

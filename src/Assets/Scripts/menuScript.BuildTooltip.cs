@@ -30,7 +30,7 @@ public partial class menuScript : MonoBehaviour
 			int c;
 			if (!(bool)ghostTooltip)
 			{
-				ghostTooltip = (GameObject)GameObject.Instantiate(mapScript_.objectPrefabs[a], new Vector3((float)9999, (float)9999, (float)9999), Quaternion.identity);
+				ghostTooltip = (GameObject)GameObject.Instantiate(mapScript_.objectPrefabs[a], new Vector3(9999f, 9999f, 9999f), Quaternion.identity);
 				ghostTooltip.SetActive(false);
 				((UnityEngine.Object)ghostTooltip).name = "GhostTooltip";
 				ghostTooltip.tag = "Untagged";
@@ -45,10 +45,10 @@ public partial class menuScript : MonoBehaviour
 				objectScript i = selectedTooltipScript_;
 				guiObjects[22].SetActive(true);
 				GameObject l = null;
-				((Text)((Component)guiObjects[164].transform.Find("Text_Name")).GetComponent(typeof(Text))).text = mS_.RoomName(a, true);
-				l = ((Component)guiObjects[164].transform.Find("Preis-Prestige-Size")).gameObject;
-				((Text)((Component)l.transform.Find("Text_Preis")).GetComponent(typeof(Text))).text = mS_.GetMoneyZ((long)i.preis);
-				((Text)((Component)l.transform.Find("Text_Size")).GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(i.mySize.ToString(), "x"), i.myHeight.ToString());
+				((Text)guiObjects[164].transform.Find("Text_Name").GetComponent(typeof(Text))).text = mS_.RoomName(a, true);
+				l = guiObjects[164].transform.Find("Preis-Prestige-Size").gameObject;
+				((Text)l.transform.Find("Text_Preis").GetComponent(typeof(Text))).text = mS_.GetMoneyZ((long)i.preis);
+				((Text)l.transform.Find("Text_Size").GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(i.mySize.ToString(), "x"), i.myHeight.ToString());
 				if (!(i.prestige > 0))
 				{
 					guiObjects[197].SetActive(false);
@@ -63,18 +63,18 @@ public partial class menuScript : MonoBehaviour
 				}
 				if (i.unterhaltskosten <= 0)
 				{
-					((Component)guiObjects[164].transform.Find("Text_Unterhaltskosten")).gameObject.SetActive(false);
+					guiObjects[164].transform.Find("Text_Unterhaltskosten").gameObject.SetActive(false);
 				}
 				else
 				{
-					((Component)guiObjects[164].transform.Find("Text_Unterhaltskosten")).gameObject.SetActive(true);
-					((Text)((Component)guiObjects[164].transform.Find("Text_Unterhaltskosten")).GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[97], ": "), mS_.GetMoneyZ((long)i.CalcUnterhaltungskosten()));
+					guiObjects[164].transform.Find("Text_Unterhaltskosten").gameObject.SetActive(true);
+					((Text)guiObjects[164].transform.Find("Text_Unterhaltskosten").GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[97], ": "), mS_.GetMoneyZ((long)i.CalcUnterhaltungskosten()));
 				}
 				if (i.miete <= 0 && i.zahlung <= 0 && i.verkauf <= 0)
 				{
-					((Component)guiObjects[164].transform.Find("Text_Miete")).gameObject.SetActive(false);
-					((Component)guiObjects[164].transform.Find("Text_Umsatz")).gameObject.SetActive(false);
-					((Component)guiObjects[164].transform.Find("Text_Verkauf")).gameObject.SetActive(false);
+					guiObjects[164].transform.Find("Text_Miete").gameObject.SetActive(false);
+					guiObjects[164].transform.Find("Text_Umsatz").gameObject.SetActive(false);
+					guiObjects[164].transform.Find("Text_Verkauf").gameObject.SetActive(false);
 				}
 				float m = 1.15f - mS_.mainMenuScript_.schwierigkeit * 0.05f;
 				if (i.IsAttraktion() == tp || i.isRestaurant == tp)
@@ -93,30 +93,30 @@ public partial class menuScript : MonoBehaviour
 				}
 				if (i.miete > 0)
 				{
-					((Component)guiObjects[164].transform.Find("Text_Miete")).gameObject.SetActive(true);
-					((Component)guiObjects[164].transform.Find("Text_Umsatz")).gameObject.SetActive(false);
-					((Component)guiObjects[164].transform.Find("Text_Verkauf")).gameObject.SetActive(false);
-					((Text)((Component)guiObjects[164].transform.Find("Text_Miete")).GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[98], ": "), mS_.GetMoneyZ((long)(i.miete * m)));
-					((Text)((Component)guiObjects[164].transform.Find("Text_Umsatz")).GetComponent(typeof(Text))).text = string.Empty;
-					((Text)((Component)guiObjects[164].transform.Find("Text_Verkauf")).GetComponent(typeof(Text))).text = string.Empty;
+					guiObjects[164].transform.Find("Text_Miete").gameObject.SetActive(true);
+					guiObjects[164].transform.Find("Text_Umsatz").gameObject.SetActive(false);
+					guiObjects[164].transform.Find("Text_Verkauf").gameObject.SetActive(false);
+					((Text)guiObjects[164].transform.Find("Text_Miete").GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[98], ": "), mS_.GetMoneyZ((long)(i.miete * m)));
+					((Text)guiObjects[164].transform.Find("Text_Umsatz").GetComponent(typeof(Text))).text = string.Empty;
+					((Text)guiObjects[164].transform.Find("Text_Verkauf").GetComponent(typeof(Text))).text = string.Empty;
 				}
 				if (i.zahlung > 0)
 				{
-					((Component)guiObjects[164].transform.Find("Text_Miete")).gameObject.SetActive(false);
-					((Component)guiObjects[164].transform.Find("Text_Umsatz")).gameObject.SetActive(true);
-					((Component)guiObjects[164].transform.Find("Text_Verkauf")).gameObject.SetActive(false);
-					((Text)((Component)guiObjects[164].transform.Find("Text_Miete")).GetComponent(typeof(Text))).text = string.Empty;
-					((Text)((Component)guiObjects[164].transform.Find("Text_Umsatz")).GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[100], ": "), mS_.GetMoneyZ((long)(i.zahlung * m)));
-					((Text)((Component)guiObjects[164].transform.Find("Text_Verkauf")).GetComponent(typeof(Text))).text = string.Empty;
+					guiObjects[164].transform.Find("Text_Miete").gameObject.SetActive(false);
+					guiObjects[164].transform.Find("Text_Umsatz").gameObject.SetActive(true);
+					guiObjects[164].transform.Find("Text_Verkauf").gameObject.SetActive(false);
+					((Text)guiObjects[164].transform.Find("Text_Miete").GetComponent(typeof(Text))).text = string.Empty;
+					((Text)guiObjects[164].transform.Find("Text_Umsatz").GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[100], ": "), mS_.GetMoneyZ((long)(i.zahlung * m)));
+					((Text)guiObjects[164].transform.Find("Text_Verkauf").GetComponent(typeof(Text))).text = string.Empty;
 				}
 				if (i.verkauf > 0)
 				{
-					((Component)guiObjects[164].transform.Find("Text_Miete")).gameObject.SetActive(false);
-					((Component)guiObjects[164].transform.Find("Text_Umsatz")).gameObject.SetActive(false);
-					((Component)guiObjects[164].transform.Find("Text_Verkauf")).gameObject.SetActive(true);
-					((Text)((Component)guiObjects[164].transform.Find("Text_Miete")).GetComponent(typeof(Text))).text = string.Empty;
-					((Text)((Component)guiObjects[164].transform.Find("Text_Umsatz")).GetComponent(typeof(Text))).text = string.Empty;
-					((Text)((Component)guiObjects[164].transform.Find("Text_Verkauf")).GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[343], ": "), mS_.GetMoneyZ((long)(i.verkauf * m)));
+					guiObjects[164].transform.Find("Text_Miete").gameObject.SetActive(false);
+					guiObjects[164].transform.Find("Text_Umsatz").gameObject.SetActive(false);
+					guiObjects[164].transform.Find("Text_Verkauf").gameObject.SetActive(true);
+					((Text)guiObjects[164].transform.Find("Text_Miete").GetComponent(typeof(Text))).text = string.Empty;
+					((Text)guiObjects[164].transform.Find("Text_Umsatz").GetComponent(typeof(Text))).text = string.Empty;
+					((Text)guiObjects[164].transform.Find("Text_Verkauf").GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[343], ": "), mS_.GetMoneyZ((long)(i.verkauf * m)));
 				}
 				if (i.isShop == tp || i.isOffice == tp || i.isWohnung == tp || i.isHotel == tp)
 				{
@@ -840,7 +840,7 @@ public partial class menuScript : MonoBehaviour
 				{
 					balken_sicherheit = 1;
 				}
-				l = ((Component)guiObjects[164].transform.Find("Balken")).gameObject;
+				l = guiObjects[164].transform.Find("Balken").gameObject;
 				if (!i.tooltip_noBalken)
 				{
 					if (!l.activeSelf)
@@ -849,42 +849,42 @@ public partial class menuScript : MonoBehaviour
 					}
 					if (!(i.qualitaet <= 0))
 					{
-						((Image)((Component)l.transform.Find("Balken_Qualitaet_Fill")).GetComponent(typeof(Image))).color = colors[4];
+						((Image)l.transform.Find("Balken_Qualitaet_Fill").GetComponent(typeof(Image))).color = colors[4];
 					}
 					else
 					{
-						((Image)((Component)l.transform.Find("Balken_Qualitaet_Fill")).GetComponent(typeof(Image))).color = colors[5];
+						((Image)l.transform.Find("Balken_Qualitaet_Fill").GetComponent(typeof(Image))).color = colors[5];
 					}
 					if (!(i.laerm <= 0))
 					{
-						((Image)((Component)l.transform.Find("Balken_Laerm_Fill")).GetComponent(typeof(Image))).color = colors[4];
+						((Image)l.transform.Find("Balken_Laerm_Fill").GetComponent(typeof(Image))).color = colors[4];
 					}
 					else
 					{
-						((Image)((Component)l.transform.Find("Balken_Laerm_Fill")).GetComponent(typeof(Image))).color = colors[5];
+						((Image)l.transform.Find("Balken_Laerm_Fill").GetComponent(typeof(Image))).color = colors[5];
 					}
 					if (!(i.schmutz <= 0))
 					{
-						((Image)((Component)l.transform.Find("Balken_Schmutz_Fill")).GetComponent(typeof(Image))).color = colors[4];
+						((Image)l.transform.Find("Balken_Schmutz_Fill").GetComponent(typeof(Image))).color = colors[4];
 					}
 					else
 					{
-						((Image)((Component)l.transform.Find("Balken_Schmutz_Fill")).GetComponent(typeof(Image))).color = colors[5];
+						((Image)l.transform.Find("Balken_Schmutz_Fill").GetComponent(typeof(Image))).color = colors[5];
 					}
 					if (!(i.sicherheit <= 0))
 					{
-						((Image)((Component)l.transform.Find("Balken_Sicherheit_Fill")).GetComponent(typeof(Image))).color = colors[4];
+						((Image)l.transform.Find("Balken_Sicherheit_Fill").GetComponent(typeof(Image))).color = colors[4];
 					}
 					else
 					{
-						((Image)((Component)l.transform.Find("Balken_Sicherheit_Fill")).GetComponent(typeof(Image))).color = colors[5];
+						((Image)l.transform.Find("Balken_Sicherheit_Fill").GetComponent(typeof(Image))).color = colors[5];
 					}
 				}
 				else if (l.activeSelf == tp)
 				{
 					l.SetActive(false);
 				}
-				l = ((Component)guiObjects[164].transform.Find("PanelLift")).gameObject;
+				l = guiObjects[164].transform.Find("PanelLift").gameObject;
 				if (i.isLift == tp)
 				{
 					if (!l.activeSelf)
@@ -892,26 +892,26 @@ public partial class menuScript : MonoBehaviour
 						l.SetActive(true);
 					}
 					float t = i.tooltip_liftSpeed / 6f;
-					((Image)((Component)l.transform.Find("Balken_Speed")).GetComponent(typeof(Image))).fillAmount = t;
+					((Image)l.transform.Find("Balken_Speed").GetComponent(typeof(Image))).fillAmount = t;
 					if (!(t > 0.39f))
 					{
-						((Image)((Component)l.transform.Find("Balken_Speed")).GetComponent(typeof(Image))).color = Color.red;
+						((Image)l.transform.Find("Balken_Speed").GetComponent(typeof(Image))).color = Color.red;
 					}
 					if (!(t <= 0.39f) && !(t > 0.66f))
 					{
-						((Image)((Component)l.transform.Find("Balken_Speed")).GetComponent(typeof(Image))).color = Color.yellow;
+						((Image)l.transform.Find("Balken_Speed").GetComponent(typeof(Image))).color = Color.yellow;
 					}
 					if (!(t <= 0.66f))
 					{
-						((Image)((Component)l.transform.Find("Balken_Speed")).GetComponent(typeof(Image))).color = Color.green;
+						((Image)l.transform.Find("Balken_Speed").GetComponent(typeof(Image))).color = Color.green;
 					}
-					((Text)((Component)l.transform.Find("Text_MaxPersonen")).GetComponent(typeof(Text))).text = (i.tooltip_liftMaxPersonen + mS_.SKILL_GetLiftPersonen()).ToString();
+					((Text)l.transform.Find("Text_MaxPersonen").GetComponent(typeof(Text))).text = (i.tooltip_liftMaxPersonen + mS_.SKILL_GetLiftPersonen()).ToString();
 				}
 				else if (l.activeSelf == tp)
 				{
 					l.SetActive(false);
 				}
-				l = ((Component)guiObjects[164].transform.Find("PanelTreppe")).gameObject;
+				l = guiObjects[164].transform.Find("PanelTreppe").gameObject;
 				if (i.isTreppe == tp)
 				{
 					if (!l.activeSelf)
@@ -923,19 +923,19 @@ public partial class menuScript : MonoBehaviour
 					if (u == 5)
 					{
 						t = 1f;
-						((Image)((Component)l.transform.Find("Balken_Stress")).GetComponent(typeof(Image))).color = Color.red;
+						((Image)l.transform.Find("Balken_Stress").GetComponent(typeof(Image))).color = Color.red;
 					}
 					else if (u == 70)
 					{
 						t = 0.7f;
-						((Image)((Component)l.transform.Find("Balken_Stress")).GetComponent(typeof(Image))).color = Color.yellow;
+						((Image)l.transform.Find("Balken_Stress").GetComponent(typeof(Image))).color = Color.yellow;
 					}
 					else if (u == 36)
 					{
 						t = 0.5f;
-						((Image)((Component)l.transform.Find("Balken_Stress")).GetComponent(typeof(Image))).color = Color.green;
+						((Image)l.transform.Find("Balken_Stress").GetComponent(typeof(Image))).color = Color.green;
 					}
-					((Image)((Component)l.transform.Find("Balken_Stress")).GetComponent(typeof(Image))).fillAmount = t;
+					((Image)l.transform.Find("Balken_Stress").GetComponent(typeof(Image))).fillAmount = t;
 				}
 				else if (l.activeSelf == tp)
 				{

@@ -59,14 +59,14 @@ public partial class menuScript : MonoBehaviour
 			int resWin =  mS_.stats_bilanz_einnahmen[ i ] -mS_.stats_bilanz_ausgaben[ i ] ;
 			GameObject balken;
 			balken = CreateBalken ( 125 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_bilanz_einnahmen[ i ] , (float) highest,(float)380,(float)17,"null",5);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_bilanz_einnahmen[ i ] , (float) highest,380f,17f,"null",5);
 
 			balken = CreateBalken ( 126 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_bilanz_ausgaben [ i ], (float) highest,(float)380,(float)17,"null",7);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_bilanz_ausgaben [ i ], (float) highest,380f,17f,"null",7);
 
 			balken = CreateBalken ( 127 ) as GameObject;
-			if (resWin != 0) ((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float)20,(float)100,(float)380,(float)17,"$ "+ mS_.GetMoney((long) resWin ),11);
-			else ((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float)0,(float)100,(float)380,(float)17,"",11);
+			if (resWin != 0) ((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken(20f,100f,380f,17f,"$ "+ mS_.GetMoney((long) resWin ),11);
+			else ((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken(0f,100f,380f,17f,"",11);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 125 ].activeSelf)){
@@ -85,7 +85,7 @@ public partial class menuScript : MonoBehaviour
 
 			GameObject balken;
 			balken = CreateBalken ( 113 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_miete[ i ] , (float) highest,(float)380,(float)17,"$",-1);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_miete[ i ] , (float) highest,380f,17f,"$",-1);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 112 ].activeSelf)){
@@ -104,7 +104,7 @@ public partial class menuScript : MonoBehaviour
 
 			GameObject balken;
 			balken = CreateBalken ( 111 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_unterhaltungskosten[ i ] , (float) highest,(float)380,(float)17,"$",-1);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_unterhaltungskosten[ i ] , (float) highest,380f,17f,"$",-1);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 110 ].activeSelf)){
@@ -123,7 +123,7 @@ public partial class menuScript : MonoBehaviour
 
 			GameObject balken;
 			balken = CreateBalken ( 107 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_besucher_stunde[ i ] , (float) highest,(float)380,(float)23,"",-1);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_besucher_stunde[ i ] , (float) highest,380f,23f,"",-1);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 108 ].activeSelf)){
@@ -142,7 +142,7 @@ public partial class menuScript : MonoBehaviour
 
 			GameObject balken;
 			balken = CreateBalken ( 107 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_besucher_tage[ i ] , (float) highest,(float)380,(float)17,"",-1);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_besucher_tage[ i ] , (float) highest,380f,17f,"",-1);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 109 ].activeSelf)){
@@ -161,7 +161,7 @@ public partial class menuScript : MonoBehaviour
 
 			GameObject balken;
 			balken = CreateBalken ( 129 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_zufriedenheit_stunde[ i ] , (float) highest,(float)380,(float)23,"★",-1);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_zufriedenheit_stunde[ i ] , (float) highest,380f,23f,"★",-1);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 130 ].activeSelf)){
@@ -180,7 +180,7 @@ public partial class menuScript : MonoBehaviour
 
 			GameObject balken;
 			balken = CreateBalken ( 129 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_zufriedenheit_tage[ i ] , (float) highest,(float)380,(float)17,"★",-1);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_zufriedenheit_tage[ i ] , (float) highest,380f,17f,"★",-1);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 131 ].activeSelf)){
@@ -199,7 +199,7 @@ public partial class menuScript : MonoBehaviour
 
 			GameObject balken;
 			balken = CreateBalken ( 115 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_attraktion_stunde[ i ] , (float) highest,(float)380,(float)23,"$",-1);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_attraktion_stunde[ i ] , (float) highest,380f,23f,"$",-1);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 116 ].activeSelf)){
@@ -218,7 +218,7 @@ public partial class menuScript : MonoBehaviour
 
 			GameObject balken;
 			balken = CreateBalken ( 115 ) as GameObject;
-			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_attraktion_tage[ i ] , (float) highest,(float)380,(float)17,"$",-1);
+			((statisticBalkenScript)balken.GetComponent(typeof(statisticBalkenScript))).SetBalken((float) mS_.stats_attraktion_tage[ i ] , (float) highest,380f,17f,"$",-1);
 
 			yield return new WaitForSeconds( 0.01f );
 			if(!(guiObjects[ 117 ].activeSelf)){

@@ -681,7 +681,7 @@ public partial class menuScript : MonoBehaviour
 		
 		//Zoom nur wenn das Objekt ein DistanceQuad hat
 		if(settings_.autoZoom == ja)
-		if(((Component)selectedObjectScript_).gameObject.transform.Find("DistanceQuad"))
+		if(selectedObjectScript_.gameObject.transform.Find("DistanceQuad"))
 		{
 			if(!(camera_.transform.position.z<=-27))
 			cameraScript_.buildZoom = true;

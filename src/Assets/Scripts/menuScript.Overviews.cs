@@ -638,7 +638,7 @@ public partial class menuScript : MonoBehaviour
 
     public GameObject CreateBalken(int i)
     {
-        GameObject gameObject = UnityEngine.Object.Instantiate(this.guiPrefabs[1], new Vector3((float)0, (float)0, (float)0), Quaternion.identity) as GameObject;
+        GameObject gameObject = UnityEngine.Object.Instantiate(this.guiPrefabs[1], new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
         ((UnityEngine.Object)gameObject).name = "Balken";
         gameObject.transform.parent = this.guiObjects[i].transform;
         return gameObject;

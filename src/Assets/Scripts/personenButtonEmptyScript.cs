@@ -37,7 +37,7 @@ if ((this.v3[0].y > 0 && this.v3[0].y < UnityEngine.Screen.height && this.charSc
 {
 this.ready = true;
 UnityEngine.GameObject buttonObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.menuS_.guiPrefabs[2], this.gameObject.transform);
-((UnityEngine.RectTransform)buttonObject.GetComponent(typeof(UnityEngine.RectTransform))).anchoredPosition = new UnityEngine.Vector2((float)0, (float)0);
+((UnityEngine.RectTransform)buttonObject.GetComponent(typeof(UnityEngine.RectTransform))).anchoredPosition = new UnityEngine.Vector2(0f, 0f);
 personenButtonScript button = ((personenButtonScript)buttonObject.GetComponent(typeof(personenButtonScript)));
 button.mS_ = this.mS_;
 button.charScript_ = this.charScript_;
