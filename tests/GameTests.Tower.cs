@@ -94,6 +94,8 @@ public partial class GameTests
         host.Run("set guiObjects 63 2");
         int rent = Room(130, 11).miete; // the scene's rent, a quarter more
         Assert.Equal((int)(Room(131, 11).miete * 1.25f), rent);
+        Room(131, 11).Demolish(); // the office beside burns out as a two-tile room does (fireScript, CreateAbgebrannt)
+        Game<mapScript>().CreateObject(39, 131, 11, false);
         int day = main.day;
         main.uhrzeit = 1439f; // the night passes
         Assert.True(RunUntil(() => main.day == day + 1 && main.uhrzeit >= 330f, 3000));
@@ -105,6 +107,8 @@ public partial class GameTests
         Assert.Equal(rent, main.stats_miete[29]);
         Assert.Equal(paid, main.stats_tagesbilanz_e_heute[0]);
         Assert.Equal(visitors[23], main.stats_besucher_stunde[22]); // the hours' visitors moved on by one at 06:00
+        Assert.Equal(-1, Room(130, 11).mieterID); // the tenant pays and moves out for the burnt room beside (IsNachbarAbgebrannt)
+        Assert.Equal(424, Room(130, 11).auszugsgrundTextzeile);
     }
 
     [Fact]

@@ -507,7 +507,7 @@ public bool IsNachbarAbgebrannt () {
   int tx = GetX ();
   int ty = GetY ();
   
-  if (mS_.IsTypAbgebrannt (mapScript_.mapID [tx-1, ty]) == true) {
+  if (mS_.IsTypAbgebrannt (mapScript_.mapTyp [tx-1, ty]) == true) {
     GameObject oL = GameObject.Find ("O_" + mapScript_.mapID [tx-1, ty]);
     if (oL) {
       objectScript oLS = oL.GetComponent<objectScript> ();
@@ -516,7 +516,7 @@ public bool IsNachbarAbgebrannt () {
       }
     }
   }
-  if (mS_.IsTypAbgebrannt (mapScript_.mapID [tx + mySize, ty]) == true) {
+  if (mS_.IsTypAbgebrannt (mapScript_.mapTyp [tx + mySize, ty]) == true) {
     GameObject oR = GameObject.Find ("O_" + mapScript_.mapID [tx + mySize, ty]);
     if (oR) {
       objectScript oRS = oR.GetComponent<objectScript> ();
